@@ -135,7 +135,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR16
         {
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__Info__);
+                SplusExecutionContext __context__ = SplusThreadStartCode((SignalEventArgs)__Info__);
                 /* Push */
                 {
                         __context__.SourceCodeLine = 1233;
@@ -145,7 +145,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR16
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __Info__ ); }
+            finally { ObjectFinallyHandler( (SignalEventArgs)__Info__ ); }
             return this;
             
         }
@@ -155,7 +155,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR16
     { 
         try 
         {
-            SplusExecutionContext __context__ = SplusThreadStartCode(__Info__);
+            SplusExecutionContext __context__ = SplusThreadStartCode((SignalEventArgs)__Info__);
             /* Release */ 
             { 
                 __context__.SourceCodeLine = 1237;
@@ -165,7 +165,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR16
             
         }
         catch(Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __Info__ ); }
+        finally { ObjectFinallyHandler( (SignalEventArgs)__Info__ ); }
         return this;
         
     }
@@ -1591,7 +1591,7 @@ public override object FunctionMain (  object __obj__ )
                 __context__.SourceCodeLine = 729;
                 DINA [ OUTPUT]  .Value = (ushort) ( VALUE ) ; 
                 __context__.SourceCodeLine = 730;
-                DIN [ OUTPUT]  .Value = (int) ( VALUE ) ; 
+                DIN [ OUTPUT]  .Value = (ushort) ( VALUE ) ; 
                 } 
             
             else 
@@ -1642,7 +1642,7 @@ public override object FunctionMain (  object __obj__ )
                 __context__.SourceCodeLine = 747;
                 DINA [ OUTPUT]  .Value = (ushort) ( VALUE ) ; 
                 __context__.SourceCodeLine = 748;
-                DIN [ OUTPUT]  .Value = (int) ( VALUE ) ; 
+                DIN [ OUTPUT]  .Value = (ushort) ( VALUE ) ; 
                 } 
             
             else 

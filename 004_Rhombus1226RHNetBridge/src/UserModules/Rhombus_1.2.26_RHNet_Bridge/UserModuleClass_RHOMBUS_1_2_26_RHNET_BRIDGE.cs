@@ -6,6 +6,7 @@ namespace UserModule_RHOMBUS_1_2_26_RHNET_BRIDGE
     using Crestron.SimplSharp;
     using System;
     using System.Collections.Generic;
+    using UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R;
 
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
     public class UserModuleClass_RHOMBUS_1_2_26_RHNET_BRIDGE : SplusObject
@@ -105,7 +106,7 @@ object RX_OnChange_3 ( Object __EventInfo__ )
     {
         SplusExecutionContext __context__ = SplusThreadStartCode(a);
         CrestronString FRAME;
-            FRAME  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 2048, this );
+            FRAME  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 2048, this );
             
             UInt16 LENGTH = 0;
         __context__.SourceCodeLine = 1184;
@@ -226,9 +227,9 @@ public override void LogosSplusInitialize()
     ABUSDEVICESTATUS  = new ushort[ 33 ];
     ABUSHALLOSTATUS  = new ushort[ 33 ];
     TOSYNC  = new ushort[ 33 ];
-    ABUSBRIDGE_LINK_STATUSES  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 4, this );
-    ABUSBRIDGE_HALO_STATUSES  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 4, this );
-    ABUSBRIDGE_BUS_CONDITIONS  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 3, this );
+    ABUSBRIDGE_LINK_STATUSES  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
+    ABUSBRIDGE_HALO_STATUSES  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
+    ABUSBRIDGE_BUS_CONDITIONS  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 3, this );
     
     ABUSBRIDGE  = new ABUSBRIDGE_T( this, true );
     ABUSBRIDGE .PopulateCustomAttributeList ( false ) ;
@@ -390,7 +391,7 @@ private UInt16 ABUSBRIDGE_HEXHALFBYTEDECODE ( SplusExecutionContext __context__,
 private void ABUSBRIDGE_SENDGETDEVICEINFOLIST ( SplusExecutionContext __context__, CrestronString DEST )
 {
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 285;
@@ -404,7 +405,7 @@ private void ABUSBRIDGE_SENDGETDEVICEINFOLIST ( SplusExecutionContext __context_
 private void ABUSBRIDGE_SENDGETDEVICEINFO ( SplusExecutionContext __context__, CrestronString DEST, ushort ADDR )
 {
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 291;
@@ -419,7 +420,7 @@ private void ABUSBRIDGE_SENDGETDEVICEINFO ( SplusExecutionContext __context__, C
 private void ABUSBRIDGE_SENDGETDEVICESTATUSLIST ( SplusExecutionContext __context__, CrestronString DEST )
 {
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 297;
@@ -433,7 +434,7 @@ private void ABUSBRIDGE_SENDGETDEVICESTATUSLIST ( SplusExecutionContext __contex
 private void ABUSBRIDGE_SENDGETDEVICESTATUS ( SplusExecutionContext __context__, CrestronString DEST, ushort ADDR )
 {
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 303;
@@ -448,7 +449,7 @@ private void ABUSBRIDGE_SENDGETDEVICESTATUS ( SplusExecutionContext __context__,
 private void ABUSBRIDGE_SENDSETIDENTIFY ( SplusExecutionContext __context__, CrestronString DEST, ushort ADDR, ushort IDENTIFY )
 {
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 309;
@@ -464,7 +465,7 @@ private void ABUSBRIDGE_SENDDEVICECONNECTED ( SplusExecutionContext __context__,
 {
     CrestronString TEMP;
     ushort STATUS = 0;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 317;
@@ -481,7 +482,7 @@ private void ABUSBRIDGE_SENDDEVICECONNECTED ( SplusExecutionContext __context__,
 private void ABUSBRIDGE_SENDDEVICELOST ( SplusExecutionContext __context__, CrestronString DEST, ushort ADDR )
 {
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 324;
@@ -496,7 +497,7 @@ private void ABUSBRIDGE_SENDDEVICELOST ( SplusExecutionContext __context__, Cres
 private void ABUSBRIDGE_SENDGETBUSCONDITION ( SplusExecutionContext __context__, CrestronString DEST )
 {
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 330;
@@ -510,7 +511,7 @@ private void ABUSBRIDGE_SENDGETBUSCONDITION ( SplusExecutionContext __context__,
 private void ABUSBRIDGE_SENDSETADDRESSARBITRATION ( SplusExecutionContext __context__, CrestronString DEST, ushort ADDRESSARBITRATION )
 {
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 336;
@@ -526,7 +527,7 @@ private void ABUSBRIDGE_SENDSETHALLOSTATUS ( SplusExecutionContext __context__, 
 {
     CrestronString TEMP;
     ushort STATUS = 0;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 345;
@@ -544,7 +545,7 @@ private void ABUSBRIDGE_SENDHALLOSTATUS ( SplusExecutionContext __context__, Cre
 {
     CrestronString TEMP;
     ushort STATUS = 0;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 353;
@@ -561,7 +562,7 @@ private void ABUSBRIDGE_SENDHALLOSTATUS ( SplusExecutionContext __context__, Cre
 private void ABUSBRIDGE_SENDREADDATA ( SplusExecutionContext __context__, CrestronString DEST, ushort ADDR, ushort BLOCKID, ushort FROM, ushort LENGTH )
 {
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 360;
@@ -581,7 +582,7 @@ private void ABUSBRIDGE_SENDWRITEDATA ( SplusExecutionContext __context__, Crest
     UInt16 __FN_FOREND_VAL__1 = 0;
     int __FN_FORSTEP_VAL__1 = 0;
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 367;
@@ -612,7 +613,7 @@ private void ABUSBRIDGE_FORWARD ( SplusExecutionContext __context__, ABUSBRIDGE_
     ushort STATUS = 0;
     ushort LINKSTATUS = 0;
     ushort I = 0;
-    CMD  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    CMD  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 381;
@@ -786,7 +787,7 @@ private void SETDEVICEADDRESS ( SplusExecutionContext __context__, ushort DEVICE
     ushort __FN_FOREND_VAL__1 = 0;
     int __FN_FORSTEP_VAL__1 = 0;
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 489;
@@ -824,7 +825,7 @@ private void DISCONNECTABUSDEVICES ( SplusExecutionContext __context__ )
     ushort __FN_FOREND_VAL__1 = 0;
     int __FN_FORSTEP_VAL__1 = 0;
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 509;
@@ -853,7 +854,7 @@ private void DISCONNECTABUSDEVICES ( SplusExecutionContext __context__ )
 private void SETDEVICEINIT ( SplusExecutionContext __context__, ushort DEVICE )
 {
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 527;
@@ -871,7 +872,7 @@ private void SETDEVICEINIT ( SplusExecutionContext __context__, ushort DEVICE )
 private void SYNCDEVICE ( SplusExecutionContext __context__, ushort DEVICE )
 {
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 537;
@@ -885,7 +886,7 @@ private void SYNCDEVICE ( SplusExecutionContext __context__, ushort DEVICE )
 private void CHECKSTATUS ( SplusExecutionContext __context__, ushort DEVICE )
 {
     CrestronString TEMP;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 548;
@@ -1046,7 +1047,7 @@ private void ABUSBRIDGE_ONDEVICECONNECTED ( SplusExecutionContext __context__, u
 {
     CrestronString TEMP;
     short DEVICE = 0;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 642;
@@ -1070,7 +1071,7 @@ private void ABUSBRIDGE_ONDEVICELOST ( SplusExecutionContext __context__, ushort
 {
     CrestronString TEMP;
     short DEVICE = 0;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 657;
@@ -1095,7 +1096,7 @@ private void ABUSBRIDGE_ONHALLOSTATUS ( SplusExecutionContext __context__, ushor
 {
     CrestronString TEMP;
     short DEVICE = 0;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 674;
@@ -1143,7 +1144,7 @@ private void ABUSBRIDGE_ONSIMPLEDATA ( SplusExecutionContext __context__, ushort
 {
     CrestronString TEMP;
     short DEVICE = 0;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 707;
@@ -1166,7 +1167,7 @@ private void ABUSBRIDGE_ONMULTIDATA ( SplusExecutionContext __context__, ushort 
 {
     CrestronString TEMP;
     short DEVICE = 0;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 722;
@@ -1189,7 +1190,7 @@ private void ABUSBRIDGE_ONDEVICESTATUS ( SplusExecutionContext __context__, usho
 {
     CrestronString TEMP;
     short DEVICE = 0;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 737;
@@ -1295,7 +1296,7 @@ private void SENDADDRESSARBITRATION ( SplusExecutionContext __context__ )
 {
     CrestronString TEMP;
     ushort AA = 0;
-    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingAscii, 64, this );
+    TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
     __context__.SourceCodeLine = 819;

@@ -3,13 +3,6 @@ using Crestron.SimplSharp;                          	// For Basic SIMPL# Classes
 using Crestron.SimplSharp.CrestronSockets;
 using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
-using Crestron.Logos.SplusObjects.DigitalInputInterlock;
-using Crestron.Logos.SplusObjects.DigitalOutInterlock;
-using Crestron.Logos.SplusObjects.AnalogInputInterlock;
-using Crestron.Logos.SplusObjects.AnalogOutputInterlock;
-using Crestron.Logos.SplusObjects.StringInputInterlock;
-using Crestron.Logos.SplusObjects.StringOutputInterlock;
-using SplusStructs;
 
 
 namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
@@ -485,9 +478,9 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		private void HELPER_DATATRACE (  SplusExecutionContext __context__, CrestronString NAME , CrestronString DATA )
 		    {
 		    CrestronString DTRACE;
-		    DTRACE  = new CrestronString( Functions.ToString( CrestronEncoding.eEncodingANSI), 100, this );
+		    DTRACE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
 		    CrestronString TS;
-		    TS  = new CrestronString( Functions.ToString( CrestronEncoding.eEncodingANSI), 2, this );
+		    TS  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
 		    ushort I = 0;
 		    
 		    
@@ -519,7 +512,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		    ushort POS2 = 0;
 		    ushort T = 0;
 		    CrestronString ESCDATA;
-		    ESCDATA  = new CrestronString( Functions.ToString( CrestronEncoding.eEncodingANSI), 515, this );
+		    ESCDATA  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 515, this );
 		    
 		    
 		    __context__.SourceCodeLine = 461;
@@ -617,7 +610,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		private void SOLVEZO_TX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS , CrestronString DATA )
 		    {
 		    CrestronString ESCDATA;
-		    ESCDATA  = new CrestronString( Functions.ToString( CrestronEncoding.eEncodingANSI), 515, this );
+		    ESCDATA  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 515, this );
 		    
 		    
 		    __context__.SourceCodeLine = 503;
@@ -714,7 +707,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		private void SOLVEZO_SENDDIGITAL (  SplusExecutionContext __context__, SOLVEZO_BUS_T BUS , ushort NUMBER , ushort VALUE )
 		    {
 		    CrestronString CMD;
-		    CMD  = new CrestronString( Functions.ToString( CrestronEncoding.eEncodingANSI), 2, this );
+		    CMD  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
 		    
 		    
 		    __context__.SourceCodeLine = 575;
@@ -729,7 +722,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		private void SOLVEZO_SENDANALOG (  SplusExecutionContext __context__, SOLVEZO_BUS_T BUS , ushort NUMBER , ushort VALUE )
 		    {
 		    CrestronString CMD;
-		    CMD  = new CrestronString( Functions.ToString( CrestronEncoding.eEncodingANSI), 4, this );
+		    CMD  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 4, this );
 		    
 		    
 		    __context__.SourceCodeLine = 581;
@@ -745,7 +738,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		private void SOLVEZO_SENDSERIAL (  SplusExecutionContext __context__, SOLVEZO_BUS_T BUS , ushort NUMBER , CrestronString DATA )
 		    {
 		    CrestronString CMD;
-		    CMD  = new CrestronString( Functions.ToString( CrestronEncoding.eEncodingANSI), 515, this );
+		    CMD  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 515, this );
 		    
 		    
 		    __context__.SourceCodeLine = 587;
@@ -1779,7 +1772,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 	object CONNECT_OnPush_0 ( Object __EventInfo__ )
 	
 		{
-		Push __SignalEventArg__ = (Push)__EventInfo__;
+		SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
 		try
 		{
 			SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
@@ -1804,7 +1797,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
         object CONNECT_OnRelease_1 ( Object __EventInfo__ )
 	
 		{
-		Release __SignalEventArg__ = (Release)__EventInfo__;
+		SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
 		try
 		{
 			SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
@@ -1829,7 +1822,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
         object RELAY_OnChange_2 ( Object __EventInfo__ )
 	
 		{
-		Change __SignalEventArg__ = (Change)__EventInfo__;
+		SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
 		try
 		{
 			SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
@@ -1863,7 +1856,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
         object RELAYA_OnChange_3 ( Object __EventInfo__ )
 	
 		{
-		Change __SignalEventArg__ = (Change)__EventInfo__;
+		SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
 		try
 		{
 			SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
@@ -1897,7 +1890,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
         object CONNECTIONTYPE_OnChange_4 ( Object __EventInfo__ )
 	
 		{
-		Change __SignalEventArg__ = (Change)__EventInfo__;
+		SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
 		try
 		{
 			SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
@@ -1922,7 +1915,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
         object ADDRESS_OnChange_5 ( Object __EventInfo__ )
 	
 		{
-		Change __SignalEventArg__ = (Change)__EventInfo__;
+		SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
 		try
 		{
 			SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
@@ -1947,12 +1940,12 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
         object RX_OnChange_6 ( Object __EventInfo__ )
 	
 		{
-		Change __SignalEventArg__ = (Change)__EventInfo__;
+		SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
 		try
 		{
 			SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
 			CrestronString BUFFER;
-			BUFFER  = new CrestronString( Functions.ToString( CrestronEncoding.eEncodingANSI), 256, this );
+			BUFFER  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 256, this );
 			ushort LEN = 0;
 			
 			
@@ -2030,7 +2023,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		{
 			SplusExecutionContext __context__ = SplusThreadStartCode(__SocketInfo__);
 			CrestronString BUFFER;
-			BUFFER  = new CrestronString( Functions.ToString( CrestronEncoding.eEncodingANSI), 256, this );
+			BUFFER  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 256, this );
 			ushort LEN = 0;
 			
 			
@@ -2103,12 +2096,12 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
         object CONFIG_TX_OnChange_8 ( Object __EventInfo__ )
 	
 		{
-		Change __SignalEventArg__ = (Change)__EventInfo__;
+		SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
 		try
 		{
 			SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
 			CrestronString BUFFER;
-			BUFFER  = new CrestronString( Functions.ToString( CrestronEncoding.eEncodingANSI), 256, this );
+			BUFFER  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 256, this );
 			ushort LEN = 0;
 			
 			
@@ -2276,7 +2269,7 @@ public override void LogosSplusInitialize()
 	
 	LRELAY  = new ushort[ 5 ];
 	LRELAYTYPE  = new ushort[ 5 ];
-	HOSTADDRESS  = new CrestronString( Functions.ToString( CrestronEncoding.eEncodingANSI), 100, this );
+	HOSTADDRESS  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
 	BUSSOCKET = new Crestron.Logos.SplusObjects.SplusTcpClient( 256, this );
 	
 	BUS  = new SOLVEZO_BUS_T( this, true );
