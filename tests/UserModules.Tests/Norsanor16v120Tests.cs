@@ -1,0 +1,134 @@
+using Xunit;
+using static UserModules.Tests.Harness;
+
+namespace UserModules.Tests
+{
+    /// <summary>RHOMBUS_1_2_20_DIN_RCE_NORSANOR16 (001).</summary>
+    public class Norsanor16v120Tests
+    {
+        const string Module = "RHOMBUS_1_2_20_DIN_RCE_NORSANOR16";
+
+        [Fact]
+        public void ConnectSendsHalloUntilAnsweredAndDisconnectDrops()
+        {
+            using var m = new Harness(Module);
+            m.Send("CONNECT=1").Expect(Serial("TX", @"\xFA"), Serial("TX", @"\xFA"));
+            m.Send(@"RX=\xFA").Expect("CONNECTED=1");
+            m.Send("CONNECT=0").Expect("CONNECTED=0");
+        }
+
+        [Fact]
+        public void TcpModeSendsFramesToAddressAndReadsItsAnswers()
+        {
+            using var peer = new Peer();
+            using var m = new Harness(Module, "DEFAULTCONNECTIONTYPE=2", "DEFAULTADDRESS=" + peer.Address);
+            m.Send("CONNECT=1");
+            peer.Expect(@"\xFA").Write(@"\xFA\xC0\x19\x02\x00");
+            m.Expect("CONNECTED=1", "TIN[1]=256");
+            m.Send("RELAY[3]=1");
+            peer.Expect(@"\x80\x03");
+            m.Send(@"RX=\x80\x05");
+            Assert.DoesNotContain("DIN[5]=1", m.Drain());
+        }
+
+        [Fact]
+        public void ConnectionTypeAndAddressInputsSwitchTransport()
+        {
+            using var peer = new Peer();
+            using var m = new Harness(Module);
+            m.Send("CONNECT=1", "ADDRESS=" + peer.Address, "CONNECTIONTYPE=2");
+            peer.Expect(@"\xFA");
+            m.Send("CONNECTIONTYPE=3");
+            peer.Accepted(2).Expect(@"\xFA");
+            m.Send("RELAY[1]=1");
+            peer.Expect(@"\x80\x01");
+            m.Send("CONNECTIONTYPE=1", "RELAY[1]=0").Expect(Serial("TX", @"\xA0\x01"));
+        }
+
+        [Fact]
+        public void RelaysSendDigitalFrames()
+        {
+            using var m = new Harness(Module);
+            m.Send("RELAY[3]=1", "RELAY[3]=0", "RELAYA[2]=5")
+                .Expect(Serial("TX", @"\x80\x03"), Serial("TX", @"\xA0\x03"), Serial("TX", @"\x80\x02"));
+        }
+
+        [Fact]
+        public void DigitalOutputsSendFramesAfterTheRelays()
+        {
+            using var m = new Harness(Module);
+            m.Send("DOUT[1]=1", "DOUTA[4]=0").Expect(Serial("TX", @"\x80\x11"), Serial("TX", @"\xA0\x14"));
+        }
+
+        [Fact]
+        public void AnalogOutputsSendAnalogFrames()
+        {
+            using var m = new Harness(Module);
+            m.Send("AOUT[2]=1000").Expect(Serial("TX", @"\xC0\x16\x07\x68"));
+        }
+
+        [Fact]
+        public void PwmSendsAnalogFramesWithHighBits()
+        {
+            using var m = new Harness(Module);
+            m.Send("PWM[3]=40000").Expect(Serial("TX", @"\xE0\x1B\x38\x40"));
+        }
+
+        [Fact]
+        public void InputFramesSetDigitalAndAnalogInputs()
+        {
+            using var m = new Harness(Module);
+            m.Send(@"RX=\x80\x05").Expect("DINA[5]=1", "DIN[5]=1");
+            m.Send(@"RX=\xA0\x05").Expect("DINA[5]=0", "DIN[5]=0");
+            m.Send(@"RX=\xC0\x18\x00\x07").Expect("DINA[24]=7", "DIN[24]=1");
+        }
+
+        [Fact]
+        public void TemperatureFramesSetValueOrStatus()
+        {
+            using var m = new Harness(Module);
+            m.Send(@"RX=\xD0\x19\x00\x05").Expect("TSTAT[1]=5");
+            m.Send(@"RX=\xC0\x20\x02\x00").Expect("TIN[8]=256");
+            m.Send(@"RX=\xC0\x19\x02").Send(@"RX=\x01").Expect("TSTAT[1]=0", "TIN[1]=257");
+        }
+
+        [Fact]
+        public void ComPortsSendAndReceiveEscapedSerialFrames()
+        {
+            using var m = new Harness(Module);
+            m.Send("COM_TX[1]=Hi").Expect(Serial("TX", @"\xC8\x21Hi\xFF"));
+            m.Send(@"COM_TX[5]=\xFE\xFF").Expect(Serial("TX", @"\xC8\x25\xFE\x00\xFE\x01\xFF"));
+            m.Send(@"RX=\xC8\x22ok\xFF").Expect(Serial("COM_RX[2]", "ok"));
+            m.Send(@"RX=\xC8\x23a\xFE\x01\xFE\x00\xFF").Expect(Serial("COM_RX[3]", @"a\xFF\xFE"));
+        }
+
+        [Fact]
+        public void SlaveBusIsShiftedByForty()
+        {
+            using var m = new Harness(Module);
+            m.Send(@"SLAVE_TX=\x80\x01").Expect(Serial("TX", @"\x80\x29"));
+            m.Send(@"RX=\x80\x29").Expect(Serial("SLAVE_RX", @"\x80\x01"));
+            m.Send(@"RX=\xC8\x2Ax\xFF").Expect(Serial("SLAVE_RX", @"\xC8\x02x\xFF"));
+        }
+
+        [Fact]
+        public void ConfigBusTravelsInsideSerialNumberZero()
+        {
+            using var m = new Harness(Module);
+            m.Send("CONFIG_TX=A").Expect(Serial("TX", @"\xC8\x00\xC8\x01A\xFE\x01\xFF"));
+            m.Send(@"RX=\xC8\x00\xC8\x01A\xFE\x01\xFF").Expect(Serial("CONFIG_RX", "A"));
+        }
+
+        [Fact]
+        public void StatusRequestResendsOutputsThenAnswers()
+        {
+            using var m = new Harness(Module);
+            m.Send("RELAYA[2]=5", "DOUT[4]=1", "AOUT[1]=3", "PWM[8]=9");
+            m.Drain();
+            m.Send(@"RX=\xFD").Expect(Serial("TX", @"\xA0\x01"), Serial("TX", @"\xC0\x02\x00\x05"), Serial("TX", @"\xA0\x10"),
+                Serial("TX", @"\x80\x14"), Serial("TX", @"\xC0\x15\x00\x03"), Serial("TX", @"\xC0\x20\x00\x09"), Serial("TX", @"\xFB"));
+            m.Send(@"RX=\xFB").Expect(Serial("TX", @"\xA0\x01"), Serial("TX", @"\xC0\x20\x00\x09"));
+            Assert.DoesNotContain(Serial("TX", @"\xFB"), m.Drain());
+        }
+    }
+}
