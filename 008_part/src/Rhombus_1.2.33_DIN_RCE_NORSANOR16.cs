@@ -206,7 +206,7 @@ object RELAYA_OnChange_3(Object __Info__)
         __context__.SourceCodeLine = 1248;
         NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
         __context__.SourceCodeLine = 1249;
-        ONRELAY (  __context__ , (ushort)( NUMBER ), (ushort)( RELAY[ NUMBER ]  .Value ), (ushort)( 2 )) ; 
+        ONRELAY (  __context__ , (ushort)( NUMBER ), (ushort)( RELAYA[ NUMBER ]  .UshortValue ), (ushort)( 2 )) ; 
         
         
     }
@@ -252,7 +252,7 @@ object DOUTA_OnChange_5(Object __Info__)
         __context__.SourceCodeLine = 1262;
         NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
         __context__.SourceCodeLine = 1263;
-        ONDOUT (  __context__ , (ushort)( NUMBER ), (ushort)( DOUT[ NUMBER ]  .Value ), (ushort)( 2 )) ; 
+        ONDOUT (  __context__ , (ushort)( NUMBER ), (ushort)( DOUTA[ NUMBER ]  .UshortValue ), (ushort)( 2 )) ; 
         
         
     }

@@ -1,12 +1,13 @@
+using System.Threading;
 using Xunit;
 using static UserModules.Tests.Harness;
 
 namespace UserModules.Tests
 {
-    /// <summary>RHOMBUS_1_2_20_DIN_RCE_NORSANOR16 (001).</summary>
-    public class Norsanor16v120Tests
+    /// <summary>The jobs every NORSANOR module has: 001, 008 and 009.</summary>
+    public abstract class NorsanorTests
     {
-        const string Module = "RHOMBUS_1_2_20_DIN_RCE_NORSANOR16";
+        protected abstract string Module { get; }
 
         [Fact]
         public void ConnectSendsHalloUntilAnsweredAndDisconnectDrops()
@@ -54,33 +55,12 @@ namespace UserModules.Tests
         }
 
         [Fact]
-        public void DigitalOutputsSendFramesAfterTheRelays()
-        {
-            using var m = new Harness(Module);
-            m.Send("DOUT[1]=1", "DOUTA[4]=0").Expect(Serial("TX", @"\x80\x11"), Serial("TX", @"\xA0\x14"));
-        }
-
-        [Fact]
-        public void AnalogOutputsSendAnalogFrames()
-        {
-            using var m = new Harness(Module);
-            m.Send("AOUT[2]=1000").Expect(Serial("TX", @"\xC0\x16\x07\x68"));
-        }
-
-        [Fact]
-        public void PwmSendsAnalogFramesWithHighBits()
-        {
-            using var m = new Harness(Module);
-            m.Send("PWM[3]=40000").Expect(Serial("TX", @"\xE0\x1B\x38\x40"));
-        }
-
-        [Fact]
         public void InputFramesSetDigitalAndAnalogInputs()
         {
             using var m = new Harness(Module);
             m.Send(@"RX=\x80\x05").Expect("DINA[5]=1", "DIN[5]=1");
             m.Send(@"RX=\xA0\x05").Expect("DINA[5]=0", "DIN[5]=0");
-            m.Send(@"RX=\xC0\x18\x00\x07").Expect("DINA[24]=7", "DIN[24]=1");
+            m.Send(@"RX=\xC0\x08\x00\x07").Expect("DINA[8]=7", "DIN[8]=1");
         }
 
         [Fact]
@@ -120,15 +100,81 @@ namespace UserModules.Tests
         }
 
         [Fact]
-        public void StatusRequestResendsOutputsThenAnswers()
+        public void StatusRequestResendsRelaysThenAnswers()
         {
             using var m = new Harness(Module);
-            m.Send("RELAYA[2]=5", "DOUT[4]=1", "AOUT[1]=3", "PWM[8]=9");
+            m.Send("RELAYA[2]=5", "RELAY[8]=1");
             m.Drain();
-            m.Send(@"RX=\xFD").Expect(Serial("TX", @"\xA0\x01"), Serial("TX", @"\xC0\x02\x00\x05"), Serial("TX", @"\xA0\x10"),
-                Serial("TX", @"\x80\x14"), Serial("TX", @"\xC0\x15\x00\x03"), Serial("TX", @"\xC0\x20\x00\x09"), Serial("TX", @"\xFB"));
-            m.Send(@"RX=\xFB").Expect(Serial("TX", @"\xA0\x01"), Serial("TX", @"\xC0\x20\x00\x09"));
+            m.Send(@"RX=\xFD").Expect(Serial("TX", @"\xA0\x01"), Serial("TX", @"\xC0\x02\x00\x05"), Serial("TX", @"\x80\x08"), Serial("TX", @"\xFB"));
+            m.Send(@"RX=\xFB").Expect(Serial("TX", @"\xA0\x01"), Serial("TX", @"\x80\x08"));
             Assert.DoesNotContain(Serial("TX", @"\xFB"), m.Drain());
         }
+
+        /// <summary>The 1.2.33 modules drop a serial frame whose bytes stop coming for 2 s.</summary>
+        protected void HalfFrameIsDroppedAfterTwoSeconds()
+        {
+            using var m = new Harness(Module);
+            m.Send(@"RX=\xC8\x22ab");
+            Thread.Sleep(2200); // the module's own clock has to pass 2 s
+            m.Send(@"RX=cd\xFF", @"RX=\xC8\x22ok\xFF").Expect(Serial("COM_RX[2]", "ok"));
+            Assert.Empty(m.Drain());
+            m.Send(@"RX=\xC8\x22ab").Send(@"RX=cd\xFF").Expect(Serial("COM_RX[2]", "abcd"));
+        }
+    }
+
+    /// <summary>The 16-relay modules add digital outputs, analog outputs and PWM.</summary>
+    public abstract class Norsanor16Tests : NorsanorTests
+    {
+        [Fact]
+        public void DigitalOutputsSendFramesAfterTheRelays()
+        {
+            using var m = new Harness(Module);
+            m.Send("DOUT[1]=1", "DOUTA[2]=7").Expect(Serial("TX", @"\x80\x11"), Serial("TX", @"\x80\x12"));
+        }
+
+        [Fact]
+        public void AnalogOutputsSendAnalogFrames()
+        {
+            using var m = new Harness(Module);
+            m.Send("AOUT[2]=1000").Expect(Serial("TX", @"\xC0\x16\x07\x68"));
+        }
+
+        [Fact]
+        public void PwmSendsAnalogFramesWithHighBits()
+        {
+            using var m = new Harness(Module);
+            m.Send("PWM[3]=40000").Expect(Serial("TX", @"\xE0\x1B\x38\x40"));
+        }
+
+        [Fact]
+        public void StatusRequestResendsEveryOutput()
+        {
+            using var m = new Harness(Module);
+            m.Send("DOUT[4]=1", "DOUTA[2]=7", "AOUT[1]=3", "PWM[8]=9");
+            m.Drain();
+            m.Send(@"RX=\xFD").Expect(Serial("TX", @"\xA0\x10"), Serial("TX", @"\xA0\x11"), Serial("TX", @"\xC0\x12\x00\x07"),
+                Serial("TX", @"\x80\x14"), Serial("TX", @"\xC0\x15\x00\x03"), Serial("TX", @"\xC0\x20\x00\x09"), Serial("TX", @"\xFB"));
+        }
+    }
+
+    public class Norsanor16v120Tests : Norsanor16Tests
+    {
+        protected override string Module => "RHOMBUS_1_2_20_DIN_RCE_NORSANOR16";
+    }
+
+    public class Norsanor16v133Tests : Norsanor16Tests
+    {
+        protected override string Module => "RHOMBUS_1_2_33_DIN_RCE_NORSANOR16";
+
+        [Fact]
+        public void HalfFrameIsDropped() { HalfFrameIsDroppedAfterTwoSeconds(); }
+    }
+
+    public class Norsanor8Tests : NorsanorTests
+    {
+        protected override string Module => "RHOMBUS_1_2_33_DIN_RCE_NORSANOR8";
+
+        [Fact]
+        public void HalfFrameIsDropped() { HalfFrameIsDroppedAfterTwoSeconds(); }
     }
 }
