@@ -4,8 +4,8 @@ using static UserModules.Tests.Harness;
 
 namespace UserModules.Tests
 {
-    /// <summary>The jobs every NORSANOR module has: 001, 008 and 009.</summary>
-    public abstract class NorsanorTests
+    /// <summary>The jobs every DIN-RCE module has: 001, 005, 007, 008 and 009.</summary>
+    public abstract class DinRceTests
     {
         protected abstract string Module { get; }
 
@@ -24,12 +24,12 @@ namespace UserModules.Tests
             using var peer = new Peer();
             using var m = new Harness(Module, "DEFAULTCONNECTIONTYPE=2", "DEFAULTADDRESS=" + peer.Address);
             m.Send("CONNECT=1");
-            peer.Expect(@"\xFA").Write(@"\xFA\xC0\x19\x02\x00");
-            m.Expect("CONNECTED=1", "TIN[1]=256");
+            peer.Expect(@"\xFA").Write(@"\xFA\x80\x05");
+            m.Expect("CONNECTED=1", "DIN[5]=1");
             m.Send("RELAY[3]=1");
             peer.Expect(@"\x80\x03");
-            m.Send(@"RX=\x80\x05");
-            Assert.DoesNotContain("DIN[5]=1", m.Drain());
+            m.Send(@"RX=\x80\x06");
+            Assert.DoesNotContain("DIN[6]=1", m.Drain());
         }
 
         [Fact]
@@ -64,6 +64,40 @@ namespace UserModules.Tests
         }
 
         [Fact]
+        public void ConfigBusTravelsInsideSerialNumberZero()
+        {
+            using var m = new Harness(Module);
+            m.Send("CONFIG_TX=A").Expect(Serial("TX", @"\xC8\x00\xC8\x01A\xFE\x01\xFF"));
+            m.Send(@"RX=\xC8\x00\xC8\x01A\xFE\x01\xFF").Expect(Serial("CONFIG_RX", "A"));
+        }
+
+        [Fact]
+        public void StatusRequestResendsRelaysThenAnswers()
+        {
+            using var m = new Harness(Module);
+            m.Send("RELAYA[2]=5", "RELAY[4]=1");
+            m.Drain();
+            m.Send(@"RX=\xFD").Expect(Serial("TX", @"\xA0\x01"), Serial("TX", @"\xC0\x02\x00\x05"), Serial("TX", @"\xA0\x03"), Serial("TX", @"\x80\x04"), Serial("TX", @"\xFB"));
+            m.Send(@"RX=\xFB").Expect(Serial("TX", @"\xA0\x01"), Serial("TX", @"\x80\x04"));
+            Assert.DoesNotContain(Serial("TX", @"\xFB"), m.Drain());
+        }
+
+        /// <summary>The 1.2.33 modules drop a serial frame whose bytes stop coming for 2 s.</summary>
+        protected void HalfFrameIsDroppedAfterTwoSeconds()
+        {
+            using var m = new Harness(Module);
+            m.Send(@"RX=\xC8\x00\xC8\x01ab");
+            Thread.Sleep(2200); // the module's own clock has to pass 2 s
+            m.Send(@"RX=cd\xFE\x01\xFF", @"RX=\xC8\x00\xC8\x01ok\xFE\x01\xFF").Expect(Serial("CONFIG_RX", "ok"));
+            Assert.Empty(m.Drain());
+            m.Send(@"RX=\xC8\x00\xC8\x01ab").Send(@"RX=cd\xFE\x01\xFF").Expect(Serial("CONFIG_RX", "abcd"));
+        }
+    }
+
+    /// <summary>The NORSANOR modules (001, 008, 009) add temperatures, COM ports and the slave bus.</summary>
+    public abstract class NorsanorTests : DinRceTests
+    {
+        [Fact]
         public void TemperatureFramesSetValueOrStatus()
         {
             using var m = new Harness(Module);
@@ -89,36 +123,6 @@ namespace UserModules.Tests
             m.Send(@"SLAVE_TX=\x80\x01").Expect(Serial("TX", @"\x80\x29"));
             m.Send(@"RX=\x80\x29").Expect(Serial("SLAVE_RX", @"\x80\x01"));
             m.Send(@"RX=\xC8\x2Ax\xFF").Expect(Serial("SLAVE_RX", @"\xC8\x02x\xFF"));
-        }
-
-        [Fact]
-        public void ConfigBusTravelsInsideSerialNumberZero()
-        {
-            using var m = new Harness(Module);
-            m.Send("CONFIG_TX=A").Expect(Serial("TX", @"\xC8\x00\xC8\x01A\xFE\x01\xFF"));
-            m.Send(@"RX=\xC8\x00\xC8\x01A\xFE\x01\xFF").Expect(Serial("CONFIG_RX", "A"));
-        }
-
-        [Fact]
-        public void StatusRequestResendsRelaysThenAnswers()
-        {
-            using var m = new Harness(Module);
-            m.Send("RELAYA[2]=5", "RELAY[8]=1");
-            m.Drain();
-            m.Send(@"RX=\xFD").Expect(Serial("TX", @"\xA0\x01"), Serial("TX", @"\xC0\x02\x00\x05"), Serial("TX", @"\x80\x08"), Serial("TX", @"\xFB"));
-            m.Send(@"RX=\xFB").Expect(Serial("TX", @"\xA0\x01"), Serial("TX", @"\x80\x08"));
-            Assert.DoesNotContain(Serial("TX", @"\xFB"), m.Drain());
-        }
-
-        /// <summary>The 1.2.33 modules drop a serial frame whose bytes stop coming for 2 s.</summary>
-        protected void HalfFrameIsDroppedAfterTwoSeconds()
-        {
-            using var m = new Harness(Module);
-            m.Send(@"RX=\xC8\x22ab");
-            Thread.Sleep(2200); // the module's own clock has to pass 2 s
-            m.Send(@"RX=cd\xFF", @"RX=\xC8\x22ok\xFF").Expect(Serial("COM_RX[2]", "ok"));
-            Assert.Empty(m.Drain());
-            m.Send(@"RX=\xC8\x22ab").Send(@"RX=cd\xFF").Expect(Serial("COM_RX[2]", "abcd"));
         }
     }
 
@@ -173,6 +177,23 @@ namespace UserModules.Tests
     public class Norsanor8Tests : NorsanorTests
     {
         protected override string Module => "RHOMBUS_1_2_33_DIN_RCE_NORSANOR8";
+
+        [Fact]
+        public void HalfFrameIsDropped() { HalfFrameIsDroppedAfterTwoSeconds(); }
+    }
+
+    /// <summary>The relay and input modules (005, 007): relays, inputs, config bus and status answer only.</summary>
+    public class Din2M8ITests : DinRceTests
+    {
+        protected override string Module => "RHOMBUS_1_2_33_DIN_RCE_2M8I";
+
+        [Fact]
+        public void HalfFrameIsDropped() { HalfFrameIsDroppedAfterTwoSeconds(); }
+    }
+
+    public class Din8RY8ITests : DinRceTests
+    {
+        protected override string Module => "RHOMBUS_1_2_33_DIN_RCE_8RY8I";
 
         [Fact]
         public void HalfFrameIsDropped() { HalfFrameIsDroppedAfterTwoSeconds(); }
