@@ -898,7 +898,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                 for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
                     { 
                     __context__.SourceCodeLine = 677;
-                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( NUMBER < GOFFSET[I] + SPACEMAP( __context__ , (ushort)( SIGNALSPACE[I] .Value ))) )  ) 
+                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( NUMBER <= GOFFSET[I] + SPACEMAP( __context__ , (ushort)( SIGNALSPACE[I] .Value ))) )  ) 
                         { 
                         __context__.SourceCodeLine = 678;
                         break ; 
@@ -949,7 +949,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                 for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
                     { 
                     __context__.SourceCodeLine = 698;
-                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( NUMBER < GOFFSET[I] + SPACEMAP( __context__ , (ushort)( SIGNALSPACE[I] .Value ))) )  ) 
+                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( NUMBER <= GOFFSET[I] + SPACEMAP( __context__ , (ushort)( SIGNALSPACE[I] .Value ))) )  ) 
                         { 
                         __context__.SourceCodeLine = 699;
                         break ; 
@@ -1000,7 +1000,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                 for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
                     { 
                     __context__.SourceCodeLine = 720;
-                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( NUMBER < GOFFSET[I] + SPACEMAP( __context__ , (ushort)( SIGNALSPACE[I] .Value ))) )  ) 
+                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( NUMBER <= GOFFSET[I] + SPACEMAP( __context__ , (ushort)( SIGNALSPACE[I] .Value ))) )  ) 
                         { 
                         __context__.SourceCodeLine = 721;
                         break ; 
@@ -1992,7 +1992,6 @@ object MODULETX_OnChange_6 ( Object __EventInfo__ )
                 while ( Functions.TestForTrue  ( SEMAPHOREARRAY_BEGIN( __context__ , ref MODULETXSEMAPHORE , (ushort)( ID ) , (ushort)( 1 ))) ) 
                     { 
                     __context__.SourceCodeLine = 1218;
-                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( GCONNECTIONTYPE == 1 ) )  ) 
                         { 
                         __context__.SourceCodeLine = 1219;
                         while ( Functions.TestForTrue  ( Functions.Length( MODULETX[ ID ] )) ) 
@@ -2008,11 +2007,6 @@ object MODULETX_OnChange_6 ( Object __EventInfo__ )
                         
                         } 
                     
-                    else 
-                        { 
-                        __context__.SourceCodeLine = 1225;
-                        Functions.ClearBuffer ( MODULETX[ ID ] ) ; 
-                        } 
                     
                     ; 
                     __context__.SourceCodeLine = 1228;
