@@ -17,6 +17,9 @@ namespace UserModules.Tests
         int seen;
         public readonly ModuleHost Host;
 
+        /// <summary>The outputs that the last Expect went through.</summary>
+        public string[] Passed { get; private set; }
+
         public Harness(string module, params string[] parameters)
         {
             Host = new ModuleHost(module, parameters, line => { lock (lines) lines.Add(line); });
@@ -45,7 +48,12 @@ namespace UserModules.Tests
                     int at = seen, found = 0;
                     for (; at < lines.Count && found < expected.Length; at++)
                         if (lines[at] == expected[found]) found++;
-                    if (found == expected.Length) { seen = at; return this; }
+                    if (found == expected.Length)
+                    {
+                        Passed = lines.Skip(seen).Take(at - seen).ToArray();
+                        seen = at;
+                        return this;
+                    }
                     if (DateTime.UtcNow > deadline)
                         Assert.Fail("expected " + string.Join(", ", expected) + " in " + string.Join(", ", lines.Skip(seen)));
                 }

@@ -1757,17 +1757,25 @@ private void SENDSERIALSTOPBITS (  SplusExecutionContext __context__, ushort POR
     
 private void SENDSERIALFLOWCONTROL (  SplusExecutionContext __context__, ushort PORT ) 
     { 
+    ushort ADDRESS = 0;
+    
     
     __context__.SourceCodeLine = 1295;
-    
+    ADDRESS = (ushort) ( ((PORT + 32) * 16) + 6 ) ; 
+    __context__.SourceCodeLine = 1296;
+    SOLVEZO_SENDANALOG0 (  __context__ , BUS, ADDRESS, SERIALFLOWCONTROL [ PORT ]) ; 
     
     }
     
 private void SENDSERIALENCODING (  SplusExecutionContext __context__, ushort PORT ) 
     { 
+    ushort ADDRESS = 0;
+    
     
     __context__.SourceCodeLine = 1301;
-    
+    ADDRESS = (ushort) ( ((PORT + 32) * 16) + 7 ) ; 
+    __context__.SourceCodeLine = 1302;
+    SOLVEZO_SENDANALOG0 (  __context__ , BUS, ADDRESS, SERIALENCODING [ PORT ]) ; 
     
     }
     
