@@ -6,6 +6,7 @@ namespace Crestron.Logos.SplusObjects
     {
         readonly int capacity;
         string text = "";
+        internal System.Action<string> Changed;
 
         public CrestronString(CrestronStringEncoding encoding, int capacity, SplusObject owner) : this(capacity, owner) { }
 
@@ -16,7 +17,11 @@ namespace Crestron.Logos.SplusObjects
         internal string Text
         {
             get { return text; }
-            set { text = value.Length > capacity ? value.Substring(0, capacity) : value; }
+            set
+            {
+                text = value.Length > capacity ? value.Substring(0, capacity) : value;
+                Changed?.Invoke(text);
+            }
         }
 
         public void UpdateValue(CrestronString value) { Text = value?.text ?? ""; }

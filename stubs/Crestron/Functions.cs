@@ -82,8 +82,6 @@ namespace Crestron.Logos.SplusLibrary
 
         public static bool TestForTrue(long value) { return value != 0; }
 
-        public static ushort ToInteger(int value) { return unchecked((ushort)value); }
-
         public static short ToSignedInteger(int value) { return unchecked((short)value); }
 
         public static int GetHSeconds() { return (int)(clock.ElapsedMilliseconds / 10); }

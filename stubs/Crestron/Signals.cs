@@ -169,20 +169,16 @@ namespace Crestron.Logos.SplusObjects
 
     public class StringOutput
     {
-        readonly SplusObject owner;
         readonly CrestronString text;
 
         public StringOutput(uint number, SplusObject owner)
         {
-            this.owner = owner;
             text = new CrestronString(65535, owner);
+            // every update tells the host, also one made through the string a module was handed the output as
+            text.Changed = value => owner.Report(this, value);
         }
 
-        public void UpdateValue(CrestronString value)
-        {
-            text.UpdateValue(value);
-            owner.Report(this, text.ToString());
-        }
+        public void UpdateValue(CrestronString value) { text.UpdateValue(value); }
 
         public static implicit operator CrestronString(StringOutput output) { return output.text; }
     }

@@ -71,6 +71,7 @@ namespace UserModule_RHOMBUS_1_2_26_RHNET_BRIDGE
             SplusExecutionContext __context__ = SplusThreadStartCode(a);
             __context__.SourceCodeLine = 1169;
             __context__.SourceCodeLine = 1172;
+            DISCONNECTABUSDEVICES ( __context__ ) ; 
             __context__.SourceCodeLine = 1173;
             RHNETOK  .Value = (ushort) ( 0 ) ; 
             
@@ -191,7 +192,7 @@ public override object FunctionMain (  object __obj__ )
         for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
             { 
             __context__.SourceCodeLine = 1238;
-            ABUSADDRESS [ I ]  = (ushort) ( Functions.ToInteger( -( 1 ) ) ) ; 
+            ABUSADDRESS [ I ]  = (ushort) ( 255 ) ; 
             __context__.SourceCodeLine = 1237;
             } 
         
