@@ -38,14 +38,15 @@ namespace Crestron.Logos.SplusObjects
         {
             do
             {
+                NetworkStream mine = null;
                 try
                 {
                     using var client = new TcpClient();
                     await client.ConnectAsync(host, port, stop);
-                    stream = client.GetStream();
+                    stream = mine = client.GetStream();
                     var buffer = new byte[capacity];
                     int n;
-                    while ((n = await stream.ReadAsync(buffer, stop)) > 0)
+                    while ((n = await mine.ReadAsync(buffer, stop)) > 0)
                     {
                         string text = Encoding.Latin1.GetString(buffer, 0, n);
                         owner.Run(() =>
@@ -57,7 +58,7 @@ namespace Crestron.Logos.SplusObjects
                     }
                 }
                 catch (Exception) { }
-                stream = null;
+                Interlocked.CompareExchange(ref stream, null, mine);
                 try { await Task.Delay(1000, stop); } catch (OperationCanceledException) { }
             } while (reconnect && !stop.IsCancellationRequested);
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using Xunit;
 using static UserModules.Tests.Harness;
@@ -16,6 +17,16 @@ namespace UserModules.Tests
             m.Send("CONNECT=1").Expect(Serial("TX", @"\xFA"), Serial("TX", @"\xFA"));
             m.Send(@"RX=\xFA").Expect("CONNECTED=1");
             m.Send("CONNECT=0").Expect("CONNECTED=0");
+        }
+
+        [Fact]
+        public void ConnectedDropsWhenHalloAnswersStop()
+        {
+            using var m = new Harness(Module) { Patience = 25 };
+            m.Send("CONNECT=1", @"RX=\xFA").Expect("CONNECTED=1");
+            var since = DateTime.UtcNow;
+            m.Expect("CONNECTED=0");
+            Assert.InRange((DateTime.UtcNow - since).TotalSeconds, 13, 20);
         }
 
         [Fact]

@@ -37,10 +37,13 @@ namespace UserModules.Tests
             return this;
         }
 
+        /// <summary>How long Expect waits, in seconds.</summary>
+        public double Patience = 5;
+
         /// <summary>Waits until the outputs since the last match hold these lines in this order.</summary>
         public Harness Expect(params string[] expected)
         {
-            var deadline = DateTime.UtcNow.AddSeconds(5);
+            var deadline = DateTime.UtcNow.AddSeconds(Patience);
             while (true)
             {
                 lock (lines)
