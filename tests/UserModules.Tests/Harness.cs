@@ -43,22 +43,29 @@ namespace UserModules.Tests
         /// <summary>Waits until the outputs since the last match hold these lines in this order.</summary>
         public Harness Expect(params string[] expected)
         {
-            var deadline = DateTime.UtcNow.AddSeconds(Patience);
+            Until(Patience, lines, () =>
+            {
+                int at = seen, found = 0;
+                for (; at < lines.Count && found < expected.Length; at++)
+                    if (lines[at] == expected[found]) found++;
+                if (found < expected.Length) return false;
+                Passed = lines.Skip(seen).Take(at - seen).ToArray();
+                seen = at;
+                return true;
+            }, () => "expected " + string.Join(", ", expected) + " in " + string.Join(", ", lines.Skip(seen)));
+            return this;
+        }
+
+        /// <summary>Polls done (under gate) until it holds, failing with the failure text after that many seconds.</summary>
+        internal static void Until(double seconds, object gate, Func<bool> done, Func<string> failure)
+        {
+            var deadline = DateTime.UtcNow.AddSeconds(seconds);
             while (true)
             {
-                lock (lines)
+                lock (gate)
                 {
-                    int at = seen, found = 0;
-                    for (; at < lines.Count && found < expected.Length; at++)
-                        if (lines[at] == expected[found]) found++;
-                    if (found == expected.Length)
-                    {
-                        Passed = lines.Skip(seen).Take(at - seen).ToArray();
-                        seen = at;
-                        return this;
-                    }
-                    if (DateTime.UtcNow > deadline)
-                        Assert.Fail("expected " + string.Join(", ", expected) + " in " + string.Join(", ", lines.Skip(seen)));
+                    if (done()) return;
+                    if (DateTime.UtcNow > deadline) Assert.Fail(failure());
                 }
                 Thread.Sleep(10);
             }
@@ -131,12 +138,7 @@ namespace UserModules.Tests
         /// <summary>Waits until the module has connected this many times in all.</summary>
         public Peer Accepted(int count)
         {
-            var deadline = DateTime.UtcNow.AddSeconds(5);
-            while (Volatile.Read(ref accepted) < count)
-            {
-                if (DateTime.UtcNow > deadline) Assert.Fail("expected connection " + count);
-                Thread.Sleep(10);
-            }
+            Harness.Until(5, gate, () => accepted >= count, () => "expected connection " + count);
             return this;
         }
 
@@ -144,18 +146,13 @@ namespace UserModules.Tests
         public Peer Expect(string escaped)
         {
             string bytes = ModuleHost.Unescape(escaped);
-            var deadline = DateTime.UtcNow.AddSeconds(5);
-            while (true)
+            Harness.Until(5, gate, () =>
             {
-                lock (gate)
-                {
-                    int at = received.ToString().IndexOf(bytes, seen, StringComparison.Ordinal);
-                    if (at >= 0) { seen = at + bytes.Length; return this; }
-                    if (DateTime.UtcNow > deadline)
-                        Assert.Fail("expected " + escaped + " in " + ModuleHost.Escape(received.ToString().Substring(seen)));
-                }
-                Thread.Sleep(10);
-            }
+                int at = received.ToString().IndexOf(bytes, seen, StringComparison.Ordinal);
+                if (at >= 0) seen = at + bytes.Length;
+                return at >= 0;
+            }, () => "expected " + escaped + " in " + ModuleHost.Escape(received.ToString().Substring(seen)));
+            return this;
         }
 
         public Peer Write(string escaped)
