@@ -1851,7 +1851,18 @@ object ONRELAY (  SplusExecutionContext __context__, ushort NUMBER , ushort VALU
     __context__.SourceCodeLine = 914;
     ID = (ushort) ( NUMBER ) ; 
     __context__.SourceCodeLine = 915;
-    SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( ID ), (ushort)( VALUE )) ; 
+    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TYPE == 2 ))  ) ) 
+        { 
+        __context__.SourceCodeLine = 915;
+        SOLVEZO_SENDANALOG (  __context__ , BUS, (ushort)( ID ), (ushort)( VALUE )) ; 
+        } 
+    
+    else 
+        { 
+        __context__.SourceCodeLine = 915;
+        SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( ID ), (ushort)( VALUE )) ; 
+        } 
+    
     __context__.SourceCodeLine = 916;
     LRELAY [ NUMBER]  = (ushort) ( VALUE ) ; 
     __context__.SourceCodeLine = 917;
@@ -1868,7 +1879,18 @@ object ONDOUT (  SplusExecutionContext __context__, ushort NUMBER , ushort VALUE
     __context__.SourceCodeLine = 923;
     ID = (ushort) ( NUMBER + 16 ) ; 
     __context__.SourceCodeLine = 924;
-    SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( ID ), (ushort)( VALUE )) ; 
+    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TYPE == 2 ))  ) ) 
+        { 
+        __context__.SourceCodeLine = 924;
+        SOLVEZO_SENDANALOG (  __context__ , BUS, (ushort)( ID ), (ushort)( VALUE )) ; 
+        } 
+    
+    else 
+        { 
+        __context__.SourceCodeLine = 924;
+        SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( ID ), (ushort)( VALUE )) ; 
+        } 
+    
     __context__.SourceCodeLine = 925;
     LDOUT [ NUMBER]  = (ushort) ( VALUE ) ; 
     __context__.SourceCodeLine = 926;

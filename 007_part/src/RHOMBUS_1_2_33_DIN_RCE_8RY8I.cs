@@ -2066,7 +2066,18 @@ private void ONRELAY (  SplusExecutionContext __context__, ushort NUMBER , ushor
     __context__.SourceCodeLine = 1151;
     TNUMBER = (ushort) ( NUMBER ) ; 
     __context__.SourceCodeLine = 1152;
-    SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( TNUMBER ), (ushort)( VALUE )) ; 
+    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TYPE == 2 ))  ) ) 
+        { 
+        __context__.SourceCodeLine = 1152;
+        SOLVEZO_SENDANALOG (  __context__ , BUS, (ushort)( TNUMBER ), (ushort)( VALUE )) ; 
+        } 
+    
+    else 
+        { 
+        __context__.SourceCodeLine = 1152;
+        SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( TNUMBER ), (ushort)( VALUE )) ; 
+        } 
+    
     __context__.SourceCodeLine = 1153;
     LRELAY [ NUMBER]  = (ushort) ( VALUE ) ; 
     __context__.SourceCodeLine = 1154;

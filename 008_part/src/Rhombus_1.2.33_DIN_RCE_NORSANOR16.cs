@@ -2491,7 +2491,18 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 1191;
         OUTPUT = (ushort) ( NUMBER ) ; 
         __context__.SourceCodeLine = 1192;
-        SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( OUTPUT ), (ushort)( VALUE )) ; 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TYPE == 2 ))  ) ) 
+            { 
+            __context__.SourceCodeLine = 1192;
+            SOLVEZO_SENDANALOG (  __context__ , BUS, (ushort)( OUTPUT ), (ushort)( VALUE )) ; 
+            } 
+        
+        else 
+            { 
+            __context__.SourceCodeLine = 1192;
+            SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( OUTPUT ), (ushort)( VALUE )) ; 
+            } 
+        
         __context__.SourceCodeLine = 1193;
         LRELAY [ NUMBER]  = (ushort) ( VALUE ) ; 
         __context__.SourceCodeLine = 1194;
@@ -2508,7 +2519,18 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 1201;
         OUTPUT = (ushort) ( (NUMBER + 16) ) ; 
         __context__.SourceCodeLine = 1202;
-        SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( OUTPUT ), (ushort)( VALUE )) ; 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TYPE == 2 ))  ) ) 
+            { 
+            __context__.SourceCodeLine = 1202;
+            SOLVEZO_SENDANALOG (  __context__ , BUS, (ushort)( OUTPUT ), (ushort)( VALUE )) ; 
+            } 
+        
+        else 
+            { 
+            __context__.SourceCodeLine = 1202;
+            SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( OUTPUT ), (ushort)( VALUE )) ; 
+            } 
+        
         __context__.SourceCodeLine = 1203;
         LDOUT [ NUMBER]  = (ushort) ( VALUE ) ; 
         __context__.SourceCodeLine = 1204;

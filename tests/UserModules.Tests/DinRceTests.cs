@@ -58,11 +58,11 @@ namespace UserModules.Tests
         }
 
         [Fact]
-        public void RelaysSendDigitalFrames()
+        public void RelaySendsDigitalFramesAndRelayASendsAnalogFrames()
         {
             using var m = new Harness(Module);
-            m.Send("RELAY[3]=1", "RELAY[3]=0", "RELAYA[2]=5")
-                .Expect(Serial("TX", @"\x80\x03"), Serial("TX", @"\xA0\x03"), Serial("TX", @"\x80\x02"));
+            m.Send("RELAY[3]=1", "RELAY[3]=0", "RELAYA[2]=1000")
+                .Expect(Serial("TX", @"\x80\x03"), Serial("TX", @"\xA0\x03"), Serial("TX", @"\xC0\x02\x07\x68"));
         }
 
         [Fact]
@@ -144,7 +144,7 @@ namespace UserModules.Tests
         public void DigitalOutputsSendFramesAfterTheRelays()
         {
             using var m = new Harness(Module);
-            m.Send("DOUT[1]=1", "DOUTA[2]=7").Expect(Serial("TX", @"\x80\x11"), Serial("TX", @"\x80\x12"));
+            m.Send("DOUT[1]=1", "DOUTA[2]=7").Expect(Serial("TX", @"\x80\x11"), Serial("TX", @"\xC0\x12\x00\x07"));
         }
 
         [Fact]

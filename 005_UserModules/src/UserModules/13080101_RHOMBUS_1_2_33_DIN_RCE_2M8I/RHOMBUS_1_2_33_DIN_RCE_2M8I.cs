@@ -1759,7 +1759,17 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		    __context__.SourceCodeLine = 1152;
 		    TRUENUMBER = (ushort) ( NUMBER ) ; 
 		    __context__.SourceCodeLine = 1153;
-		    SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( TRUENUMBER ), (ushort)( VALUE )) ; 
+		    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (TYPE == 2 ))  ) ) 
+			{
+			__context__.SourceCodeLine = 1153;
+			SOLVEZO_SENDANALOG (  __context__ , BUS, (ushort)( TRUENUMBER ), (ushort)( VALUE )) ; 
+			}
+		    
+		    else 
+			{
+			__context__.SourceCodeLine = 1153;
+			SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( TRUENUMBER ), (ushort)( VALUE )) ; 
+			}
 		    __context__.SourceCodeLine = 1154;
 		    LRELAY [ NUMBER ]  = (ushort) ( VALUE ) ; 
 		    __context__.SourceCodeLine = 1155;

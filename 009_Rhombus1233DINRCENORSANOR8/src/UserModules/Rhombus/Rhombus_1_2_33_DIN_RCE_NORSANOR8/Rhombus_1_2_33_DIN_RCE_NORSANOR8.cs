@@ -2241,7 +2241,18 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
         __context__.SourceCodeLine = 1172;
         REALNUMBER = (ushort) ( NUMBER ) ; 
         __context__.SourceCodeLine = 1173;
-        SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( REALNUMBER ), (ushort)( VALUE )) ; 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TYPE == 2 ))  ) ) 
+            { 
+            __context__.SourceCodeLine = 1173;
+            SOLVEZO_SENDANALOG (  __context__ , BUS, (ushort)( REALNUMBER ), (ushort)( VALUE )) ; 
+            } 
+        
+        else 
+            { 
+            __context__.SourceCodeLine = 1173;
+            SOLVEZO_SENDDIGITAL (  __context__ , BUS, (ushort)( REALNUMBER ), (ushort)( VALUE )) ; 
+            } 
+        
         __context__.SourceCodeLine = 1174;
         LRELAY [ NUMBER]  = (ushort) ( VALUE ) ; 
         __context__.SourceCodeLine = 1175;
