@@ -126,6 +126,18 @@ namespace UserModules.Tests
         }
 
         [Fact]
+        public void SyncGivesUpOnADeviceThatNeverLeavesInitAndStopsOnDisconnect()
+        {
+            using (var m = new Harness(Module, "SERIALNUMBER[1]=RK0000000001"))
+            {
+                m.Send("CONNECT=1", "RX={DIL,[1A,x,x,x,x,x,RK0000000001;]}{DS,[1A,G,P,]}").Expect("TX={SHS,[1A,I,]}", "SYNCING=0");
+            }
+            using var synced = Synced();
+            synced.Send("CONNECT=0").Expect("RHNETDEVICERX[1]={DL,[1A,]}").Expect("SYNCING=0");
+            Assert.DoesNotContain("RHNETDEVICERX[1]={DC,[1A,I,]}", synced.Passed);
+        }
+
+        [Fact]
         public void LearningSetsAddressArbitration()
         {
             using var m = new Harness(Module);

@@ -41,6 +41,7 @@ namespace UserModule_RHOMBUS_1_2_26_RHNET_BRIDGE
         private UInt16[] ABUSDEVICESTATUS;
         private UInt16[] ABUSHALLOSTATUS;
         private UInt16[] TOSYNC;
+        private UInt16[] SYNCTRIES;
         private UInt16 SYNCINGDEVICE;
         private UInt16 RXLOCK;
         private WaitFunction __SPLS_TMPVAR__WAITLABEL_0___Callback;
@@ -228,6 +229,7 @@ public override void LogosSplusInitialize()
     ABUSDEVICESTATUS  = new ushort[ 33 ];
     ABUSHALLOSTATUS  = new ushort[ 33 ];
     TOSYNC  = new ushort[ 33 ];
+    SYNCTRIES  = new ushort[ 33 ];
     ABUSBRIDGE_LINK_STATUSES  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
     ABUSBRIDGE_HALO_STATUSES  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
     ABUSBRIDGE_BUS_CONDITIONS  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 3, this );
@@ -924,13 +926,15 @@ private void SYNCDEVICES0 ( SplusExecutionContext __context__ )
                 __context__.SourceCodeLine = 570;
                 ISONLINE = (ushort) ( IsSignalDefined( RHNETDEVICERX[ I ] ) ) ; 
                 __context__.SourceCodeLine = 573;
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue( ISONLINE ) && Functions.TestForTrue( Functions.BoolToInt( ABUSADDRESS[ I ] != 255 ) ) ))  ) ) 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue( ISONLINE ) && Functions.TestForTrue( Functions.BoolToInt( ABUSADDRESS[ I ] != 255 ) ) && Functions.TestForTrue( CONNECT.Value ) ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 576;
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TOSYNC[ I ] == 2 ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 577;
                         TOSYNC [ I ]  = (ushort) ( 1 ) ; 
+                        __context__.SourceCodeLine = 577;
+                        SYNCTRIES [ I ]  = (ushort) ( 0 ) ; 
                         __context__.SourceCodeLine = 578;
                         RETRY = (ushort) ( 1 ) ; 
                         __context__.SourceCodeLine = 579;
@@ -942,8 +946,10 @@ private void SYNCDEVICES0 ( SplusExecutionContext __context__ )
                     else 
                         {
                         __context__.SourceCodeLine = 583;
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue( ( ABUSDEVICESTATUS[ I ] & 2) ) && Functions.TestForTrue( Functions.BoolToInt( TOSYNC[ I ] == 1 ) ) ))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue( ( ABUSDEVICESTATUS[ I ] & 2) ) && Functions.TestForTrue( Functions.BoolToInt( TOSYNC[ I ] == 1 ) ) && Functions.TestForTrue( Functions.BoolToInt( SYNCTRIES[ I ] < 10 ) ) ))  ) ) 
                             { 
+                            __context__.SourceCodeLine = 583;
+                            SYNCTRIES [ I ]  = (ushort) ( SYNCTRIES[ I ] + 1 ) ; 
                             __context__.SourceCodeLine = 586;
                             if ( Functions.TestForTrue  ( ( ABUSHALLOSTATUS[ I ] & 2 )  ) ) 
                                 { 
