@@ -79,10 +79,10 @@ namespace UserModule_RHOMBUS_1_2_20_DIN_RCE_NORSANOR16
         object CONNECT_OnPush_0 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 
                 __context__.SourceCodeLine = 949;
@@ -92,16 +92,16 @@ namespace UserModule_RHOMBUS_1_2_20_DIN_RCE_NORSANOR16
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             }
         object CONNECT_OnRelease_1 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 
                 __context__.SourceCodeLine = 953;
@@ -111,148 +111,148 @@ namespace UserModule_RHOMBUS_1_2_20_DIN_RCE_NORSANOR16
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             }
         object RELAY_OnChange_2 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 ushort NUMBER = 0;
                 
                 
                 __context__.SourceCodeLine = 958;
-                NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArguments__ ) ) ; 
+                NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 959;
                 ONRELAY (  __context__ , (ushort)( NUMBER ), (ushort)( RELAY[ NUMBER ].Value ), (ushort)( 1 )) ; 
                 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             }
         object RELAYA_OnChange_3 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 ushort NUMBER = 0;
                 
                 
                 __context__.SourceCodeLine = 964;
-                NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArguments__ ) ) ; 
+                NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 965;
                 ONRELAY (  __context__ , (ushort)( NUMBER ), (ushort)( RELAYA[ NUMBER ].UshortValue ), (ushort)( 2 )) ; 
                 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             }
         object DOUT_OnChange_4 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 ushort NUMBER = 0;
                 
                 
                 __context__.SourceCodeLine = 971;
-                NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArguments__ ) ) ; 
+                NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 972;
                 ONDOUT (  __context__ , (ushort)( NUMBER ), (ushort)( DOUT[ NUMBER ].Value ), (ushort)( 1 )) ; 
                 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             }
         object DOUTA_OnChange_5 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 ushort NUMBER = 0;
                 
                 
                 __context__.SourceCodeLine = 977;
-                NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArguments__ ) ) ; 
+                NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 978;
                 ONDOUT (  __context__ , (ushort)( NUMBER ), (ushort)( DOUTA[ NUMBER ].UshortValue ), (ushort)( 2 )) ; 
                 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             }
         object AOUT_OnChange_6 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 ushort NUMBER = 0;
                 
                 
                 __context__.SourceCodeLine = 983;
-                NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArguments__ ) ) ; 
+                NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 984;
                 ONAOUT (  __context__ , (ushort)( NUMBER ), (ushort)( AOUT[ NUMBER ].UshortValue )) ; 
                 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             }
         object PWM_OnChange_7 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 ushort NUMBER = 0;
                 
                 
                 __context__.SourceCodeLine = 989;
-                NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArguments__ ) ) ; 
+                NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 990;
                 ONPWM (  __context__ , (ushort)( NUMBER ), (ushort)( PWM[ NUMBER ].UshortValue )) ; 
                 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             }
         object CONNECTIONTYPE_OnChange_8 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 
                 __context__.SourceCodeLine = 994;
@@ -261,16 +261,16 @@ namespace UserModule_RHOMBUS_1_2_20_DIN_RCE_NORSANOR16
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             }
         object ADDRESS_OnChange_9 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 
                 __context__.SourceCodeLine = 998;
@@ -279,16 +279,16 @@ namespace UserModule_RHOMBUS_1_2_20_DIN_RCE_NORSANOR16
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             }
         object RX_OnChange_10 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 CrestronString TEMP;
                 TEMP  = new CrestronString( 256, this );
@@ -322,16 +322,16 @@ namespace UserModule_RHOMBUS_1_2_20_DIN_RCE_NORSANOR16
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             }
         
     object BUSSOCKET_OnSocketReceive_11 ( Object __Info__ )
     {
-        SocketEventInfo __eInfo__ = (SocketEventInfo)__Info__;
+        SocketEventInfo __SocketInfo__ = (SocketEventInfo)__Info__;
         try
         {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SocketInfo__);
         
         CrestronString TEMP;
         TEMP  = new CrestronString( 256, this );
@@ -365,17 +365,17 @@ namespace UserModule_RHOMBUS_1_2_20_DIN_RCE_NORSANOR16
         
         }
         catch(Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __eInfo__ ); }
+        finally { ObjectFinallyHandler( __SocketInfo__ ); }
         return this;
         
     }
     
 object SLAVE_TX_OnChange_12 ( Object __EventInfo__ )
     { 
-    SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-    SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+    SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
     
     CrestronString TEMP;
     TEMP  = new CrestronString( 256, this );
@@ -398,17 +398,17 @@ object SLAVE_TX_OnChange_12 ( Object __EventInfo__ )
     
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
 object CONFIG_TX_OnChange_13 ( Object __EventInfo__ )
     { 
-    SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-    SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+    SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
     
     CrestronString TEMP;
     TEMP  = new CrestronString( 256, this );
@@ -431,17 +431,17 @@ object CONFIG_TX_OnChange_13 ( Object __EventInfo__ )
     
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
 object COM_TX_OnChange_14 ( Object __EventInfo__ )
     { 
-    SignalEventArgs __SignalEventArguments__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-    SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArguments__);
+    SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
     
     ushort IDX = 0;
     ushort NUMBER = 0;
@@ -452,7 +452,7 @@ object COM_TX_OnChange_14 ( Object __EventInfo__ )
     
     
     __context__.SourceCodeLine = 1056;
-    IDX = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArguments__ ) ) ; 
+    IDX = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
     __context__.SourceCodeLine = 1057;
     NUMBER = (ushort) ( (IDX + 32) ) ; 
     __context__.SourceCodeLine = 1058;
@@ -470,7 +470,7 @@ object COM_TX_OnChange_14 ( Object __EventInfo__ )
     
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArguments__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -589,91 +589,91 @@ private CrestronString HELPER_SERIALESC (  SplusExecutionContext __context__, Cr
     { 
     ushort IDX = 0;
     
-    ushort EOL = 0;
+    ushort POSITION = 0;
     
-    ushort CR = 0;
+    ushort POSESC = 0;
     
-    ushort LF = 0;
+    ushort POSEND = 0;
     
-    CrestronString RETVAL2;
-    RETVAL2  = new CrestronString( 515, this );
+    CrestronString RESULT;
+    RESULT  = new CrestronString( 515, this );
     
     
     __context__.SourceCodeLine = 276;
     IDX = (ushort) ( 1 ) ; 
     __context__.SourceCodeLine = 277;
-    CR = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA ) ) ; 
+    POSESC = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA ) ) ; 
     __context__.SourceCodeLine = 278;
-    LF = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA ) ) ; 
+    POSEND = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA ) ) ; 
     __context__.SourceCodeLine = 279;
-    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( CR ) && Functions.TestForTrue ( LF ) ))  ) ) 
+    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( POSESC ) && Functions.TestForTrue ( POSEND ) ))  ) ) 
         { 
         __context__.SourceCodeLine = 280;
-        EOL = (ushort) ( Functions.Min( CR , LF ) ) ; 
+        POSITION = (ushort) ( Functions.Min( POSESC , POSEND ) ) ; 
         } 
     
     else 
         {
         __context__.SourceCodeLine = 281;
-        if ( Functions.TestForTrue  ( ( CR)  ) ) 
+        if ( Functions.TestForTrue  ( ( POSESC)  ) ) 
             {
             __context__.SourceCodeLine = 282;
-            EOL = (ushort) ( CR ) ; 
+            POSITION = (ushort) ( POSESC ) ; 
             }
         
         else 
             {
             __context__.SourceCodeLine = 284;
-            EOL = (ushort) ( LF ) ; 
+            POSITION = (ushort) ( POSEND ) ; 
             }
         }
     
     __context__.SourceCodeLine = 286;
-    RETVAL2  .UpdateValue ( ""  ) ; 
+    RESULT  .UpdateValue ( ""  ) ; 
     __context__.SourceCodeLine = 287;
-    while ( Functions.TestForTrue  ( ( EOL)  ) ) 
+    while ( Functions.TestForTrue  ( ( POSITION)  ) ) 
         { 
         __context__.SourceCodeLine = 288;
-        RETVAL2  .UpdateValue ( RETVAL2 + Functions.Mid( DATA, (int)( IDX ) , (int)( EOL - IDX ) )  ) ; 
+        RESULT  .UpdateValue ( RESULT + Functions.Mid( DATA, (int)( IDX ) , (int)( POSITION - IDX ) )  ) ; 
         __context__.SourceCodeLine = 289;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (EOL == CR))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (POSITION == POSESC))  ) ) 
             { 
             __context__.SourceCodeLine = 290;
-            RETVAL2  .UpdateValue ( RETVAL2 + Functions.Chr( 254 ) + Functions.Chr( 0 )  ) ; 
+            RESULT  .UpdateValue ( RESULT + Functions.Chr( 254 ) + Functions.Chr( 0 )  ) ; 
             } 
         
         else 
             { 
             __context__.SourceCodeLine = 292;
-            RETVAL2  .UpdateValue ( RETVAL2 + Functions.Chr( 254 ) + Functions.Chr( 1 )  ) ; 
+            RESULT  .UpdateValue ( RESULT + Functions.Chr( 254 ) + Functions.Chr( 1 )  ) ; 
             } 
         
         __context__.SourceCodeLine = 294;
-        IDX = (ushort) ( (EOL + 1) ) ; 
+        IDX = (ushort) ( (POSITION + 1) ) ; 
         __context__.SourceCodeLine = 295;
-        CR = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA , (int)( IDX ) ) ) ; 
+        POSESC = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA , (int)( IDX ) ) ) ; 
         __context__.SourceCodeLine = 296;
-        LF = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA , (int)( IDX ) ) ) ; 
+        POSEND = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA , (int)( IDX ) ) ) ; 
         __context__.SourceCodeLine = 297;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( CR ) && Functions.TestForTrue ( LF ) ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( POSESC ) && Functions.TestForTrue ( POSEND ) ))  ) ) 
             { 
             __context__.SourceCodeLine = 298;
-            EOL = (ushort) ( Functions.Min( CR , LF ) ) ; 
+            POSITION = (ushort) ( Functions.Min( POSESC , POSEND ) ) ; 
             } 
         
         else 
             {
             __context__.SourceCodeLine = 299;
-            if ( Functions.TestForTrue  ( ( CR)  ) ) 
+            if ( Functions.TestForTrue  ( ( POSESC)  ) ) 
                 {
                 __context__.SourceCodeLine = 300;
-                EOL = (ushort) ( CR ) ; 
+                POSITION = (ushort) ( POSESC ) ; 
                 }
             
             else 
                 {
                 __context__.SourceCodeLine = 302;
-                EOL = (ushort) ( LF ) ; 
+                POSITION = (ushort) ( POSEND ) ; 
                 }
             }
         
@@ -681,9 +681,9 @@ private CrestronString HELPER_SERIALESC (  SplusExecutionContext __context__, Cr
         } 
     
     __context__.SourceCodeLine = 305;
-    RETVAL2  .UpdateValue ( RETVAL2 + Functions.Right( DATA, (int)( ((Functions.Length( DATA ) + 1) - IDX) ) )  ) ; 
+    RESULT  .UpdateValue ( RESULT + Functions.Right( DATA, (int)( ((Functions.Length( DATA ) + 1) - IDX) ) )  ) ; 
     __context__.SourceCodeLine = 306;
-    return ( RETVAL2 ) ; 
+    return ( RESULT ) ; 
     
     }
     
@@ -813,7 +813,7 @@ private void SOLVEZO_SENDSERIAL (  SplusExecutionContext __context__, SOLVEZO_BU
     
     
     __context__.SourceCodeLine = 393;
-    TXT  .UpdateValue ( Functions.Chr( ((NUMBER / 128) & 7 | (ushort)200) ) + Functions.Chr( (NUMBER & 127) ) + HELPER_SERIALESC (  __context__ , DATA) + Functions.Chr( 255 )  ) ; 
+    TXT  .UpdateValue ( Functions.Chr( ((NUMBER / 128) & 7 | 200) ) + Functions.Chr( (NUMBER & 127) ) + HELPER_SERIALESC (  __context__ , DATA) + Functions.Chr( 255 )  ) ; 
     __context__.SourceCodeLine = 394;
     SOLVEZO_TX (  __context__ , BUS, TXT) ; 
     
@@ -1243,9 +1243,9 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
     { 
     ushort B = 0;
     
-    ushort RD = 0;
+    ushort RXBYTE = 0;
     
-    ushort UF = 0;
+    ushort HANDLED = 0;
     
     
     __context__.SourceCodeLine = 593;
@@ -1255,21 +1255,21 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
     for ( B  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (B  >= __FN_FORSTART_VAL__1) && (B  <= __FN_FOREND_VAL__1) ) : ( (B  <= __FN_FORSTART_VAL__1) && (B  >= __FN_FOREND_VAL__1) ) ; B  += (ushort)__FN_FORSTEP_VAL__1) 
         { 
         __context__.SourceCodeLine = 594;
-        RD = (ushort) ( Functions.Byte( DATA , (int)( B ) ) ) ; 
+        RXBYTE = (ushort) ( Functions.Byte( DATA , (int)( B ) ) ) ; 
         __context__.SourceCodeLine = 598;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt( !(LBUS.CTX == 2) ) ) && Functions.TestForTrue ( RD & 128 ) ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt( !(LBUS.CTX == 2) ) ) && Functions.TestForTrue ( RXBYTE & 128 ) ))  ) ) 
             { 
             __context__.SourceCodeLine = 599;
             LBUS.POS = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 602;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ((RD & 248) == 248))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ((RXBYTE & 248) == 248))  ) ) 
                 { 
                 __context__.SourceCodeLine = 603;
                 LBUS.CTX = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 604;
                 
                     {
-                    int __SPLS_TMPVAR__SWTCH__6 = ( RD );
+                    int __SPLS_TMPVAR__SWTCH__6 = ( RXBYTE );
                     
                     if ( ( __SPLS_TMPVAR__SWTCH__6 != __SPLS_TMPVAR__SWTCH__6) || Functions.TestForTrue ( Functions.BoolToInt( __SPLS_TMPVAR__SWTCH__6 == 250) ) )
                         { 
@@ -1303,7 +1303,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
             else 
                 { 
                 __context__.SourceCodeLine = 621;
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ((RD & 192) == 128))  ) ) 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ((RXBYTE & 192) == 128))  ) ) 
                     { 
                     __context__.SourceCodeLine = 622;
                     LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1314,7 +1314,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                 else 
                     { 
                     __context__.SourceCodeLine = 626;
-                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ((RD & 200) == 192))  ) ) 
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ((RXBYTE & 200) == 192))  ) ) 
                         { 
                         __context__.SourceCodeLine = 627;
                         LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1325,7 +1325,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                     else 
                         { 
                         __context__.SourceCodeLine = 631;
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ((RD & 248) == 200))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ((RXBYTE & 248) == 200))  ) ) 
                             { 
                             __context__.SourceCodeLine = 632;
                             LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1357,7 +1357,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                 __context__.SourceCodeLine = 643;
                 
                     {
-                    int __SPLS_TMPVAR__SWTCH__8 = ( RD );
+                    int __SPLS_TMPVAR__SWTCH__8 = ( RXBYTE );
                     
                     if ( ( __SPLS_TMPVAR__SWTCH__8 != __SPLS_TMPVAR__SWTCH__8) || Functions.TestForTrue ( Functions.BoolToInt( __SPLS_TMPVAR__SWTCH__8 == 254) ) )
                         { 
@@ -1368,39 +1368,39 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                     else if (  ( __SPLS_TMPVAR__SWTCH__8 != __SPLS_TMPVAR__SWTCH__8) || Functions.TestForTrue ( Functions.BoolToInt( __SPLS_TMPVAR__SWTCH__8 == 255) ) )
                         { 
                         __context__.SourceCodeLine = 649;
-                        UF = (ushort) ( 0 ) ; 
+                        HANDLED = (ushort) ( 0 ) ; 
                         __context__.SourceCodeLine = 650;
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( LBUS.RXBUFFER[ 1 ] & 7 ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] ) ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 651;
                             SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                             __context__.SourceCodeLine = 652;
-                            UF = (ushort) ( 1 ) ; 
+                            HANDLED = (ushort) ( 1 ) ; 
                             }
                         
                         __context__.SourceCodeLine = 654;
                         __context__.SourceCodeLine = 655;
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( UF ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 656;
                             SOLVEZO_RX (  __context__ , CONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING ) ; 
                             __context__.SourceCodeLine = 657;
-                            UF = (ushort) ( 1 ) ; 
+                            HANDLED = (ushort) ( 1 ) ; 
                             }
                         
                         __context__.SourceCodeLine = 660;
                         
                         __context__.SourceCodeLine = 661;
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( UF ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == SLAVEBUS.ID ) ) ))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == SLAVEBUS.ID ) ) ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 662;
                             SOLVEZO_RX (  __context__ , SLAVECONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING ) ; 
                             __context__.SourceCodeLine = 663;
-                            UF = (ushort) ( 1 ) ; 
+                            HANDLED = (ushort) ( 1 ) ; 
                             }
                         
                         __context__.SourceCodeLine = 666;
-                        if ( Functions.TestForTrue  ( ( Functions.Not( UF ))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 667;
                             SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1417,44 +1417,44 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                         __context__.SourceCodeLine = 673;
                         LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                         __context__.SourceCodeLine = 675;
-                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( RD )  ) ; 
+                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( RXBYTE )  ) ; 
                         __context__.SourceCodeLine = 677;
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LBUS.POS - 2 >= 255))  ) ) 
                             { 
                             __context__.SourceCodeLine = 679;
-                            UF = (ushort) ( 0 ) ; 
+                            HANDLED = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 680;
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( LBUS.RXBUFFER[ 1 ] & 7 ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 681;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                 __context__.SourceCodeLine = 682;
-                                UF = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 }
                             
                             __context__.SourceCodeLine = 684;
                             __context__.SourceCodeLine = 685;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( UF ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 686;
                                 SOLVEZO_RX (  __context__ , CONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING ) ; 
                                 __context__.SourceCodeLine = 687;
-                                UF = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 }
                             
                             __context__.SourceCodeLine = 690;
                             
                             __context__.SourceCodeLine = 691;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( UF ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == SLAVEBUS.ID ) ) ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == SLAVEBUS.ID ) ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 692;
                                 SOLVEZO_RX (  __context__ , SLAVECONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING ) ; 
                                 __context__.SourceCodeLine = 693;
-                                UF = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 }
                             
                             __context__.SourceCodeLine = 696;
-                            if ( Functions.TestForTrue  ( ( Functions.Not( UF ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 697;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1478,7 +1478,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                 __context__.SourceCodeLine = 707;
                 
                     {
-                    int __SPLS_TMPVAR__SWTCH__9 = ( RD );
+                    int __SPLS_TMPVAR__SWTCH__9 = ( RXBYTE );
                     
                     if ( ( __SPLS_TMPVAR__SWTCH__9 != __SPLS_TMPVAR__SWTCH__9) || Functions.TestForTrue ( Functions.BoolToInt( __SPLS_TMPVAR__SWTCH__9 == 0) ) )
                         { 
@@ -1492,39 +1492,39 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LBUS.POS - 2 >= 255))  ) ) 
                             { 
                             __context__.SourceCodeLine = 716;
-                            UF = (ushort) ( 0 ) ; 
+                            HANDLED = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 717;
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( LBUS.RXBUFFER[ 1 ] & 7 ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 718;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                 __context__.SourceCodeLine = 719;
-                                UF = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 }
                             
                             __context__.SourceCodeLine = 721;
                             __context__.SourceCodeLine = 722;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( UF ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 723;
                                 SOLVEZO_RX (  __context__ , CONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING ) ; 
                                 __context__.SourceCodeLine = 724;
-                                UF = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 }
                             
                             __context__.SourceCodeLine = 727;
                             
                             __context__.SourceCodeLine = 728;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( UF ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == SLAVEBUS.ID ) ) ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == SLAVEBUS.ID ) ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 729;
                                 SOLVEZO_RX (  __context__ , SLAVECONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING ) ; 
                                 __context__.SourceCodeLine = 730;
-                                UF = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 }
                             
                             __context__.SourceCodeLine = 733;
-                            if ( Functions.TestForTrue  ( ( Functions.Not( UF ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 734;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1550,39 +1550,39 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LBUS.POS - 2 >= 255))  ) ) 
                             { 
                             __context__.SourceCodeLine = 749;
-                            UF = (ushort) ( 0 ) ; 
+                            HANDLED = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 750;
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( LBUS.RXBUFFER[ 1 ] & 7 ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 751;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                 __context__.SourceCodeLine = 752;
-                                UF = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 }
                             
                             __context__.SourceCodeLine = 754;
                             __context__.SourceCodeLine = 755;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( UF ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 756;
                                 SOLVEZO_RX (  __context__ , CONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING ) ; 
                                 __context__.SourceCodeLine = 757;
-                                UF = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 }
                             
                             __context__.SourceCodeLine = 760;
                             
                             __context__.SourceCodeLine = 761;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( UF ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == SLAVEBUS.ID ) ) ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == SLAVEBUS.ID ) ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 762;
                                 SOLVEZO_RX (  __context__ , SLAVECONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING ) ; 
                                 __context__.SourceCodeLine = 763;
-                                UF = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 }
                             
                             __context__.SourceCodeLine = 766;
-                            if ( Functions.TestForTrue  ( ( Functions.Not( UF ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 767;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1618,7 +1618,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                 __context__.SourceCodeLine = 789;
                 LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                 __context__.SourceCodeLine = 790;
-                LBUS.RXBUFFER [ LBUS.POS]  = (ushort) ( RD ) ; 
+                LBUS.RXBUFFER [ LBUS.POS]  = (ushort) ( RXBYTE ) ; 
                 __context__.SourceCodeLine = 793;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LBUS.POS >= LBUS.SIZE))  ) ) 
                     { 
@@ -1769,15 +1769,15 @@ object DISCONNECTBUS (  SplusExecutionContext __context__ )
     
 object SETADDRESS (  SplusExecutionContext __context__, CrestronString ADDRESS ) 
     { 
-    ushort TCONNECTED = 0;
+    ushort WASCONNECTED = 0;
     
     ushort COLONPOS = 0;
     
     
     __context__.SourceCodeLine = 884;
-    TCONNECTED = (ushort) ( Functions.BoolToInt( !(CONNECTIONSTATUS == 0) ) ) ; 
+    WASCONNECTED = (ushort) ( Functions.BoolToInt( !(CONNECTIONSTATUS == 0) ) ) ; 
     __context__.SourceCodeLine = 885;
-    if ( Functions.TestForTrue  ( ( TCONNECTED )  ) ) 
+    if ( Functions.TestForTrue  ( ( WASCONNECTED )  ) ) 
         {
         __context__.SourceCodeLine = 885;
         DISCONNECTBUS (  __context__  ) ; 
@@ -1803,7 +1803,7 @@ object SETADDRESS (  SplusExecutionContext __context__, CrestronString ADDRESS )
         }
     
     __context__.SourceCodeLine = 896;
-    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( TCONNECTED ) && Functions.TestForTrue ( Functions.BoolToInt( CONNECT.Value == 1 ) ) ))  ) ) 
+    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( WASCONNECTED ) && Functions.TestForTrue ( Functions.BoolToInt( CONNECT.Value == 1 ) ) ))  ) ) 
         { 
         __context__.SourceCodeLine = 896;
         CONNECTBUS (  __context__  ) ; 
@@ -1814,13 +1814,13 @@ object SETADDRESS (  SplusExecutionContext __context__, CrestronString ADDRESS )
     
 object SETCONNECTIONTYPE (  SplusExecutionContext __context__, ushort CONNECTIONTYPE ) 
     { 
-    ushort TCONNECTED = 0;
+    ushort WASCONNECTED = 0;
     
     
     __context__.SourceCodeLine = 902;
-    TCONNECTED = (ushort) ( Functions.BoolToInt( !(CONNECTIONSTATUS == 0) ) ) ; 
+    WASCONNECTED = (ushort) ( Functions.BoolToInt( !(CONNECTIONSTATUS == 0) ) ) ; 
     __context__.SourceCodeLine = 903;
-    if ( Functions.TestForTrue  ( ( TCONNECTED )  ) ) 
+    if ( Functions.TestForTrue  ( ( WASCONNECTED )  ) ) 
         {
         __context__.SourceCodeLine = 903;
         DISCONNECTBUS (  __context__  ) ; 
@@ -1834,7 +1834,7 @@ object SETCONNECTIONTYPE (  SplusExecutionContext __context__, ushort CONNECTION
         }
     
     __context__.SourceCodeLine = 909;
-    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( TCONNECTED ) && Functions.TestForTrue ( Functions.BoolToInt( CONNECT.Value == 1 ) ) ))  ) ) 
+    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( WASCONNECTED ) && Functions.TestForTrue ( Functions.BoolToInt( CONNECT.Value == 1 ) ) ))  ) ) 
         {
         __context__.SourceCodeLine = 909;
         CONNECTBUS (  __context__  ) ; 
