@@ -39,7 +39,7 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
         
         public ABUSBRIDGE_RECORD_T( Crestron.Logos.SplusObjects.SplusObject __caller__, bool bIsStructureVolatile ) : base(__caller__, bIsStructureVolatile)
         {
-            SERIALNUMBER = new Crestron.Logos.SplusObjects.CrestronString( (Crestron.Logos.SplusObjects.CrestronStringEncoding) 1, 12, Owner );
+            SERIALNUMBER = new Crestron.Logos.SplusObjects.CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 12, Owner );
             
             
         }
@@ -84,8 +84,8 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
         public ABUSBRIDGE_T( Crestron.Logos.SplusObjects.SplusObject __caller__, bool bIsStructureVolatile ) : base(__caller__, bIsStructureVolatile)
         {
             DATA = new ushort[ 28 ];
-            CMD = new Crestron.Logos.SplusObjects.CrestronString( (Crestron.Logos.SplusObjects.CrestronStringEncoding) 1, 4, Owner );
-            SERIALNUMBER = new Crestron.Logos.SplusObjects.CrestronString( (Crestron.Logos.SplusObjects.CrestronStringEncoding) 1, 12, Owner );
+            CMD = new Crestron.Logos.SplusObjects.CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, Owner );
+            SERIALNUMBER = new Crestron.Logos.SplusObjects.CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 12, Owner );
             
             
         }

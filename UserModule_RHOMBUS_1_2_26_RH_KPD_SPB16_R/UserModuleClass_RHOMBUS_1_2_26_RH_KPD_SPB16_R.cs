@@ -15,7 +15,7 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
         
         
         CrestronString ABUSBRIDGE_LINK_STATUSES;
-        CrestronString ABUSBRIDGE_HALO_STATUSES;
+        CrestronString ABUSBRIDGE_HALLO_STATUSES;
         CrestronString ABUSBRIDGE_BUS_CONDITIONS;
         ABUSBRIDGE_T ABUSBRIDGE;
         ushort RXLOCK = 0;
@@ -58,10 +58,10 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
         object IDENTIFY_OnChange_0(Object __EventInfo__)
         
             { 
-            SignalEventArgs Caller = (SignalEventArgs)__EventInfo__; 
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__; 
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(Caller);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                     
                     __context__.SourceCodeLine = 1063;
@@ -71,7 +71,7 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler(Caller); }
+            finally { ObjectFinallyHandler(__SignalEventArg__); }
             return this;
             
         }
@@ -79,10 +79,10 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
     object RX_OnChange_1(Object __EventInfo__)
         
             { 
-            SignalEventArgs Caller = (SignalEventArgs)__EventInfo__; 
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__; 
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(Caller);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 CrestronString TEMP;
                 TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
                 
@@ -129,7 +129,7 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler(Caller); }
+            finally { ObjectFinallyHandler(__SignalEventArg__); }
             return this;
             
         }
@@ -137,21 +137,21 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
     object DOUT_OnChange_2(Object __EventInfo__)
         
             { 
-            SignalEventArgs Caller = (SignalEventArgs)__EventInfo__; 
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__; 
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(Caller);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 ushort INDEX = 0;
                 
                 
                 __context__.SourceCodeLine = 1092;
-                INDEX = (ushort) ( Functions.GetLastModifiedArrayIndex( Caller ) ) ; 
+                INDEX = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 1093;
                 WRITEDOUT (  __context__ , (ushort)( INDEX )) ; 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler(Caller); }
+            finally { ObjectFinallyHandler(__SignalEventArg__); }
             return this;
             
         }
@@ -159,21 +159,21 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
     object LED_OnChange_3(Object __EventInfo__)
         
             { 
-            SignalEventArgs Caller = (SignalEventArgs)__EventInfo__; 
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__; 
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(Caller);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 ushort INDEX = 0;
                 
                 
                 __context__.SourceCodeLine = 1099;
-                INDEX = (ushort) ( Functions.GetLastModifiedArrayIndex( Caller ) ) ; 
+                INDEX = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 1100;
                 WRITELEDLAZY (  __context__ , (ushort)( INDEX )) ; 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler(Caller); }
+            finally { ObjectFinallyHandler(__SignalEventArg__); }
             return this;
             
         }
@@ -184,7 +184,7 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
             __context__.SourceCodeLine = 129;
         ABUSBRIDGE_LINK_STATUSES  .UpdateValue ( "NLGP"  ) ; 
         __context__.SourceCodeLine = 130;
-        ABUSBRIDGE_HALO_STATUSES  .UpdateValue ( "OIPA"  ) ; 
+        ABUSBRIDGE_HALLO_STATUSES  .UpdateValue ( "OIPA"  ) ; 
         __context__.SourceCodeLine = 131;
         ABUSBRIDGE_BUS_CONDITIONS  .UpdateValue ( "OFL"  ) ; 
         
@@ -317,7 +317,7 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
         
         
         __context__.SourceCodeLine = 321;
-        B = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (HALLOSTATUS + 1) ) ) ) ; 
+        B = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (HALLOSTATUS + 1) ) ) ) ; 
         __context__.SourceCodeLine = 322;
         MakeString ( BUFFER , "{0}DC{1}{2}{3:X2}{4}{5}{6}{7}{8}" , Functions.Chr ( 123 ) , Functions.Chr ( 44 ) , Functions.Chr ( 91 ) , (object)(ADDR) , Functions.Chr ( 44 ) , Functions.Chr( B ) , Functions.Chr ( 44 ) , Functions.Chr ( 93 ) , Functions.Chr ( 125 ) ) ; 
         __context__.SourceCodeLine = 323;
@@ -373,7 +373,7 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
         
         
         __context__.SourceCodeLine = 349;
-        B = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (HALLOSTATUS + 1) ) ) ) ; 
+        B = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (HALLOSTATUS + 1) ) ) ) ; 
         __context__.SourceCodeLine = 350;
         MakeString ( BUFFER , "{0}SHS{1}{2}{3:X2}{4}{5}{6}{7}{8}" , Functions.Chr ( 123 ) , Functions.Chr ( 44 ) , Functions.Chr ( 91 ) , (object)(ADDR) , Functions.Chr ( 44 ) , Functions.Chr( B ) , Functions.Chr ( 44 ) , Functions.Chr ( 93 ) , Functions.Chr ( 125 ) ) ; 
         __context__.SourceCodeLine = 351;
@@ -390,7 +390,7 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
         
         
         __context__.SourceCodeLine = 357;
-        B = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (HALLOSTATUS + 1) ) ) ) ; 
+        B = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (HALLOSTATUS + 1) ) ) ) ; 
         __context__.SourceCodeLine = 358;
         MakeString ( BUFFER , "{0}HS{1}{2}{3:X2}{4}{5}{6}{7}{8}" , Functions.Chr ( 123 ) , Functions.Chr ( 44 ) , Functions.Chr ( 91 ) , (object)(ADDR) , Functions.Chr ( 44 ) , Functions.Chr( B ) , Functions.Chr ( 44 ) , Functions.Chr ( 93 ) , Functions.Chr ( 125 ) ) ; 
         __context__.SourceCodeLine = 359;
@@ -459,7 +459,7 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
             
                 {
                 __context__.SourceCodeLine = 388;
-                C = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
+                C = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
                 __context__.SourceCodeLine = 389;
                 MakeString ( BUFFER , "{0}DC{1}{2}{3:X2}{4}{5}{6}{7}{8}" , Functions.Chr ( 123 ) , Functions.Chr ( 44 ) , Functions.Chr ( 91 ) , (object)(ABUSBRIDGE.ADDR) , Functions.Chr ( 44 ) , Functions.Chr( C ) , Functions.Chr ( 44 ) , Functions.Chr ( 93 ) , Functions.Chr ( 125 ) ) ; 
                 break; 
@@ -477,7 +477,7 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
             
                 {
                 __context__.SourceCodeLine = 395;
-                C = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
+                C = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
                 __context__.SourceCodeLine = 396;
                 MakeString ( BUFFER , "{0}HS{1}{2}{3:X2}{4}{5}{6}{7}{8}" , Functions.Chr ( 123 ) , Functions.Chr ( 44 ) , Functions.Chr ( 91 ) , (object)(ABUSBRIDGE.ADDR) , Functions.Chr ( 44 ) , Functions.Chr( C ) , Functions.Chr ( 44 ) , Functions.Chr ( 93 ) , Functions.Chr ( 125 ) ) ; 
                 break; 
@@ -487,7 +487,7 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
             
                 {
                 __context__.SourceCodeLine = 399;
-                C = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
+                C = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
                 __context__.SourceCodeLine = 400;
                 B = (ushort) ( Byte( ABUSBRIDGE_LINK_STATUSES , (int)( (ABUSBRIDGE.DEVICESTATUS + 1) ) ) ) ; 
                 __context__.SourceCodeLine = 401;
@@ -499,7 +499,7 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
             
                 {
                 __context__.SourceCodeLine = 404;
-                C = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
+                C = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
                 __context__.SourceCodeLine = 405;
                 B = (ushort) ( Byte( ABUSBRIDGE_LINK_STATUSES , (int)( (ABUSBRIDGE.DEVICESTATUS + 1) ) ) ) ; 
                 __context__.SourceCodeLine = 406;
@@ -1353,7 +1353,7 @@ private ushort ABUSBRIDGE_RXHALLOSTATUS (  SplusExecutionContext __context__, us
     for ( R  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (R  >= __FN_FORSTART_VAL__1) && (R  <= __FN_FOREND_VAL__1) ) : ( (R  <= __FN_FORSTART_VAL__1) && (R  >= __FN_FOREND_VAL__1) ) ; R  += (ushort)__FN_FORSTEP_VAL__1) 
         { 
         __context__.SourceCodeLine = 786;
-        S = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( R ) ) ) ; 
+        S = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( R ) ) ) ; 
         __context__.SourceCodeLine = 787;
         if ( Functions.TestForTrue  ( Functions.BoolToInt (S == C)  ) ) 
             { 
@@ -1454,7 +1454,7 @@ private ushort ABUSBRIDGE_RXDATA (  SplusExecutionContext __context__, ushort[] 
     {
     ushort DATAINDEX = 0;
     
-    ushort DATALENGTH200 = 0;
+    ushort RESULT = 0;
     
     
     __context__.SourceCodeLine = 834;
@@ -1478,9 +1478,9 @@ private ushort ABUSBRIDGE_RXDATA (  SplusExecutionContext __context__, ushort[] 
         } 
     
     __context__.SourceCodeLine = 842;
-    DATALENGTH200 = (ushort) ( (DATAINDEX + 1) ) ; 
+    RESULT = (ushort) ( (DATAINDEX + 1) ) ; 
     __context__.SourceCodeLine = 844;
-    return (ushort)( DATALENGTH200) ; 
+    return (ushort)( RESULT) ; 
     
     }
     
@@ -2050,7 +2050,7 @@ public override void LogosSplusInitialize()
     _SplusNVRAM = new SplusNVRAM( this );
     
     ABUSBRIDGE_LINK_STATUSES  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
-    ABUSBRIDGE_HALO_STATUSES  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
+    ABUSBRIDGE_HALLO_STATUSES  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
     ABUSBRIDGE_BUS_CONDITIONS  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 3, this );
     ABUSBRIDGE  = new ABUSBRIDGE_T( this, true );
     ABUSBRIDGE .PopulateCustomAttributeList( false );

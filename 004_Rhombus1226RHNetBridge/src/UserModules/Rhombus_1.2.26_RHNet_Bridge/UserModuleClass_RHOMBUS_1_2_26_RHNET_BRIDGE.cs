@@ -24,7 +24,7 @@ namespace UserModule_RHOMBUS_1_2_26_RHNET_BRIDGE
         const uint RHNETDEVICERX__AnalogSerialOutput__ = 2;
         
         CrestronString ABUSBRIDGE_LINK_STATUSES;
-        CrestronString ABUSBRIDGE_HALO_STATUSES;
+        CrestronString ABUSBRIDGE_HALLO_STATUSES;
         CrestronString ABUSBRIDGE_BUS_CONDITIONS;
         Crestron.Logos.SplusObjects.DigitalInput CONNECT;
         Crestron.Logos.SplusObjects.DigitalOutput RHNETOK;
@@ -231,7 +231,7 @@ public override void LogosSplusInitialize()
     TOSYNC  = new ushort[ 33 ];
     SYNCTRIES  = new ushort[ 33 ];
     ABUSBRIDGE_LINK_STATUSES  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
-    ABUSBRIDGE_HALO_STATUSES  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
+    ABUSBRIDGE_HALLO_STATUSES  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
     ABUSBRIDGE_BUS_CONDITIONS  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 3, this );
     
     ABUSBRIDGE  = new ABUSBRIDGE_T( this, true );
@@ -331,7 +331,7 @@ private void ABUSBRIDGE_CONSTINIT ( SplusExecutionContext __context__ )
     __context__.SourceCodeLine = 151;
     ABUSBRIDGE_LINK_STATUSES  .UpdateValue ( "NLGP"  ) ; 
     __context__.SourceCodeLine = 152;
-    ABUSBRIDGE_HALO_STATUSES  .UpdateValue ( "OIPA"  ) ; 
+    ABUSBRIDGE_HALLO_STATUSES  .UpdateValue ( "OIPA"  ) ; 
     __context__.SourceCodeLine = 153;
     ABUSBRIDGE_BUS_CONDITIONS  .UpdateValue ( "OFL"  ) ; 
     
@@ -472,7 +472,7 @@ private void ABUSBRIDGE_SENDDEVICECONNECTED ( SplusExecutionContext __context__,
 
     
     __context__.SourceCodeLine = 317;
-    STATUS = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (HALLOSTATUS + 1) ) ) ) ; 
+    STATUS = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (HALLOSTATUS + 1) ) ) ) ; 
     __context__.SourceCodeLine = 318;
     MakeString ( TEMP , "{0}DC{1}{2}{3:X2}{4}{5}{6}{7}{8}", Functions.Chr ( 123 ) , Functions.Chr ( 44 ) , Functions.Chr ( 91 )
         , ADDR , Functions.Chr ( 44 ) , Functions.Chr ( STATUS ) , Functions.Chr ( 44 ) , Functions.Chr ( 93 ) , Functions.Chr ( 125 )) ; 
@@ -534,7 +534,7 @@ private void ABUSBRIDGE_SENDSETHALLOSTATUS ( SplusExecutionContext __context__, 
 
     
     __context__.SourceCodeLine = 345;
-    STATUS = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (HALLOSTATUS + 1) ) ) ) ; 
+    STATUS = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (HALLOSTATUS + 1) ) ) ) ; 
     __context__.SourceCodeLine = 346;
     MakeString ( TEMP , "{0}SHS{1}{2}{3:X2}{4}{5}{6}{7}{8}", Functions.Chr ( 123 ) , Functions.Chr ( 44 ) , Functions.Chr ( 91 )
         , ADDR , Functions.Chr ( 44 ) , Functions.Chr ( STATUS ) , Functions.Chr ( 44 ) , Functions.Chr ( 93 ) , Functions.Chr ( 125 )) ; 
@@ -552,7 +552,7 @@ private void ABUSBRIDGE_SENDHALLOSTATUS ( SplusExecutionContext __context__, Cre
 
     
     __context__.SourceCodeLine = 353;
-    STATUS = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (HALLOSTATUS + 1) ) ) ) ; 
+    STATUS = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (HALLOSTATUS + 1) ) ) ) ; 
     __context__.SourceCodeLine = 354;
     MakeString ( TEMP , "{0}HS{1}{2}{3:X2}{4}{5}{6}{7}{8}", Functions.Chr ( 123 ) , Functions.Chr ( 44 ) , Functions.Chr ( 91 )
         , ADDR , Functions.Chr ( 44 ) , Functions.Chr ( STATUS ) , Functions.Chr ( 44 ) , Functions.Chr ( 93 ) , Functions.Chr ( 125 )) ; 
@@ -629,7 +629,7 @@ private void ABUSBRIDGE_FORWARD ( SplusExecutionContext __context__, ABUSBRIDGE_
             
             {
             __context__.SourceCodeLine = 384;
-            STATUS = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
+            STATUS = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
             __context__.SourceCodeLine = 385;
             MakeString ( CMD , "{0}DC{1}{2}{3:X2}{4}{5}{6}{7}{8}", Functions.Chr ( 123 ) , Functions.Chr ( 44 ) , Functions.Chr ( 91 )
                 , ABUSBRIDGE.ADDR , Functions.Chr ( 44 ) , Functions.Chr ( STATUS ) , Functions.Chr ( 44 ) , Functions.Chr ( 93 ) , Functions.Chr ( 125 )) ; 
@@ -649,7 +649,7 @@ private void ABUSBRIDGE_FORWARD ( SplusExecutionContext __context__, ABUSBRIDGE_
             
             {
             __context__.SourceCodeLine = 391;
-            STATUS = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
+            STATUS = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
             __context__.SourceCodeLine = 392;
             MakeString ( CMD , "{0}HS{1}{2}{3:X2}{4}{5}{6}{7}{8}", Functions.Chr ( 123 ) , Functions.Chr ( 44 ) , Functions.Chr ( 91 )
                 , ABUSBRIDGE.ADDR , Functions.Chr ( 44 ) , Functions.Chr ( STATUS ) , Functions.Chr ( 44 ) , Functions.Chr ( 93 ) , Functions.Chr ( 125 )) ; 
@@ -660,7 +660,7 @@ private void ABUSBRIDGE_FORWARD ( SplusExecutionContext __context__, ABUSBRIDGE_
             
             {
             __context__.SourceCodeLine = 395;
-            STATUS = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
+            STATUS = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
             __context__.SourceCodeLine = 396;
             LINKSTATUS = (ushort) ( Byte( ABUSBRIDGE_LINK_STATUSES , (int)( (ABUSBRIDGE.DEVICESTATUS + 1) ) ) ) ; 
             __context__.SourceCodeLine = 397;
@@ -673,7 +673,7 @@ private void ABUSBRIDGE_FORWARD ( SplusExecutionContext __context__, ABUSBRIDGE_
             
             {
             __context__.SourceCodeLine = 400;
-            STATUS = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
+            STATUS = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( (ABUSBRIDGE.HALLOSTATUS + 1) ) ) ) ; 
             __context__.SourceCodeLine = 401;
             LINKSTATUS = (ushort) ( Byte( ABUSBRIDGE_LINK_STATUSES , (int)( (ABUSBRIDGE.DEVICESTATUS + 1) ) ) ) ; 
             __context__.SourceCodeLine = 402;
@@ -1519,7 +1519,7 @@ private ushort ABUSBRIDGE_RXHALLOSTATUS ( SplusExecutionContext __context__, ush
     for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
         { 
         __context__.SourceCodeLine = 884;
-        S = (ushort) ( Byte( ABUSBRIDGE_HALO_STATUSES , (int)( I ) ) ) ; 
+        S = (ushort) ( Byte( ABUSBRIDGE_HALLO_STATUSES , (int)( I ) ) ) ; 
         __context__.SourceCodeLine = 885;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( S == C ))  ) ) 
             { 
