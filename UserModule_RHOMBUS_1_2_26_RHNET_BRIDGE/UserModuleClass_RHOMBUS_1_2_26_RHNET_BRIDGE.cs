@@ -8,7 +8,6 @@ namespace UserModule_RHOMBUS_1_2_26_RHNET_BRIDGE
     using System.Collections.Generic;
     using UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R;
 
-    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
     public class UserModuleClass_RHOMBUS_1_2_26_RHNET_BRIDGE : SplusObject
     {
         private static CCriticalSection g_criticalSection = new CCriticalSection();
@@ -48,10 +47,10 @@ namespace UserModule_RHOMBUS_1_2_26_RHNET_BRIDGE
         private SplusNVRAM _SplusNVRAM;
         private object CONNECT_OnPush_0(Object __EventInfo__)
         {
-            SignalEventArgs a = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(a);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 __context__.SourceCodeLine = 1164;
                 ABUSBRIDGE_SENDGETBUSCONDITION ( __context__, TX ) ; 
                 __context__.SourceCodeLine = 1165;
@@ -59,17 +58,17 @@ namespace UserModule_RHOMBUS_1_2_26_RHNET_BRIDGE
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( a ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
         
     object CONNECT_OnRelease_1 ( Object __EventInfo__ )
     {
-        SignalEventArgs a = (SignalEventArgs)__EventInfo__;
+        SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SplusExecutionContext __context__ = SplusThreadStartCode(a);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             __context__.SourceCodeLine = 1169;
             __context__.SourceCodeLine = 1172;
             DISCONNECTABUSDEVICES ( __context__ ) ; 
@@ -79,34 +78,34 @@ namespace UserModule_RHOMBUS_1_2_26_RHNET_BRIDGE
             
         }
         catch(Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( a ); }
+        finally { ObjectFinallyHandler( __SignalEventArg__ ); }
         return this;
         
     }
     
 object ENABLELEARNING_OnChange_2 ( Object __EventInfo__ )
 {
-    SignalEventArgs a = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(a);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 1178;
         SENDADDRESSARBITRATION (  __context__  ) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( a ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
 object RX_OnChange_3 ( Object __EventInfo__ )
 {
-    SignalEventArgs a = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(a);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         CrestronString FRAME;
             FRAME  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 2048, this );
             
@@ -146,20 +145,20 @@ object RX_OnChange_3 ( Object __EventInfo__ )
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( a ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
 object RHNETDEVICETX_OnChange_4 ( Object __EventInfo__ )
 {
-    SignalEventArgs a = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(a);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         UInt16 DEVICE = 0;
         __context__.SourceCodeLine = 1218;
-        DEVICE = (ushort) ( Functions.GetLastModifiedArrayIndex( a ) ) ; 
+        DEVICE = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 1220;
         if ( Functions.TestForTrue ( CONNECT.Value ) )
             { 
@@ -171,7 +170,7 @@ object RHNETDEVICETX_OnChange_4 ( Object __EventInfo__ )
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( a ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -348,13 +347,13 @@ private void ABUSBRIDGE_INIT ( SplusExecutionContext __context__ )
 
 private UInt16 ABUSBRIDGE_HEXHALFBYTEDECODE ( SplusExecutionContext __context__, ushort VALUE )
 {
-    UInt16 _ret_val_ = 0;
+    UInt16 RESULT = 0;
 
     __context__.SourceCodeLine = 267;
     if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (VALUE >= 'A') && (VALUE <= 'F') ))  ) ) 
         { 
         __context__.SourceCodeLine = 268;
-        _ret_val_ = (ushort) ( (VALUE - 55) ) ; 
+        RESULT = (ushort) ( (VALUE - 55) ) ; 
         } 
     
     else 
@@ -363,7 +362,7 @@ private UInt16 ABUSBRIDGE_HEXHALFBYTEDECODE ( SplusExecutionContext __context__,
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (VALUE >= 'a') && (VALUE <= 'f') ))  ) ) 
             { 
             __context__.SourceCodeLine = 270;
-            _ret_val_ = (ushort) ( (VALUE - 87) ) ; 
+            RESULT = (ushort) ( (VALUE - 87) ) ; 
             } 
         
         else 
@@ -372,13 +371,13 @@ private UInt16 ABUSBRIDGE_HEXHALFBYTEDECODE ( SplusExecutionContext __context__,
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (VALUE >= '0') && (VALUE <= '9') ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 272;
-                _ret_val_ = (ushort) ( (VALUE - 48) ) ; 
+                RESULT = (ushort) ( (VALUE - 48) ) ; 
                 } 
             
             else 
                 {
                 __context__.SourceCodeLine = 274;
-                _ret_val_ = (ushort) ( 0 ) ; 
+                RESULT = (ushort) ( 0 ) ; 
                 }
             
             }
@@ -386,8 +385,7 @@ private UInt16 ABUSBRIDGE_HEXHALFBYTEDECODE ( SplusExecutionContext __context__,
         }
     
     __context__.SourceCodeLine = 276;
-    // RETURN
-    return (ushort)( _ret_val_ ) ;
+    return (ushort)( RESULT ) ;
     
 }
 
@@ -777,7 +775,6 @@ private short GETDEVICEBYADDRESS ( SplusExecutionContext __context__, ushort ADD
         } 
     
     __context__.SourceCodeLine = 481;
-    // RETURN
     return (short)( RESULT ) ;
     
     
@@ -1302,7 +1299,7 @@ private void ABUSBRIDGE_ONBUSCONDITION ( SplusExecutionContext __context__, usho
 private void SENDADDRESSARBITRATION ( SplusExecutionContext __context__ )
 {
     CrestronString TEMP;
-    ushort AA = 0;
+    ushort ARBITRATION = 0;
     TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
 
     
@@ -1310,17 +1307,17 @@ private void SENDADDRESSARBITRATION ( SplusExecutionContext __context__ )
     if ( Functions.TestForTrue  ( ( ENABLELEARNING  .Value)  ) ) 
         { 
         __context__.SourceCodeLine = 820;
-        AA = (ushort) ( 2 ) ; 
+        ARBITRATION = (ushort) ( 2 ) ; 
         } 
     
     else 
         {
         __context__.SourceCodeLine = 822;
-        AA = (ushort) ( 0 ) ; 
+        ARBITRATION = (ushort) ( 0 ) ; 
         }
     
     __context__.SourceCodeLine = 824;
-    ABUSBRIDGE_SENDSETADDRESSARBITRATION ( __context__, TEMP, (ushort)( AA )) ; 
+    ABUSBRIDGE_SENDSETADDRESSARBITRATION ( __context__, TEMP, (ushort)( ARBITRATION )) ; 
     __context__.SourceCodeLine = 826;
     TXDATA ( __context__, ref TEMP ) ; 
     
@@ -1329,14 +1326,14 @@ private void SENDADDRESSARBITRATION ( SplusExecutionContext __context__ )
 
 private ushort ABUSBRIDGE_READCOMMAND ( SplusExecutionContext __context__, CrestronString CMD )
 {
-    ushort _ret_val_ = 0;
+    ushort RESULT = 0;
 
     
     __context__.SourceCodeLine = 838;
     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CMD == "DC" ))  ) ) 
         { 
         __context__.SourceCodeLine = 839;
-        _ret_val_ = (ushort) ( 21 ) ; 
+        RESULT = (ushort) ( 21 ) ; 
         } 
     
     else 
@@ -1345,7 +1342,7 @@ private ushort ABUSBRIDGE_READCOMMAND ( SplusExecutionContext __context__, Crest
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CMD == "DP" ))  ) ) 
             { 
             __context__.SourceCodeLine = 841;
-            _ret_val_ = (ushort) ( 22 ) ; 
+            RESULT = (ushort) ( 22 ) ; 
             } 
         
         else 
@@ -1354,7 +1351,7 @@ private ushort ABUSBRIDGE_READCOMMAND ( SplusExecutionContext __context__, Crest
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CMD == "DL" ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 843;
-                _ret_val_ = (ushort) ( 23 ) ; 
+                RESULT = (ushort) ( 23 ) ; 
                 } 
             
             else 
@@ -1363,7 +1360,7 @@ private ushort ABUSBRIDGE_READCOMMAND ( SplusExecutionContext __context__, Crest
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CMD == "DS" ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 845;
-                    _ret_val_ = (ushort) ( 24 ) ; 
+                    RESULT = (ushort) ( 24 ) ; 
                     } 
                 
                 else 
@@ -1372,7 +1369,7 @@ private ushort ABUSBRIDGE_READCOMMAND ( SplusExecutionContext __context__, Crest
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CMD == "DI" ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 847;
-                        _ret_val_ = (ushort) ( 25 ) ; 
+                        RESULT = (ushort) ( 25 ) ; 
                         } 
                     
                     else 
@@ -1381,7 +1378,7 @@ private ushort ABUSBRIDGE_READCOMMAND ( SplusExecutionContext __context__, Crest
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CMD == "HS" ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 849;
-                            _ret_val_ = (ushort) ( 26 ) ; 
+                            RESULT = (ushort) ( 26 ) ; 
                             } 
                         
                         else 
@@ -1390,7 +1387,7 @@ private ushort ABUSBRIDGE_READCOMMAND ( SplusExecutionContext __context__, Crest
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CMD == "SD" ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 851;
-                                _ret_val_ = (ushort) ( 27 ) ; 
+                                RESULT = (ushort) ( 27 ) ; 
                                 } 
                             
                             else 
@@ -1399,7 +1396,7 @@ private ushort ABUSBRIDGE_READCOMMAND ( SplusExecutionContext __context__, Crest
                                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CMD == "MD" ))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 853;
-                                    _ret_val_ = (ushort) ( 28 ) ; 
+                                    RESULT = (ushort) ( 28 ) ; 
                                     } 
                                 
                                 else 
@@ -1408,7 +1405,7 @@ private ushort ABUSBRIDGE_READCOMMAND ( SplusExecutionContext __context__, Crest
                                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CMD == "DSL" ))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 855;
-                                        _ret_val_ = (ushort) ( 30 ) ; 
+                                        RESULT = (ushort) ( 30 ) ; 
                                         } 
                                     
                                     else 
@@ -1417,7 +1414,7 @@ private ushort ABUSBRIDGE_READCOMMAND ( SplusExecutionContext __context__, Crest
                                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CMD == "DIL" ))  ) ) 
                                             { 
                                             __context__.SourceCodeLine = 857;
-                                            _ret_val_ = (ushort) ( 29 ) ; 
+                                            RESULT = (ushort) ( 29 ) ; 
                                             } 
                                         
                                         else 
@@ -1426,13 +1423,13 @@ private ushort ABUSBRIDGE_READCOMMAND ( SplusExecutionContext __context__, Crest
                                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CMD == "BC" ))  ) ) 
                                                 { 
                                                 __context__.SourceCodeLine = 859;
-                                                _ret_val_ = (ushort) ( 31 ) ; 
+                                                RESULT = (ushort) ( 31 ) ; 
                                                 } 
                                             
                                             else 
                                                 {
                                                 __context__.SourceCodeLine = 861;
-                                                _ret_val_ = (ushort) ( 0 ) ; 
+                                                RESULT = (ushort) ( 0 ) ; 
                                                 }
                                             
                                             }
@@ -1457,8 +1454,7 @@ private ushort ABUSBRIDGE_READCOMMAND ( SplusExecutionContext __context__, Crest
     
     
     __context__.SourceCodeLine = 863;
-    // RETURN
-    return (ushort)( _ret_val_ ) ;
+    return (ushort)( RESULT ) ;
     
 }
 
@@ -1495,7 +1491,6 @@ private ushort ABUSBRIDGE_RXDEVICESTATUS ( SplusExecutionContext __context__, us
         } 
     
     __context__.SourceCodeLine = 876;
-    // RETURN
     return (ushort)( RESULT ) ;
     
 }
@@ -1533,7 +1528,6 @@ private ushort ABUSBRIDGE_RXHALLOSTATUS ( SplusExecutionContext __context__, ush
         } 
     
     __context__.SourceCodeLine = 890;
-    // RETURN
     return (ushort)( RESULT ) ;
     
 }
@@ -1571,7 +1565,6 @@ private ushort ABUSBRIDGE_RXBUSCONDITION ( SplusExecutionContext __context__, us
         } 
     
     __context__.SourceCodeLine = 903;
-    // RETURN
     return (ushort)( RESULT ) ;
     
 }
@@ -1595,7 +1588,6 @@ private ushort ABUSBRIDGE_RXBYTE ( SplusExecutionContext __context__, ushort B, 
         }
     
     __context__.SourceCodeLine = 915;
-    // RETURN
     return (ushort)( RESULT ) ;
     
 }
@@ -1621,7 +1613,6 @@ private ushort ABUSBRIDGE_RXUINT16 ( SplusExecutionContext __context__, ushort I
     __context__.SourceCodeLine = 925;
     RESULT = (ushort) ( (RESULT + (C - 48)) ) ; 
     __context__.SourceCodeLine = 926;
-    // RETURN
     return (ushort)( RESULT ) ;
     
 }
@@ -1655,7 +1646,6 @@ private ushort ABUSBRIDGE_RXDATA ( SplusExecutionContext __context__, ushort [] 
     __context__.SourceCodeLine = 940;
     RESULT = (ushort) ( (P + 1) ) ; 
     __context__.SourceCodeLine = 942;
-    // RETURN
     return (ushort)( RESULT ) ;
     
 }
