@@ -1070,11 +1070,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		    VALUE = (ushort) ( VALUE | BUS.RXBUFFER[ 4 ] ) ; 
 		    __context__.SourceCodeLine = 792;
 		    
-			{
-			SOLVEZO_BUS_T __d0__ = BUS;
-			SplusExecutionContext __worker__ = __context__;
-			SOLVEZO_ONANALOG ( __worker__, __d0__, (ushort)( NUMBER ), (ushort)( VALUE ));
-			}
+			SOLVEZO_ONANALOG ( __context__, BUS, (ushort)( NUMBER ), (ushort)( VALUE ));
 		    
 		    
 		    }
@@ -1098,6 +1094,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		    ushort RXBYTE = 0;
 		    ushort I = 0;
 		    ushort TIME = 0;
+		    ushort HANDLED = 0;
 		    
 		    
 		    __context__.SourceCodeLine = 810;
@@ -1236,31 +1233,31 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 					case ( 255 ) :
 						{
 						__context__.SourceCodeLine = 877;
-						TIME = (ushort) ( 0 ) ; 
+						HANDLED = (ushort) ( 0 ) ; 
 						__context__.SourceCodeLine = 878;
 						if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( LBUS.RXBUFFER[ 1 ] & 7 ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] )))  ) ) 
 						    {
 						    __context__.SourceCodeLine = 879;
 						    SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
 						    __context__.SourceCodeLine = 880;
-						    TIME = (ushort) ( 1 ) ; 
+						    HANDLED = (ushort) ( 1 ) ; 
 						    }
 						
 						__context__.SourceCodeLine = 882;
 						
 						__context__.SourceCodeLine = 883;
-						if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( TIME ) ) && Functions.TestForTrue ( Functions.BoolToInt (LBUS.ID == BUS.ID ))))  ) ) 
+						if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt (LBUS.ID == BUS.ID ))))  ) ) 
 						    {
 						    __context__.SourceCodeLine = 884;
 						    SOLVEZO_RX (  __context__ , CONFIGBUS, LBUS.RXBUFFERSTRING) ; 
 						    __context__.SourceCodeLine = 885;
-						    TIME = (ushort) ( 1 ) ; 
+						    HANDLED = (ushort) ( 1 ) ; 
 						    }
 						
 						__context__.SourceCodeLine = 888;
 						
 						__context__.SourceCodeLine = 894;
-						if ( Functions.TestForTrue  ( ( Functions.Not( TIME ))  ) ) 
+						if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
 						    {
 						    __context__.SourceCodeLine = 895;
 						    SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1282,31 +1279,31 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 						if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LBUS.POS - 2 >= 255 ))  ) ) 
 						    {
 						    __context__.SourceCodeLine = 908;
-						    TIME = (ushort) ( 0 ) ; 
+						    HANDLED = (ushort) ( 0 ) ; 
 						    __context__.SourceCodeLine = 909;
 						    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( LBUS.RXBUFFER[ 1 ] & 7 ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] )))  ) ) 
 							{
 							__context__.SourceCodeLine = 910;
 							SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
 							__context__.SourceCodeLine = 911;
-							TIME = (ushort) ( 1 ) ; 
+							HANDLED = (ushort) ( 1 ) ; 
 							}
 						    
 						    __context__.SourceCodeLine = 913;
 						    
 						    __context__.SourceCodeLine = 914;
-						    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( TIME ) ) && Functions.TestForTrue ( Functions.BoolToInt (LBUS.ID == BUS.ID ))))  ) ) 
+						    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt (LBUS.ID == BUS.ID ))))  ) ) 
 							{
 							__context__.SourceCodeLine = 915;
 							SOLVEZO_RX (  __context__ , CONFIGBUS, LBUS.RXBUFFERSTRING) ; 
 							__context__.SourceCodeLine = 916;
-							TIME = (ushort) ( 1 ) ; 
+							HANDLED = (ushort) ( 1 ) ; 
 							}
 						    
 						    __context__.SourceCodeLine = 919;
 						    
 						    __context__.SourceCodeLine = 925;
-						    if ( Functions.TestForTrue  ( ( Functions.Not( TIME ))  ) ) 
+						    if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
 							{
 							__context__.SourceCodeLine = 926;
 							SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1342,31 +1339,31 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 						if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LBUS.POS - 2 >= 255 ))  ) ) 
 						    {
 						    __context__.SourceCodeLine = 945;
-						    TIME = (ushort) ( 0 ) ; 
+						    HANDLED = (ushort) ( 0 ) ; 
 						    __context__.SourceCodeLine = 946;
 						    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( LBUS.RXBUFFER[ 1 ] & 7 ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] )))  ) ) 
 							{
 							__context__.SourceCodeLine = 947;
 							SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
 							__context__.SourceCodeLine = 948;
-							TIME = (ushort) ( 1 ) ; 
+							HANDLED = (ushort) ( 1 ) ; 
 							}
 						    
 						    __context__.SourceCodeLine = 950;
 						    
 						    __context__.SourceCodeLine = 951;
-						    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( TIME ) ) && Functions.TestForTrue ( Functions.BoolToInt (LBUS.ID == BUS.ID ))))  ) ) 
+						    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt (LBUS.ID == BUS.ID ))))  ) ) 
 							{
 							__context__.SourceCodeLine = 952;
 							SOLVEZO_RX (  __context__ , CONFIGBUS, LBUS.RXBUFFERSTRING) ; 
 							__context__.SourceCodeLine = 953;
-							TIME = (ushort) ( 1 ) ; 
+							HANDLED = (ushort) ( 1 ) ; 
 							}
 						    
 						    __context__.SourceCodeLine = 956;
 						    
 						    __context__.SourceCodeLine = 962;
-						    if ( Functions.TestForTrue  ( ( Functions.Not( TIME ))  ) ) 
+						    if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
 							{
 							__context__.SourceCodeLine = 963;
 							SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1392,31 +1389,31 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 						if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LBUS.POS - 2 >= 255 ))  ) ) 
 						    {
 						    __context__.SourceCodeLine = 978;
-						    TIME = (ushort) ( 0 ) ; 
+						    HANDLED = (ushort) ( 0 ) ; 
 						    __context__.SourceCodeLine = 979;
 						    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( LBUS.RXBUFFER[ 1 ] & 7 ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] )))  ) ) 
 							{
 							__context__.SourceCodeLine = 980;
 							SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
 							__context__.SourceCodeLine = 981;
-							TIME = (ushort) ( 1 ) ; 
+							HANDLED = (ushort) ( 1 ) ; 
 							}
 						    
 						    __context__.SourceCodeLine = 983;
 						    
 						    __context__.SourceCodeLine = 984;
-						    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( TIME ) ) && Functions.TestForTrue ( Functions.BoolToInt (LBUS.ID == BUS.ID ))))  ) ) 
+						    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt (LBUS.ID == BUS.ID ))))  ) ) 
 							{
 							__context__.SourceCodeLine = 985;
 							SOLVEZO_RX (  __context__ , CONFIGBUS, LBUS.RXBUFFERSTRING) ; 
 							__context__.SourceCodeLine = 986;
-							TIME = (ushort) ( 1 ) ; 
+							HANDLED = (ushort) ( 1 ) ; 
 							}
 						    
 						    __context__.SourceCodeLine = 989;
 						    
 						    __context__.SourceCodeLine = 995;
-						    if ( Functions.TestForTrue  ( ( Functions.Not( TIME ))  ) ) 
+						    if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
 							{
 							__context__.SourceCodeLine = 996;
 							SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1461,11 +1458,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 					    {
 					    __context__.SourceCodeLine = 1027;
 					    
-						{
-						SOLVEZO_BUS_T __d0__ = LBUS;
-						SplusExecutionContext __worker__ = __context__;
-						SOLVEZO_FIREDIGITAL ( __worker__, __d0__);
-						}
+						SOLVEZO_FIREDIGITAL ( __context__, LBUS);
 					    
 					    __context__.SourceCodeLine = 1028;
 					    LBUS.CTX = (ushort) ( 0 ) ; 
@@ -1478,11 +1471,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 						{
 						__context__.SourceCodeLine = 1033;
 						
-						    {
-						    SOLVEZO_BUS_T __d0__ = LBUS;
-						    SplusExecutionContext __worker__ = __context__;
-						    SOLVEZO_FIREANALOG ( __worker__, __d0__);
-						    }
+						    SOLVEZO_FIREANALOG ( __context__, LBUS);
 						
 						
 						__context__.SourceCodeLine = 1034;
@@ -1617,10 +1606,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 			CONNECTIONSTATUS = (ushort) ( 1 ) ; 
 			__context__.SourceCodeLine = 1104;
 			
-				{
-				SplusExecutionContext __worker__ = __context__;
-				KEEPCONNECTION ( __worker__); 
-				}
+				KEEPCONNECTION ( __context__); 
 			
 			}
 		    
@@ -1656,21 +1642,18 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		    
 		private void SETADDRESS (  SplusExecutionContext __context__, CrestronString ADDRESS )
 		    {
-		    ushort CONNECTED = 0;
+		    ushort WASCONNECTED = 0;
 		    ushort POS = 0;
 		    
 		    
 		    __context__.SourceCodeLine = 1122;
-		    CONNECTED = (ushort) ( Functions.BoolToInt( CONNECTIONSTATUS != 0 ) ) ; 
+		    WASCONNECTED = (ushort) ( Functions.BoolToInt( CONNECTIONSTATUS != 0 ) ) ; 
 		    __context__.SourceCodeLine = 1123;
-		    if ( Functions.TestForTrue  ( ( CONNECTED )  ) ) 
+		    if ( Functions.TestForTrue  ( ( WASCONNECTED )  ) ) 
 			{
 			__context__.SourceCodeLine = 1123;
 			
-			    {
-			    SplusExecutionContext __worker__ = __context__;
-			    DISCONNECTBUS ( __worker__); 
-			    }
+			    DISCONNECTBUS ( __context__); 
 			
 			}
 		    
@@ -1694,14 +1677,11 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 			}
 		    
 		    __context__.SourceCodeLine = 1134;
-		    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( CONNECTED ) && Functions.TestForTrue ( CONNECT  .Value ) ) )  ) ) 
+		    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( WASCONNECTED ) && Functions.TestForTrue ( CONNECT  .Value ) ) )  ) ) 
 			{
 			__context__.SourceCodeLine = 1134;
 			
-			    {
-			    SplusExecutionContext __worker__ = __context__;
-			    CONNECTBUS ( __worker__); 
-			    }
+			    CONNECTBUS ( __context__); 
 			
 			}
 		    
@@ -1711,20 +1691,17 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		    
 		private void SETCONNECTIONTYPE (  SplusExecutionContext __context__, ushort CONNECTIONTYPE )
 		    {
-		    ushort CONNECTED = 0;
+		    ushort WASCONNECTED = 0;
 		    
 		    
 		    __context__.SourceCodeLine = 1140;
-		    CONNECTED = (ushort) ( Functions.BoolToInt( CONNECTIONSTATUS != 0 ) ) ; 
+		    WASCONNECTED = (ushort) ( Functions.BoolToInt( CONNECTIONSTATUS != 0 ) ) ; 
 		    __context__.SourceCodeLine = 1141;
-		    if ( Functions.TestForTrue  ( ( CONNECTED )  ) ) 
+		    if ( Functions.TestForTrue  ( ( WASCONNECTED )  ) ) 
 			{
 			__context__.SourceCodeLine = 1141;
 			
-			    {
-			    SplusExecutionContext __worker__ = __context__;
-			    DISCONNECTBUS ( __worker__); 
-			    }
+			    DISCONNECTBUS ( __context__); 
 			
 			}
 		    
@@ -1736,14 +1713,11 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 			}
 		    
 		    __context__.SourceCodeLine = 1147;
-		    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( CONNECTED ) && Functions.TestForTrue ( CONNECT  .Value ) ) )  ) ) 
+		    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( WASCONNECTED ) && Functions.TestForTrue ( CONNECT  .Value ) ) )  ) ) 
 			{
 			__context__.SourceCodeLine = 1147;
 			
-			    {
-			    SplusExecutionContext __worker__ = __context__;
-			    CONNECTBUS ( __worker__); 
-			    }
+			    CONNECTBUS ( __context__); 
 			
 			}
 		    
@@ -1843,10 +1817,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 			NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
 			__context__.SourceCodeLine = 1204;
 			
-				{
-				SplusExecutionContext __worker__ = __context__;
-				ONRELAY ( __worker__, NUMBER , (ushort)( RELAY [ NUMBER ]  .Value ) , (ushort)( 1 )); 
-				}
+				ONRELAY ( __context__, NUMBER , (ushort)( RELAY [ NUMBER ]  .Value ) , (ushort)( 1 )); 
 			
 			
 		
@@ -1877,10 +1848,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 			NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
 			__context__.SourceCodeLine = 1210;
 			
-				{
-				SplusExecutionContext __worker__ = __context__;
-				ONRELAY ( __worker__, NUMBER , (ushort)( RELAYA [ NUMBER ]  .UshortValue ) , (ushort)( 2 )); 
-				}
+				ONRELAY ( __context__, NUMBER , (ushort)( RELAYA [ NUMBER ]  .UshortValue ) , (ushort)( 2 )); 
 			
 			
 		
@@ -2001,10 +1969,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 			    SimplPlusException __SPexception__ = new SimplPlusException ( e, this );
 			    __context__.SourceCodeLine = 1269;
 			    
-				{
-				SplusExecutionContext __worker__ = __context__;
-				SEMAPHORE_INIT ( __worker__, ref RXSEMAPHORE ); 
-				}
+				SEMAPHORE_INIT ( __context__, ref RXSEMAPHORE ); 
 			    
 			    __context__.SourceCodeLine = 1270;
 			    Print( "NORSANOR RX exception: {0}", Functions.GetExceptionMessage (  __SPexception__ ) ) ; 
@@ -2079,10 +2044,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 			    SimplPlusException __SPexception__ = new SimplPlusException ( e, this );
 			    __context__.SourceCodeLine = 1292;
 			    
-				{
-				SplusExecutionContext __worker__ = __context__;
-				SEMAPHORE_INIT ( __worker__, ref SOCKETSEMAPHORE ); 
-				}
+				SEMAPHORE_INIT ( __context__, ref SOCKETSEMAPHORE ); 
 			    
 			    __context__.SourceCodeLine = 1293;
 			    Print( "NORSANOR socket RX exception: {0}", Functions.GetExceptionMessage (  __SPexception__ ) ) ; 
@@ -2146,10 +2108,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 			    SimplPlusException __SPexception__ = new SimplPlusException ( e, this );
 			    __context__.SourceCodeLine = 1332;
 			    
-				{
-				SplusExecutionContext __worker__ = __context__;
-				SEMAPHORE_INIT ( __worker__, ref CONFIGSEMAPHORE ); 
-				}
+				SEMAPHORE_INIT ( __context__, ref CONFIGSEMAPHORE ); 
 			    
 			    __context__.SourceCodeLine = 1333;
 			    Print( "NORSANOR config TX exception: {0}", Functions.GetExceptionMessage (  __SPexception__ ) ) ; 
@@ -2188,27 +2147,18 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
             CONFIGBUS . ID = (ushort) ( 3 ) ; 
             __context__.SourceCodeLine = 1373;
             
-                {
-                SplusExecutionContext __worker__ = __context__;
-                SEMAPHORE_INIT ( __worker__, ref RXSEMAPHORE ); 
-                }
+                SEMAPHORE_INIT ( __context__, ref RXSEMAPHORE ); 
             
             __context__.SourceCodeLine = 1374;
             
-                {
-                SplusExecutionContext __worker__ = __context__;
-                SEMAPHORE_INIT ( __worker__, ref SOCKETSEMAPHORE ); 
-                }
+                SEMAPHORE_INIT ( __context__, ref SOCKETSEMAPHORE ); 
             
             __context__.SourceCodeLine = 1375;
             
             
             __context__.SourceCodeLine = 1378;
             
-                {
-                SplusExecutionContext __worker__ = __context__;
-                SEMAPHORE_INIT ( __worker__, ref CONFIGSEMAPHORE ); 
-                }
+                SEMAPHORE_INIT ( __context__, ref CONFIGSEMAPHORE ); 
             
             __context__.SourceCodeLine = 1380;
             
@@ -2234,10 +2184,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
                 {
                 __context__.SourceCodeLine = 1394;
                 
-                    {
-                    SplusExecutionContext __worker__ = __context__;
-                    SETCONNECTIONTYPE ( __worker__, (ushort)( DEFAULTCONNECTIONTYPE  .Value )); 
-                    }
+                    SETCONNECTIONTYPE ( __context__, (ushort)( DEFAULTCONNECTIONTYPE  .Value )); 
                 
                 }
             
@@ -2245,19 +2192,13 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
                 {
                 __context__.SourceCodeLine = 1396;
                 
-                    {
-                    SplusExecutionContext __worker__ = __context__;
-                    SETCONNECTIONTYPE ( __worker__, (ushort)( 1 )); 
-                    }
+                    SETCONNECTIONTYPE ( __context__, (ushort)( 1 )); 
                 
                 }
             
             __context__.SourceCodeLine = 1398;
             
-            	{
-            	SplusExecutionContext __worker__ = __context__;
-            	SETADDRESS ( __worker__, DEFAULTADDRESS); 
-            	}
+            	SETADDRESS ( __context__, DEFAULTADDRESS); 
             
             
         }
