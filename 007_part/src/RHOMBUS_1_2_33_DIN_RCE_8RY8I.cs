@@ -211,9 +211,9 @@ object RX_OnChange_6 ( Object __EventInfo__ )
                         __context__.SourceCodeLine = 1258;
                         TEMPLENGTH = (ushort) ( Functions.Min( Functions.Length( RX ), 256 ) ) ; 
                         __context__.SourceCodeLine = 1259;
-                        TEMPSTRING  .UpdateValue ( Functions.Remove ( (int)( (ushort)( TEMPLENGTH ) ), (CrestronString)RX ) + "" ) ; 
+                        TEMPSTRING  .UpdateValue ( Functions.Remove ( (int)( TEMPLENGTH ), (CrestronString)RX ) ) ; 
                         __context__.SourceCodeLine = 1260;
-                        SOLVEZO_RX ( __context__ , (SOLVEZO_BUS_T)( BUS ), (CrestronString)( TEMPSTRING ) ) ; 
+                        SOLVEZO_RX ( __context__ , BUS, (CrestronString)( TEMPSTRING ) ) ; 
                         __context__.SourceCodeLine = 1257;
                         } 
                     
@@ -275,14 +275,14 @@ object BUSSOCKET_OnSocketReceive_7 ( Object __Info__ )
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( GCONNECTIONTYPE == 2 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1279;
-                    while ( Functions.TestForTrue  ( ( Functions.Length( ((CrestronString)BUSSOCKET.SocketRxBuf) ))  ) ) 
+                    while ( Functions.TestForTrue  ( ( Functions.Length( BUSSOCKET.SocketRxBuf ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 1280;
-                        TEMPLENGTH = (ushort) ( Functions.Min( Functions.Length( ((CrestronString)BUSSOCKET.SocketRxBuf) ), 256 ) ) ; 
+                        TEMPLENGTH = (ushort) ( Functions.Min( Functions.Length( BUSSOCKET.SocketRxBuf ), 256 ) ) ; 
                         __context__.SourceCodeLine = 1281;
-                        TEMPSTRING  .UpdateValue ( Functions.Remove ( (int)( (ushort)( TEMPLENGTH ) ), (CrestronString)BUSSOCKET.SocketRxBuf ) + "" ) ; 
+                        TEMPSTRING  .UpdateValue ( Functions.Remove ( (int)( TEMPLENGTH ), (CrestronString)BUSSOCKET.SocketRxBuf ) ) ; 
                         __context__.SourceCodeLine = 1282;
-                        SOLVEZO_RX ( __context__ , (SOLVEZO_BUS_T)( BUS ), (CrestronString)( TEMPSTRING ) ) ; 
+                        SOLVEZO_RX ( __context__ , BUS, (CrestronString)( TEMPSTRING ) ) ; 
                         __context__.SourceCodeLine = 1279;
                         } 
                     
@@ -291,7 +291,7 @@ object BUSSOCKET_OnSocketReceive_7 ( Object __Info__ )
                 else 
                     { 
                     __context__.SourceCodeLine = 1286;
-                    Functions.ClearBuffer ( ((CrestronString)BUSSOCKET.SocketRxBuf) ) ; 
+                    Functions.ClearBuffer ( BUSSOCKET.SocketRxBuf ) ; 
                     } 
                 
                 __context__.SourceCodeLine = 1288;
@@ -346,9 +346,9 @@ object CONFIG_TX_OnChange_8 ( Object __EventInfo__ )
                     __context__.SourceCodeLine = 1323;
                     TEMPLENGTH = (ushort) ( Functions.Min( Functions.Length( CONFIG_TX ), 256 ) ) ; 
                     __context__.SourceCodeLine = 1324;
-                    TEMPSTRING  .UpdateValue ( Functions.Remove ( (int)( (ushort)( TEMPLENGTH ) ), (CrestronString)CONFIG_TX ) + "" ) ; 
+                    TEMPSTRING  .UpdateValue ( Functions.Remove ( (int)( TEMPLENGTH ), (CrestronString)CONFIG_TX ) ) ; 
                     __context__.SourceCodeLine = 1326;
-                    SOLVEZO_SENDSERIAL ( __context__ , (SOLVEZO_BUS_T)( CONFIGBUS ), (ushort)( 1 ), (CrestronString)( TEMPSTRING ) ) ; 
+                    SOLVEZO_SENDSERIAL ( __context__ , CONFIGBUS, (ushort)( 1 ), (CrestronString)( TEMPSTRING ) ) ; 
                     __context__.SourceCodeLine = 1322;
                     } 
                 
@@ -831,7 +831,7 @@ private void HELPER_DATATRACE (  SplusExecutionContext __context__, CrestronStri
     for ( i  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (i  >= __FN_FORSTART_VAL__1) && (i  <= __FN_FOREND_VAL__1) ) : ( (i  <= __FN_FORSTART_VAL__1) && (i  >= __FN_FOREND_VAL__1) ) ; i  += (ushort)__FN_FORSTEP_VAL__1) 
         { 
         __context__.SourceCodeLine = 450;
-        MakeString ( TEMPBYTE , "{0:x2}", (byte)Byte( DATA , (int)( i ) )) ; 
+        MakeString ( TEMPBYTE , "{0:x2}", Byte( DATA , (int)( i ) )) ; 
         __context__.SourceCodeLine = 451;
         TEMPSTRING  .UpdateValue ( TEMPSTRING + TEMPBYTE  ) ; 
         __context__.SourceCodeLine = 449;
@@ -967,7 +967,7 @@ private void SOLVEZO_TX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
             case ( 1 ):
                 {
                 __context__.SourceCodeLine = 511;
-                TX  .UpdateValue ( DATA + ""  ) ; 
+                TX  .UpdateValue ( DATA  ) ; 
                 
                 }
                 
@@ -995,7 +995,7 @@ private void SOLVEZO_TX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( LBUS.ID == CONFIGBUS.ID ))  ) ) 
         { 
         __context__.SourceCodeLine = 530;
-        TEMPSTRING  .UpdateValue ( Functions.Chr( 200 ) + Functions.Chr( 0 ) + HELPER_SERIALESC (  __context__ , DATA ) + Functions.Chr( 255 ) + ""  ) ; 
+        TEMPSTRING  .UpdateValue ( Functions.Chr( 200 ) + Functions.Chr( 0 ) + HELPER_SERIALESC (  __context__ , DATA ) + Functions.Chr( 255 )  ) ; 
         __context__.SourceCodeLine = 531;
         SOLVEZO_TX (  __context__ , BUS, TEMPSTRING) ; 
         } 
@@ -1046,7 +1046,7 @@ private void SOLVEZO_SENDDIGITAL (  SplusExecutionContext __context__, SOLVEZO_B
     
     
     __context__.SourceCodeLine = 574;
-    TEMPSTRING  .UpdateValue ( Functions.Chr( ((NUMBER >> 7) & 31) | ((Functions.Not( VALUE ) << 5) & 32) | 128 ) + Functions.Chr( (NUMBER & 127) ) + ""  ) ; 
+    TEMPSTRING  .UpdateValue ( Functions.Chr( ((NUMBER >> 7) & 31) | ((Functions.Not( VALUE ) << 5) & 32) | 128 ) + Functions.Chr( (NUMBER & 127) )  ) ; 
     __context__.SourceCodeLine = 575;
     SOLVEZO_TX (  __context__ , BUS, TEMPSTRING) ; 
     
@@ -1059,7 +1059,7 @@ private void SOLVEZO_SENDANALOG (  SplusExecutionContext __context__, SOLVEZO_BU
     
     
     __context__.SourceCodeLine = 580;
-    TEMPSTRING  .UpdateValue ( Functions.Chr( ((VALUE >> 10) & 48) | ((NUMBER >> 7) & 7) | 192 ) + Functions.Chr( (NUMBER & 127) ) + Functions.Chr( ((VALUE >> 7) & 127) ) + Functions.Chr( (VALUE & 127) ) + ""  ) ; 
+    TEMPSTRING  .UpdateValue ( Functions.Chr( ((VALUE >> 10) & 48) | ((NUMBER >> 7) & 7) | 192 ) + Functions.Chr( (NUMBER & 127) ) + Functions.Chr( ((VALUE >> 7) & 127) ) + Functions.Chr( (VALUE & 127) )  ) ; 
     __context__.SourceCodeLine = 581;
     SOLVEZO_TX (  __context__ , BUS, TEMPSTRING) ; 
     
@@ -1072,7 +1072,7 @@ private void SOLVEZO_SENDSERIAL (  SplusExecutionContext __context__, SOLVEZO_BU
     
     
     __context__.SourceCodeLine = 586;
-    TEMPSTRING  .UpdateValue ( Functions.Chr( ((NUMBER >> 7) & 7) | 200 ) + Functions.Chr( (NUMBER & 127) ) + HELPER_SERIALESC (  __context__ , DATA ) + Functions.Chr( 255 ) + ""  ) ; 
+    TEMPSTRING  .UpdateValue ( Functions.Chr( ((NUMBER >> 7) & 7) | 200 ) + Functions.Chr( (NUMBER & 127) ) + HELPER_SERIALESC (  __context__ , DATA ) + Functions.Chr( 255 )  ) ; 
     __context__.SourceCodeLine = 587;
     SOLVEZO_TX (  __context__ , BUS, TEMPSTRING) ; 
     
@@ -1337,7 +1337,7 @@ private void SOLVEZO_ONSERIAL (  SplusExecutionContext __context__, SOLVEZO_BUS_
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( NUMBER == 1 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 756;
-                    CONFIG_RX  .UpdateValue ( DATA + ""  ) ; 
+                    CONFIG_RX  .UpdateValue ( DATA  ) ; 
                     return ; 
                     } 
                 
@@ -1407,7 +1407,7 @@ private void SOLVEZO_FIREANALOG (  SplusExecutionContext __context__, SOLVEZO_BU
     __context__.SourceCodeLine = 788;
     VALUE = (ushort) ( (VALUE | (BUS.RXBUFFER[ 3 ] << 7)) ) ; 
     __context__.SourceCodeLine = 789;
-    VALUE = (ushort) ( ((int)VALUE | (int)BUS.RXBUFFER[ 4 ]) ) ; 
+    VALUE = (ushort) ( (VALUE | BUS.RXBUFFER[ 4 ]) ) ; 
     __context__.SourceCodeLine = 791;
     SOLVEZO_ONANALOG (  __context__ , BUS, (ushort)( NUMBER ), (ushort)( VALUE )) ; 
     
@@ -1429,9 +1429,10 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
     { 
     ushort i = 0;
     
-    ushort RX = 0;
+    ushort RXBYTE = 0;
     
     ushort TIMEOUT = 0;
+    ushort HANDLED = 0;
     
     
     __context__.SourceCodeLine = 809;
@@ -1463,19 +1464,19 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
     for ( i  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (i  >= __FN_FORSTART_VAL__1) && (i  <= __FN_FOREND_VAL__1) ) : ( (i  <= __FN_FORSTART_VAL__1) && (i  >= __FN_FOREND_VAL__1) ) ; i  += (ushort)__FN_FORSTEP_VAL__1) 
         { 
         __context__.SourceCodeLine = 820;
-        RX = (ushort) ( Byte( DATA , (int)( i ) ) ) ; 
+        RXBYTE = (ushort) ( Byte( DATA , (int)( i ) ) ) ; 
         __context__.SourceCodeLine = 824;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt( Functions.Not( LBUS.CTX == 2 ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( (RX & 128) > 0 ) ) ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt( Functions.Not( LBUS.CTX == 2 ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( (RXBYTE & 128) > 0 ) ) ))  ) ) 
             { 
             __context__.SourceCodeLine = 825;
             LBUS.POS = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 828;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (RX & 248) == 248 ))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (RXBYTE & 248) == 248 ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 829;
                 LBUS.CTX = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 830;
-                switch ( RX )
+                switch ( RXBYTE )
                     { 
                     case ( 250 ):
                         {
@@ -1517,7 +1518,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
             else 
                 {
                 __context__.SourceCodeLine = 847;
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (RX & 192) == 128 ))  ) ) 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (RXBYTE & 192) == 128 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 848;
                     LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1528,7 +1529,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                 else 
                     {
                     __context__.SourceCodeLine = 852;
-                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (RX & 200) == 192 ))  ) ) 
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (RXBYTE & 200) == 192 ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 853;
                         LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1539,7 +1540,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                     else 
                         {
                         __context__.SourceCodeLine = 857;
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (RX & 248) == 200 ))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (RXBYTE & 248) == 200 ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 858;
                             LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1567,7 +1568,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
             case ( 2 ):
                 {
                 __context__.SourceCodeLine = 870;
-                switch ( RX )
+                switch ( RXBYTE )
                     { 
                     case ( 254 ):
                         {
@@ -1580,31 +1581,31 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                     case ( 255 ):
                         {
                         __context__.SourceCodeLine = 876;
-                        TIMEOUT = (ushort) ( 0 ) ; 
+                        HANDLED = (ushort) ( 0 ) ; 
                         __context__.SourceCodeLine = 877;
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( LBUS.RXBUFFER[ 1 ] & 7 ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] ) ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 878;
                             SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                             __context__.SourceCodeLine = 879;
-                            TIMEOUT = (ushort) ( 1 ) ; 
+                            HANDLED = (ushort) ( 1 ) ; 
                             } 
                         
                         __context__.SourceCodeLine = 881;
                         
                         __context__.SourceCodeLine = 882;
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( TIMEOUT ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 883;
                             SOLVEZO_RX (  __context__ , CONFIGBUS, LBUS.RXBUFFERSTRING) ; 
                             __context__.SourceCodeLine = 884;
-                            TIMEOUT = (ushort) ( 1 ) ; 
+                            HANDLED = (ushort) ( 1 ) ; 
                             } 
                         
                         __context__.SourceCodeLine = 887;
                         
                         __context__.SourceCodeLine = 893;
-                        if ( Functions.TestForTrue  ( ( Functions.Not( TIMEOUT ))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 894;
                             SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1623,36 +1624,36 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                         __context__.SourceCodeLine = 901;
                         LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                         __context__.SourceCodeLine = 903;
-                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( (int) ( RX ) ) + ""  ) ; 
+                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( (int) ( RXBYTE ) )  ) ; 
                         __context__.SourceCodeLine = 905;
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (LBUS.POS - 2) >= 255 ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 907;
-                            TIMEOUT = (ushort) ( 0 ) ; 
+                            HANDLED = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 908;
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( LBUS.RXBUFFER[ 1 ] & 7 ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 909;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                 __context__.SourceCodeLine = 910;
-                                TIMEOUT = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 912;
                             
                             __context__.SourceCodeLine = 913;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( TIMEOUT ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 914;
                                 SOLVEZO_RX (  __context__ , CONFIGBUS, LBUS.RXBUFFERSTRING) ; 
                                 __context__.SourceCodeLine = 915;
-                                TIMEOUT = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 918;
                             
                             __context__.SourceCodeLine = 924;
-                            if ( Functions.TestForTrue  ( ( Functions.Not( TIMEOUT ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 925;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1677,45 +1678,45 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
             case ( 3 ):
                 {
                 __context__.SourceCodeLine = 935;
-                switch ( RX )
+                switch ( RXBYTE )
                     { 
                     case ( 0 ):
                         {
                         __context__.SourceCodeLine = 937;
                         LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                         __context__.SourceCodeLine = 939;
-                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( 254 ) + ""  ) ; 
+                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( 254 )  ) ; 
                         __context__.SourceCodeLine = 940;
                         LBUS.CTX = (ushort) ( 2 ) ; 
                         __context__.SourceCodeLine = 942;
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (LBUS.POS - 2) >= 255 ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 944;
-                            TIMEOUT = (ushort) ( 0 ) ; 
+                            HANDLED = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 945;
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( LBUS.RXBUFFER[ 1 ] & 7 ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 946;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                 __context__.SourceCodeLine = 947;
-                                TIMEOUT = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 949;
                             
                             __context__.SourceCodeLine = 950;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( TIMEOUT ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 951;
                                 SOLVEZO_RX (  __context__ , CONFIGBUS, LBUS.RXBUFFERSTRING) ; 
                                 __context__.SourceCodeLine = 952;
-                                TIMEOUT = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 955;
                             
                             __context__.SourceCodeLine = 961;
-                            if ( Functions.TestForTrue  ( ( Functions.Not( TIMEOUT ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 962;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1736,38 +1737,38 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                         __context__.SourceCodeLine = 970;
                         LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                         __context__.SourceCodeLine = 972;
-                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( 255 ) + ""  ) ; 
+                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( 255 )  ) ; 
                         __context__.SourceCodeLine = 973;
                         LBUS.CTX = (ushort) ( 2 ) ; 
                         __context__.SourceCodeLine = 975;
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (LBUS.POS - 2) >= 255 ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 977;
-                            TIMEOUT = (ushort) ( 0 ) ; 
+                            HANDLED = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 978;
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( LBUS.RXBUFFER[ 1 ] & 7 ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 979;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                 __context__.SourceCodeLine = 980;
-                                TIMEOUT = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 982;
                             
                             __context__.SourceCodeLine = 983;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( TIMEOUT ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt( LBUS.ID == BUS.ID ) ) ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 984;
                                 SOLVEZO_RX (  __context__ , CONFIGBUS, LBUS.RXBUFFERSTRING) ; 
                                 __context__.SourceCodeLine = 985;
-                                TIMEOUT = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 988;
                             
                             __context__.SourceCodeLine = 994;
-                            if ( Functions.TestForTrue  ( ( Functions.Not( TIMEOUT ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 995;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1810,7 +1811,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                 __context__.SourceCodeLine = 1017;
                 LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                 __context__.SourceCodeLine = 1018;
-                LBUS.RXBUFFER [ LBUS.POS] = (ushort) ( RX ) ; 
+                LBUS.RXBUFFER [ LBUS.POS] = (ushort) ( RXBYTE ) ; 
                 __context__.SourceCodeLine = 1021;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( LBUS.POS >= LBUS.SIZE ))  ) ) 
                     { 
@@ -1984,15 +1985,15 @@ private void DISCONNECTBUS (  SplusExecutionContext __context__ )
     
 private void SETADDRESS (  SplusExecutionContext __context__, CrestronString ADDRESS ) 
     { 
-    ushort CONNECTED_ = 0;
+    ushort WASCONNECTED = 0;
     
     ushort CPOS = 0;
     
     
     __context__.SourceCodeLine = 1121;
-    CONNECTED_ = (ushort) ( Functions.BoolToInt( Functions.Not( CONNECTIONSTATUS == 0 ) ) ) ; 
+    WASCONNECTED = (ushort) ( Functions.BoolToInt( Functions.Not( CONNECTIONSTATUS == 0 ) ) ) ; 
     __context__.SourceCodeLine = 1122;
-    if ( Functions.TestForTrue  ( ( CONNECTED_)  ) ) 
+    if ( Functions.TestForTrue  ( ( WASCONNECTED)  ) ) 
         {
         __context__.SourceCodeLine = 1122;
         DISCONNECTBUS (  __context__ ) ; 
@@ -2018,7 +2019,7 @@ private void SETADDRESS (  SplusExecutionContext __context__, CrestronString ADD
         } 
     
     __context__.SourceCodeLine = 1133;
-    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( CONNECTED_ ) && Functions.TestForTrue ( CONNECT  .Value ) ))  ) ) 
+    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( WASCONNECTED ) && Functions.TestForTrue ( CONNECT  .Value ) ))  ) ) 
         {
         __context__.SourceCodeLine = 1133;
         CONNECTBUS (  __context__ ) ; 
@@ -2029,13 +2030,13 @@ private void SETADDRESS (  SplusExecutionContext __context__, CrestronString ADD
     
 private void SETCONNECTIONTYPE (  SplusExecutionContext __context__, ushort CONNECTIONTYPE ) 
     { 
-    ushort CONNECTED_ = 0;
+    ushort WASCONNECTED = 0;
     
     
     __context__.SourceCodeLine = 1139;
-    CONNECTED_ = (ushort) ( Functions.BoolToInt( Functions.Not( CONNECTIONSTATUS == 0 ) ) ) ; 
+    WASCONNECTED = (ushort) ( Functions.BoolToInt( Functions.Not( CONNECTIONSTATUS == 0 ) ) ) ; 
     __context__.SourceCodeLine = 1140;
-    if ( Functions.TestForTrue  ( ( CONNECTED_)  ) ) 
+    if ( Functions.TestForTrue  ( ( WASCONNECTED)  ) ) 
         {
         __context__.SourceCodeLine = 1140;
         DISCONNECTBUS (  __context__ ) ; 
@@ -2049,7 +2050,7 @@ private void SETCONNECTIONTYPE (  SplusExecutionContext __context__, ushort CONN
         } 
     
     __context__.SourceCodeLine = 1146;
-    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( CONNECTED_ ) && Functions.TestForTrue ( CONNECT  .Value ) ))  ) ) 
+    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( WASCONNECTED ) && Functions.TestForTrue ( CONNECT  .Value ) ))  ) ) 
         {
         __context__.SourceCodeLine = 1146;
         CONNECTBUS (  __context__ ) ; 
