@@ -130,12 +130,13 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR16
         ushort[] COMSEMAPHORE;
         WaitFunction KEEPWAIT_Callback;
         SplusNVRAM _SplusNVRAM;
-        object CONNECT_OnPush_0(Object __Info__)
+        object CONNECT_OnPush_0(Object __EventInfo__)
 
         {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode((SignalEventArgs)__Info__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 /* Push */
                 {
                         __context__.SourceCodeLine = 1233;
@@ -145,17 +146,18 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR16
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( (SignalEventArgs)__Info__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
         
-    object CONNECT_OnRelease_1(Object __Info__)
+    object CONNECT_OnRelease_1(Object __EventInfo__)
 
     { 
+        SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
         try 
         {
-            SplusExecutionContext __context__ = SplusThreadStartCode((SignalEventArgs)__Info__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             /* Release */ 
             { 
                 __context__.SourceCodeLine = 1237;
@@ -165,156 +167,156 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR16
             
         }
         catch(Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( (SignalEventArgs)__Info__ ); }
+        finally { ObjectFinallyHandler( __SignalEventArg__ ); }
         return this;
         
     }
     
-    object RELAY_OnChange_2(Object __Info__)
+    object RELAY_OnChange_2(Object __EventInfo__)
 
     {
-        SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__Info__;
+        SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             ushort NUMBER = 0;
 
             
             __context__.SourceCodeLine = 1242;
-            NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
+            NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
             __context__.SourceCodeLine = 1243;
             ONRELAY (  __context__ , (ushort)( NUMBER ), (ushort)( RELAY[ NUMBER ]  .Value ), (ushort)( 1 )) ; 
             
             
         }
         catch(Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+        finally { ObjectFinallyHandler( __SignalEventArg__ ); }
         return this;
         
     }
     
-object RELAYA_OnChange_3(Object __Info__)
+object RELAYA_OnChange_3(Object __EventInfo__)
 
 {
-    SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__Info__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort NUMBER = 0;
 
         
         __context__.SourceCodeLine = 1248;
-        NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
+        NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 1249;
         ONRELAY (  __context__ , (ushort)( NUMBER ), (ushort)( RELAYA[ NUMBER ]  .UshortValue ), (ushort)( 2 )) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
-object DOUT_OnChange_4(Object __Info__)
+object DOUT_OnChange_4(Object __EventInfo__)
 
 {
-    SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__Info__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort NUMBER = 0;
 
         
         __context__.SourceCodeLine = 1256;
-        NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
+        NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 1257;
         ONDOUT (  __context__ , (ushort)( NUMBER ), (ushort)( DOUT[ NUMBER ]  .Value ), (ushort)( 1 )) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
-object DOUTA_OnChange_5(Object __Info__)
+object DOUTA_OnChange_5(Object __EventInfo__)
 
 {
-    SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__Info__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort NUMBER = 0;
 
         
         __context__.SourceCodeLine = 1262;
-        NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
+        NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 1263;
         ONDOUT (  __context__ , (ushort)( NUMBER ), (ushort)( DOUTA[ NUMBER ]  .UshortValue ), (ushort)( 2 )) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
-object AOUT_OnChange_6(Object __Info__)
+object AOUT_OnChange_6(Object __EventInfo__)
 
 {
-    SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__Info__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort NUMBER = 0;
 
         
         __context__.SourceCodeLine = 1270;
-        NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
+        NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 1271;
         ONAOUT (  __context__ , (ushort)( NUMBER ), (ushort)( AOUT[ NUMBER ]  .UshortValue )) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
-object PWM_OnChange_7(Object __Info__)
+object PWM_OnChange_7(Object __EventInfo__)
 
 {
-    SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__Info__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort NUMBER = 0;
 
         
         __context__.SourceCodeLine = 1278;
-        NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
+        NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 1279;
         ONPWM (  __context__ , (ushort)( NUMBER ), (ushort)( PWM[ NUMBER ]  .UshortValue )) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
-object CONNECTIONTYPE_OnChange_8(Object __Info__)
+object CONNECTIONTYPE_OnChange_8(Object __EventInfo__)
 
 {
-    SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__Info__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1284;
         SETCONNECTIONTYPE (  __context__ , (ushort)( CONNECTIONTYPE  .UshortValue )) ; 
@@ -322,18 +324,18 @@ object CONNECTIONTYPE_OnChange_8(Object __Info__)
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
-object ADDRESS_OnChange_9(Object __Info__)
+object ADDRESS_OnChange_9(Object __EventInfo__)
 
 {
-    SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__Info__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1288;
         SETADDRESS (  __context__ , ADDRESS) ; 
@@ -341,18 +343,18 @@ object ADDRESS_OnChange_9(Object __Info__)
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
-object RX_OnChange_10(Object __Info__)
+object RX_OnChange_10(Object __EventInfo__)
 
 {
-    SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__Info__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         CrestronString CHUNK;
         CHUNK  = new CrestronString( 256, this );
         ushort SIZE = 0;
@@ -413,7 +415,7 @@ object RX_OnChange_10(Object __Info__)
         
         }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -421,10 +423,10 @@ object RX_OnChange_10(Object __Info__)
 object BUSSOCKET_OnSocketReceive_11(Object __Info__)
 
 {
-    SocketEventInfo __socketInfo__ = (SocketEventInfo)__Info__;
+    SocketEventInfo __SocketInfo__ = (SocketEventInfo)__Info__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__socketInfo__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SocketInfo__);
         CrestronString CHUNK;
         CHUNK  = new CrestronString( 256, this );
         ushort SIZE = 0;
@@ -485,18 +487,18 @@ object BUSSOCKET_OnSocketReceive_11(Object __Info__)
         
         }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __socketInfo__ ); }
+    finally { ObjectFinallyHandler( __SocketInfo__ ); }
     return this;
     
 }
 
-object SLAVE_TX_OnChange_12(Object __Info__)
+object SLAVE_TX_OnChange_12(Object __EventInfo__)
 
 {
-    SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__Info__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         CrestronString CHUNK;
         CHUNK  = new CrestronString( 256, this );
         ushort SIZE = 0;
@@ -546,18 +548,18 @@ object SLAVE_TX_OnChange_12(Object __Info__)
         
         }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
-object CONFIG_TX_OnChange_13(Object __Info__)
+object CONFIG_TX_OnChange_13(Object __EventInfo__)
 
 {
-    SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__Info__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         CrestronString CHUNK;
         CHUNK  = new CrestronString( 256, this );
         ushort SIZE = 0;
@@ -607,18 +609,18 @@ object CONFIG_TX_OnChange_13(Object __Info__)
         
         }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
-object COM_TX_OnChange_14(Object __Info__)
+object COM_TX_OnChange_14(Object __EventInfo__)
 
 {
-    SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__Info__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort NUMBER = 0;
         ushort INDEX = 0;
         ushort SIZE = 0;
@@ -627,7 +629,7 @@ object COM_TX_OnChange_14(Object __Info__)
         
         
         __context__.SourceCodeLine = 1380;
-        NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
+        NUMBER = (ushort) ( GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 1381;
         INDEX = (ushort) ( (NUMBER + 32) ) ; 
         __context__.SourceCodeLine = 1382;
@@ -674,7 +676,7 @@ object COM_TX_OnChange_14(Object __Info__)
         
         }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -771,7 +773,7 @@ public override object FunctionMain (  object __obj__ )
         while ( Functions.TestForTrue  ( ( Functions.Not( Functions.BoolToInt( SEMAPHORE == 0 ) ))  ) && Functions.TestForTrue  ( ( Functions.BoolToInt (COUNT < 100 ))  ) ) 
             { 
             __context__.SourceCodeLine = 68;
-            SEMAPHORE = (ushort) ( (ushort)( 3 ) ) ; 
+            SEMAPHORE = (ushort) ( 3 ) ; 
             __context__.SourceCodeLine = 69;
             Functions.Delay (  (int) ( 1 ) ) ; 
             __context__.SourceCodeLine = 70;
@@ -780,7 +782,7 @@ public override object FunctionMain (  object __obj__ )
             } 
         
         __context__.SourceCodeLine = 72;
-        SEMAPHORE = (ushort) ( (ushort)( 1 ) ) ; 
+        SEMAPHORE = (ushort) ( 1 ) ; 
         
         }
         
@@ -788,7 +790,7 @@ public override object FunctionMain (  object __obj__ )
         { 
         
         __context__.SourceCodeLine = 76;
-        SEMAPHORE = (ushort) ( (ushort)( 0 ) ) ; 
+        SEMAPHORE = (ushort) ( 0 ) ; 
         
         }
         
@@ -804,9 +806,9 @@ public override object FunctionMain (  object __obj__ )
             case (int)0:
                 {
                     __context__.SourceCodeLine = 84;
-                    SEMAPHORE = (ushort) ( (ushort)( 1 ) ) ; 
+                    SEMAPHORE = (ushort) ( 1 ) ; 
                     __context__.SourceCodeLine = 85;
-                    RESULT = (ushort) ( (ushort)( 1 ) ) ; 
+                    RESULT = (ushort) ( 1 ) ; 
                     
                 }
                 
@@ -820,7 +822,7 @@ public override object FunctionMain (  object __obj__ )
                         case (int)1:
                             {
                                 __context__.SourceCodeLine = 90;
-                                RESULT = (ushort) ( (ushort)( 0 ) ) ; 
+                                RESULT = (ushort) ( 0 ) ; 
                                 
                             }
                             
@@ -828,9 +830,9 @@ public override object FunctionMain (  object __obj__ )
                         case (int)2:
                             {
                                 __context__.SourceCodeLine = 93;
-                                SEMAPHORE = (ushort) ( (ushort)( 2 ) ) ; 
+                                SEMAPHORE = (ushort) ( 2 ) ; 
                                 __context__.SourceCodeLine = 94;
-                                RESULT = (ushort) ( (ushort)( 0 ) ) ; 
+                                RESULT = (ushort) ( 0 ) ; 
                                 
                             }
                             
@@ -840,7 +842,7 @@ public override object FunctionMain (  object __obj__ )
                                 __context__.SourceCodeLine = 97;
                                 SEMAPHORE_WAIT0 (  __context__ , ref SEMAPHORE ) ; 
                                 __context__.SourceCodeLine = 98;
-                                RESULT = (ushort) ( (ushort)( 1 ) ) ; 
+                                RESULT = (ushort) ( 1 ) ; 
                                 
                             }
                             
@@ -854,7 +856,7 @@ public override object FunctionMain (  object __obj__ )
             case (int)2:
                 {
                     __context__.SourceCodeLine = 103;
-                    RESULT = (ushort) ( (ushort)( 0 ) ) ; 
+                    RESULT = (ushort) ( 0 ) ; 
                     
                 }
                 
@@ -864,7 +866,7 @@ public override object FunctionMain (  object __obj__ )
                     __context__.SourceCodeLine = 106;
                     SEMAPHORE_WAIT0 (  __context__ , ref SEMAPHORE ) ; 
                     __context__.SourceCodeLine = 107;
-                    RESULT = (ushort) ( (ushort)( 1 ) ) ; 
+                    RESULT = (ushort) ( 1 ) ; 
                     
                 }
                 
@@ -872,9 +874,9 @@ public override object FunctionMain (  object __obj__ )
             default: 
             {
                 __context__.SourceCodeLine = 110;
-                SEMAPHORE = (ushort) ( (ushort)( 0 ) ) ; 
+                SEMAPHORE = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 111;
-                RESULT = (ushort) ( (ushort)( 0 ) ) ; 
+                RESULT = (ushort) ( 0 ) ; 
                 
                 }
                 
@@ -896,7 +898,7 @@ public override object FunctionMain (  object __obj__ )
             case (int)2:
                 {
                     __context__.SourceCodeLine = 120;
-                    SEMAPHORE = (ushort) ( (ushort)( 0 ) ) ; 
+                    SEMAPHORE = (ushort) ( 0 ) ; 
                     
                 }
                 
@@ -904,7 +906,7 @@ public override object FunctionMain (  object __obj__ )
             default: 
             {
                 __context__.SourceCodeLine = 123;
-                SEMAPHORE = (ushort) ( (ushort)( 4 ) ) ; 
+                SEMAPHORE = (ushort) ( 4 ) ; 
                 
                 }
                 
@@ -923,15 +925,15 @@ public override object FunctionMain (  object __obj__ )
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (SEMAPHORE == 2 ))  ) ) 
             { 
             __context__.SourceCodeLine = 134;
-            SEMAPHORE = (ushort) ( (ushort)( 0 ) ) ; 
+            SEMAPHORE = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 135;
-            RESULT = (ushort) ( (ushort)( 1 ) ) ; 
+            RESULT = (ushort) ( 1 ) ; 
             } 
         
         else 
             { 
             __context__.SourceCodeLine = 137;
-            RESULT = (ushort) ( (ushort)( 0 ) ) ; 
+            RESULT = (ushort) ( 0 ) ; 
             } 
         
         __context__.SourceCodeLine = 140;
@@ -950,7 +952,7 @@ public override object FunctionMain (  object __obj__ )
         while ( Functions.TestForTrue  ( ( Functions.Not( Functions.BoolToInt( SEMAPHORE[ INDEX ] == 0 ) ))  ) && Functions.TestForTrue  ( ( Functions.BoolToInt (COUNT < 100 ))  ) ) 
             { 
             __context__.SourceCodeLine = 149;
-            SEMAPHORE [ INDEX]  = (ushort) ( (ushort)( 3 ) ) ; 
+            SEMAPHORE [ INDEX]  = (ushort) ( 3 ) ; 
             __context__.SourceCodeLine = 150;
             Functions.Delay (  (int) ( 1 ) ) ; 
             __context__.SourceCodeLine = 151;
@@ -959,7 +961,7 @@ public override object FunctionMain (  object __obj__ )
             } 
         
         __context__.SourceCodeLine = 153;
-        SEMAPHORE [ INDEX]  = (ushort) ( (ushort)( 1 ) ) ; 
+        SEMAPHORE [ INDEX]  = (ushort) ( 1 ) ; 
         
         }
         
@@ -967,7 +969,7 @@ public override object FunctionMain (  object __obj__ )
         { 
         
         __context__.SourceCodeLine = 157;
-        SEMAPHORE [ INDEX]  = (ushort) ( (ushort)( 0 ) ) ; 
+        SEMAPHORE [ INDEX]  = (ushort) ( 0 ) ; 
         
         }
         
@@ -983,7 +985,7 @@ public override object FunctionMain (  object __obj__ )
         for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
             { 
             __context__.SourceCodeLine = 163;
-            SEMAPHORE [ I]  = (ushort) ( (ushort)( 0 ) ) ; 
+            SEMAPHORE [ I]  = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 162;
             } 
         
@@ -1002,9 +1004,9 @@ public override object FunctionMain (  object __obj__ )
             case (int)0:
                 {
                     __context__.SourceCodeLine = 172;
-                    SEMAPHORE [ INDEX]  = (ushort) ( (ushort)( 1 ) ) ; 
+                    SEMAPHORE [ INDEX]  = (ushort) ( 1 ) ; 
                     __context__.SourceCodeLine = 173;
-                    RESULT = (ushort) ( (ushort)( 1 ) ) ; 
+                    RESULT = (ushort) ( 1 ) ; 
                     
                 }
                 
@@ -1018,7 +1020,7 @@ public override object FunctionMain (  object __obj__ )
                         case (int)1:
                             {
                                 __context__.SourceCodeLine = 178;
-                                RESULT = (ushort) ( (ushort)( 0 ) ) ; 
+                                RESULT = (ushort) ( 0 ) ; 
                                 
                             }
                             
@@ -1026,9 +1028,9 @@ public override object FunctionMain (  object __obj__ )
                         case (int)2:
                             {
                                 __context__.SourceCodeLine = 181;
-                                SEMAPHORE [ INDEX]  = (ushort) ( (ushort)( 2 ) ) ; 
+                                SEMAPHORE [ INDEX]  = (ushort) ( 2 ) ; 
                                 __context__.SourceCodeLine = 182;
-                                RESULT = (ushort) ( (ushort)( 0 ) ) ; 
+                                RESULT = (ushort) ( 0 ) ; 
                                 
                             }
                             
@@ -1038,7 +1040,7 @@ public override object FunctionMain (  object __obj__ )
                                 __context__.SourceCodeLine = 185;
                                 SEMAPHOREARRAY_WAIT0 (  __context__ , ref SEMAPHORE , (ushort)( INDEX ) ) ; 
                                 __context__.SourceCodeLine = 186;
-                                RESULT = (ushort) ( (ushort)( 1 ) ) ; 
+                                RESULT = (ushort) ( 1 ) ; 
                                 
                             }
                             
@@ -1052,7 +1054,7 @@ public override object FunctionMain (  object __obj__ )
             case (int)2:
                 {
                     __context__.SourceCodeLine = 191;
-                    RESULT = (ushort) ( (ushort)( 0 ) ) ; 
+                    RESULT = (ushort) ( 0 ) ; 
                     
                 }
                 
@@ -1062,7 +1064,7 @@ public override object FunctionMain (  object __obj__ )
                     __context__.SourceCodeLine = 194;
                     SEMAPHOREARRAY_WAIT0 (  __context__ , ref SEMAPHORE , (ushort)( INDEX ) ) ; 
                     __context__.SourceCodeLine = 195;
-                    RESULT = (ushort) ( (ushort)( 1 ) ) ; 
+                    RESULT = (ushort) ( 1 ) ; 
                     
                 }
                 
@@ -1070,9 +1072,9 @@ public override object FunctionMain (  object __obj__ )
             default: 
             {
                 __context__.SourceCodeLine = 198;
-                SEMAPHORE [ INDEX]  = (ushort) ( (ushort)( 0 ) ) ; 
+                SEMAPHORE [ INDEX]  = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 199;
-                RESULT = (ushort) ( (ushort)( 0 ) ) ; 
+                RESULT = (ushort) ( 0 ) ; 
                 
                 }
                 
@@ -1094,7 +1096,7 @@ public override object FunctionMain (  object __obj__ )
             case (int)2:
                 {
                     __context__.SourceCodeLine = 208;
-                    SEMAPHORE [ INDEX]  = (ushort) ( (ushort)( 0 ) ) ; 
+                    SEMAPHORE [ INDEX]  = (ushort) ( 0 ) ; 
                     
                 }
                 
@@ -1102,7 +1104,7 @@ public override object FunctionMain (  object __obj__ )
             default: 
             {
                 __context__.SourceCodeLine = 211;
-                SEMAPHORE [ INDEX]  = (ushort) ( (ushort)( 4 ) ) ; 
+                SEMAPHORE [ INDEX]  = (ushort) ( 4 ) ; 
                 
                 }
                 
@@ -1121,15 +1123,15 @@ public override object FunctionMain (  object __obj__ )
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (SEMAPHORE[ INDEX ] == 2 ))  ) ) 
             { 
             __context__.SourceCodeLine = 222;
-            SEMAPHORE [ INDEX]  = (ushort) ( (ushort)( 0 ) ) ; 
+            SEMAPHORE [ INDEX]  = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 223;
-            RESULT = (ushort) ( (ushort)( 1 ) ) ; 
+            RESULT = (ushort) ( 1 ) ; 
             } 
         
         else 
             { 
             __context__.SourceCodeLine = 225;
-            RESULT = (ushort) ( (ushort)( 0 ) ) ; 
+            RESULT = (ushort) ( 0 ) ; 
             } 
         
         __context__.SourceCodeLine = 228;
@@ -1140,12 +1142,12 @@ public override object FunctionMain (  object __obj__ )
     private void HELPER_DATATRACE( SplusExecutionContext __context__, CrestronString NAME , CrestronString DATA ) 
         { 
         ushort I = 0;
-        CrestronString DEVICE = new CrestronString( 100, this );
-        CrestronString DECIMAL = new CrestronString( 2, this );
+        CrestronString TRACE = new CrestronString( 100, this );
+        CrestronString HEXBYTE = new CrestronString( 2, this );
         
         
         __context__.SourceCodeLine = 488;
-        DEVICE  .UpdateValue ( ""  ) ; 
+        TRACE  .UpdateValue ( ""  ) ; 
         __context__.SourceCodeLine = 489;
         ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
         ushort __FN_FOREND_VAL__1 = (ushort)( Functions.Length( DATA ) ); 
@@ -1153,9 +1155,9 @@ public override object FunctionMain (  object __obj__ )
         for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
             { 
             __context__.SourceCodeLine = 490;
-            MakeString ( DECIMAL , "{0:x2}", (object)Byte( DATA , (int)( I ) ) ) ; 
+            MakeString ( HEXBYTE , "{0:x2}", (object)Byte( DATA , (int)( I ) ) ) ; 
             __context__.SourceCodeLine = 491;
-            DEVICE  .UpdateValue ( DEVICE + DECIMAL  ) ; 
+            TRACE  .UpdateValue ( TRACE + HEXBYTE  ) ; 
             __context__.SourceCodeLine = 489;
             } 
         
@@ -1169,7 +1171,7 @@ public override object FunctionMain (  object __obj__ )
         
         ushort POSITION = 0;
         ushort POSESC = 0;
-        ushort POSUNESC = 0;
+        ushort POSEND = 0;
         ushort SIZE = 0;
         
         CrestronString RESULT;
@@ -1181,12 +1183,12 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 501;
         POSESC = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA ) ) ; 
         __context__.SourceCodeLine = 502;
-        POSUNESC = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA ) ) ; 
+        POSEND = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA ) ) ; 
         __context__.SourceCodeLine = 503;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( POSESC )   &&   Functions.TestForTrue( POSUNESC )  ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( POSESC )   &&   Functions.TestForTrue( POSEND )  ))  ) ) 
             { 
             __context__.SourceCodeLine = 504;
-            POSITION = (ushort) ( Functions.Min( POSESC, POSUNESC ) ) ; 
+            POSITION = (ushort) ( Functions.Min( POSESC, POSEND ) ) ; 
             } 
         
         else 
@@ -1201,7 +1203,7 @@ public override object FunctionMain (  object __obj__ )
             else 
                 {
                 __context__.SourceCodeLine = 508;
-                POSITION = (ushort) ( POSUNESC ) ; 
+                POSITION = (ushort) ( POSEND ) ; 
                 }
             
             }
@@ -1231,12 +1233,12 @@ public override object FunctionMain (  object __obj__ )
             __context__.SourceCodeLine = 519;
             POSESC = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA , (int)( STARTINDEX ) ) ) ; 
             __context__.SourceCodeLine = 520;
-            POSUNESC = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA , (int)( STARTINDEX ) ) ) ; 
+            POSEND = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA , (int)( STARTINDEX ) ) ) ; 
             __context__.SourceCodeLine = 521;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( POSESC )   &&   Functions.TestForTrue( POSUNESC )  ))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( POSESC )   &&   Functions.TestForTrue( POSEND )  ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 522;
-                POSITION = (ushort) ( Functions.Min( POSESC, POSUNESC ) ) ; 
+                POSITION = (ushort) ( Functions.Min( POSESC, POSEND ) ) ; 
                 } 
             
             else 
@@ -1251,7 +1253,7 @@ public override object FunctionMain (  object __obj__ )
                 else 
                     {
                     __context__.SourceCodeLine = 526;
-                    POSITION = (ushort) ( POSUNESC ) ; 
+                    POSITION = (ushort) ( POSEND ) ; 
                     }
                 
                 }
@@ -1833,15 +1835,17 @@ public override object FunctionMain (  object __obj__ )
         ushort DATUM = 0;
         
         ushort STATE = 0;
+        ushort TIME = 0;
+        ushort HANDLED = 0;
         
         
         __context__.SourceCodeLine = 849;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LBUS . CTX == 2 ))  ) ) 
             { 
             __context__.SourceCodeLine = 850;
-            STATE = (ushort) ( Functions.GetHSeconds() ) ; 
+            TIME = (ushort) ( Functions.GetHSeconds() ) ; 
             __context__.SourceCodeLine = 851;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (STATE - LBUS.TIMER) > 200 ))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (TIME - LBUS.TIMER) > 200 ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 852;
                 LBUS . CTX = (ushort) ( 0 ) ; 
@@ -1852,7 +1856,7 @@ public override object FunctionMain (  object __obj__ )
             else 
                 { 
                 __context__.SourceCodeLine = 855;
-                LBUS . TIMER = (ushort) ( STATE ) ; 
+                LBUS . TIMER = (ushort) ( TIME ) ; 
                 } 
             
             } 
@@ -1983,36 +1987,36 @@ public override object FunctionMain (  object __obj__ )
                     case (int)255:
                         {
                             __context__.SourceCodeLine = 916;
-                            STATE = (ushort) ( 0 ) ; 
+                            HANDLED = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 917;
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( LBUS.RXBUFFER[ 1 ] & 7 )   ||   Functions.TestForTrue(  ( LBUS.RXBUFFER[ 2 ])  )))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 918;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                 __context__.SourceCodeLine = 919;
-                                STATE = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 922;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( STATE ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == BUS . ID ))  )))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( HANDLED ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == BUS . ID ))  )))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 923;
                                 SOLVEZO_RX (  __context__ , CONFIGBUS, (CrestronString)( LBUS.RXBUFFERSTRING )) ; 
                                 __context__.SourceCodeLine = 924;
-                                STATE = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 928;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( STATE ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == SLAVEBUS . ID ))  )))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( HANDLED ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == SLAVEBUS . ID ))  )))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 929;
                                 SOLVEZO_RX (  __context__ , SLAVECONFIGBUS, (CrestronString)( LBUS.RXBUFFERSTRING )) ; 
                                 __context__.SourceCodeLine = 930;
-                                STATE = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 933;
-                            if ( Functions.TestForTrue  ( ( Functions.Not( STATE ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 934;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -2036,36 +2040,36 @@ public override object FunctionMain (  object __obj__ )
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (LBUS.POS - 2) >= 255 ))  ) ) 
                             {
                             __context__.SourceCodeLine = 947;
-                            STATE = (ushort) ( 0 ) ; 
+                            HANDLED = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 948;
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( LBUS.RXBUFFER[ 1 ] & 7 )   ||   Functions.TestForTrue(  ( LBUS.RXBUFFER[ 2 ])  )))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 949;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                 __context__.SourceCodeLine = 950;
-                                STATE = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 953;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( STATE ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == BUS . ID ))  )))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( HANDLED ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == BUS . ID ))  )))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 954;
                                 SOLVEZO_RX (  __context__ , CONFIGBUS, (CrestronString)( LBUS.RXBUFFERSTRING )) ; 
                                 __context__.SourceCodeLine = 955;
-                                STATE = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 959;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( STATE ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == SLAVEBUS . ID ))  )))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( HANDLED ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == SLAVEBUS . ID ))  )))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 960;
                                 SOLVEZO_RX (  __context__ , SLAVECONFIGBUS, (CrestronString)( LBUS.RXBUFFERSTRING )) ; 
                                 __context__.SourceCodeLine = 961;
-                                STATE = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 964;
-                            if ( Functions.TestForTrue  ( ( Functions.Not( STATE ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 965;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -2105,36 +2109,36 @@ public override object FunctionMain (  object __obj__ )
                                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (LBUS.POS - 2) >= 255 ))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 984;
-                                    STATE = (ushort) ( 0 ) ; 
+                                    HANDLED = (ushort) ( 0 ) ; 
                                     __context__.SourceCodeLine = 985;
                                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( LBUS.RXBUFFER[ 1 ] & 7 )   ||   Functions.TestForTrue(  ( LBUS.RXBUFFER[ 2 ])  )))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 986;
                                         SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                         __context__.SourceCodeLine = 987;
-                                        STATE = (ushort) ( 1 ) ; 
+                                        HANDLED = (ushort) ( 1 ) ; 
                                         } 
                                     
                                     __context__.SourceCodeLine = 990;
-                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( STATE ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == BUS . ID ))  )))  ) ) 
+                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( HANDLED ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == BUS . ID ))  )))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 991;
                                         SOLVEZO_RX (  __context__ , CONFIGBUS, (CrestronString)( LBUS.RXBUFFERSTRING )) ; 
                                         __context__.SourceCodeLine = 992;
-                                        STATE = (ushort) ( 1 ) ; 
+                                        HANDLED = (ushort) ( 1 ) ; 
                                         } 
                                     
                                     __context__.SourceCodeLine = 996;
-                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( STATE ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == SLAVEBUS . ID ))  )))  ) ) 
+                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( HANDLED ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == SLAVEBUS . ID ))  )))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 997;
                                         SOLVEZO_RX (  __context__ , SLAVECONFIGBUS, (CrestronString)( LBUS.RXBUFFERSTRING )) ; 
                                         __context__.SourceCodeLine = 998;
-                                        STATE = (ushort) ( 1 ) ; 
+                                        HANDLED = (ushort) ( 1 ) ; 
                                         } 
                                     
                                     __context__.SourceCodeLine = 1001;
-                                    if ( Functions.TestForTrue  ( ( Functions.Not( STATE ))  ) ) 
+                                    if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 1002;
                                         SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -2162,36 +2166,36 @@ public override object FunctionMain (  object __obj__ )
                                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (LBUS.POS - 2) >= 255 ))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 1017;
-                                    STATE = (ushort) ( 0 ) ; 
+                                    HANDLED = (ushort) ( 0 ) ; 
                                     __context__.SourceCodeLine = 1018;
                                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( LBUS.RXBUFFER[ 1 ] & 7 )   ||   Functions.TestForTrue(  ( LBUS.RXBUFFER[ 2 ])  )))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 1019;
                                         SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                         __context__.SourceCodeLine = 1020;
-                                        STATE = (ushort) ( 1 ) ; 
+                                        HANDLED = (ushort) ( 1 ) ; 
                                         } 
                                     
                                     __context__.SourceCodeLine = 1023;
-                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( STATE ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == BUS . ID ))  )))  ) ) 
+                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( HANDLED ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == BUS . ID ))  )))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 1024;
                                         SOLVEZO_RX (  __context__ , CONFIGBUS, (CrestronString)( LBUS.RXBUFFERSTRING )) ; 
                                         __context__.SourceCodeLine = 1025;
-                                        STATE = (ushort) ( 1 ) ; 
+                                        HANDLED = (ushort) ( 1 ) ; 
                                         } 
                                     
                                     __context__.SourceCodeLine = 1029;
-                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( STATE ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == SLAVEBUS . ID ))  )))  ) ) 
+                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( HANDLED ) )   &&   Functions.TestForTrue(  ( Functions.BoolToInt (LBUS . ID == SLAVEBUS . ID ))  )))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 1030;
                                         SOLVEZO_RX (  __context__ , SLAVECONFIGBUS, (CrestronString)( LBUS.RXBUFFERSTRING )) ; 
                                         __context__.SourceCodeLine = 1031;
-                                        STATE = (ushort) ( 1 ) ; 
+                                        HANDLED = (ushort) ( 1 ) ; 
                                         } 
                                     
                                     __context__.SourceCodeLine = 1034;
-                                    if ( Functions.TestForTrue  ( ( Functions.Not( STATE ))  ) ) 
+                                    if ( Functions.TestForTrue  ( ( Functions.Not( HANDLED ))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 1035;
                                         SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -2409,15 +2413,15 @@ public override object FunctionMain (  object __obj__ )
         
     private void SETADDRESS( SplusExecutionContext __context__, CrestronString ADDRESS ) 
         { 
-        ushort DESTINATION_OK = 0;
+        ushort WASCONNECTED = 0;
         
         ushort POSITION = 0;
         
         
         __context__.SourceCodeLine = 1161;
-        DESTINATION_OK = (ushort) ( Functions.BoolToInt( CONNECTIONSTATUS > 0 ) ) ; 
+        WASCONNECTED = (ushort) ( Functions.BoolToInt( CONNECTIONSTATUS > 0 ) ) ; 
         __context__.SourceCodeLine = 1162;
-        if ( Functions.TestForTrue  ( ( DESTINATION_OK)  ) ) 
+        if ( Functions.TestForTrue  ( ( WASCONNECTED)  ) ) 
             {
             __context__.SourceCodeLine = 1162;
             DISCONNECTBUS (  __context__ ) ; 
@@ -2443,7 +2447,7 @@ public override object FunctionMain (  object __obj__ )
             } 
         
         __context__.SourceCodeLine = 1173;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( DESTINATION_OK )   &&   Functions.TestForTrue( CONNECT  .Value)  ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( WASCONNECTED )   &&   Functions.TestForTrue( CONNECT  .Value)  ))  ) ) 
             {
             __context__.SourceCodeLine = 1173;
             CONNECTBUS (  __context__ ) ; 
@@ -2454,13 +2458,13 @@ public override object FunctionMain (  object __obj__ )
         
     private void SETCONNECTIONTYPE( SplusExecutionContext __context__, ushort CONNECTIONTYPE ) 
         { 
-        ushort DESTINATION_OK = 0;
+        ushort WASCONNECTED = 0;
         
         
         __context__.SourceCodeLine = 1179;
-        DESTINATION_OK = (ushort) ( Functions.BoolToInt( CONNECTIONSTATUS > 0 ) ) ; 
+        WASCONNECTED = (ushort) ( Functions.BoolToInt( CONNECTIONSTATUS > 0 ) ) ; 
         __context__.SourceCodeLine = 1180;
-        if ( Functions.TestForTrue  ( ( DESTINATION_OK)  ) ) 
+        if ( Functions.TestForTrue  ( ( WASCONNECTED)  ) ) 
             {
             __context__.SourceCodeLine = 1180;
             DISCONNECTBUS (  __context__ ) ; 
@@ -2474,7 +2478,7 @@ public override object FunctionMain (  object __obj__ )
             } 
         
         __context__.SourceCodeLine = 1186;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( DESTINATION_OK )   &&   Functions.TestForTrue( CONNECT  .Value)  ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( WASCONNECTED )   &&   Functions.TestForTrue( CONNECT  .Value)  ))  ) ) 
             {
             __context__.SourceCodeLine = 1186;
             CONNECTBUS (  __context__ ) ; 
