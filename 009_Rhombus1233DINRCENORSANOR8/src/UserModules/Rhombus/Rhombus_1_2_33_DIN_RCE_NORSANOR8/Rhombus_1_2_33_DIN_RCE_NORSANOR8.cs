@@ -75,10 +75,10 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
          object CONNECT_OnPush_0(Object __EventInfo__)
         
             { 
-            SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 __context__.SourceCodeLine = 1214;
                 CONNECTBUS (  __context__  ) ; 
@@ -86,7 +86,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
@@ -95,10 +95,10 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
          object CONNECT_OnRelease_1(Object __EventInfo__)
         
             { 
-            SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 __context__.SourceCodeLine = 1218;
                 DISCONNECTBUS (  __context__  ) ; 
@@ -106,7 +106,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
@@ -115,24 +115,24 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
          object RELAY_OnChange_2(Object __EventInfo__)
         
             { 
-            SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 
                 ushort NUMBER = 0;
                 
                 
                 __context__.SourceCodeLine = 1223;
-                NUMBER = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
+                NUMBER = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 1224;
                 ONRELAY (  __context__ , (ushort)( NUMBER ), (ushort)( RELAY[ NUMBER ] .Value), (ushort)( 1 )) ; 
                 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
@@ -141,24 +141,24 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
          object RELAYA_OnChange_3(Object __EventInfo__)
         
             { 
-            SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 
                 ushort NUMBER = 0;
                 
                 
                 __context__.SourceCodeLine = 1229;
-                NUMBER = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
+                NUMBER = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 1230;
                 ONRELAY (  __context__ , (ushort)( NUMBER ), (ushort)( RELAYA[ NUMBER ] .UshortValue), (ushort)( 2 )) ; 
                 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
@@ -167,10 +167,10 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
          object CONNECTIONTYPE_OnChange_4(Object __EventInfo__)
         
             { 
-            SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 __context__.SourceCodeLine = 1265;
                 SETCONNECTIONTYPE (  __context__ , (ushort)( CONNECTIONTYPE  .UshortValue)) ; 
@@ -178,7 +178,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
@@ -187,10 +187,10 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
          object ADDRESS_OnChange_5(Object __EventInfo__)
         
             { 
-            SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 __context__.SourceCodeLine = 1269;
                 SETADDRESS (  __context__ , (CrestronString)ADDRESS) ; 
@@ -198,7 +198,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
@@ -207,10 +207,10 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
          object RX_OnChange_6(Object __EventInfo__)
         
             { 
-            SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 
                 CrestronString DATA;
@@ -269,7 +269,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
@@ -349,10 +349,10 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
          object SLAVE_TX_OnChange_8(Object __EventInfo__)
         
             { 
-            SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 
                 CrestronString DATA;
@@ -400,7 +400,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
@@ -409,10 +409,10 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
          object CONFIG_TX_OnChange_9(Object __EventInfo__)
         
             { 
-            SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 
                 CrestronString DATA;
@@ -460,7 +460,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
@@ -469,10 +469,10 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
          object COM_TX_OnChange_10(Object __EventInfo__)
         
             { 
-            SignalEventArgs __SignalEventArgs__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArgs__);
+                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 
                 ushort INDEX = 0;
@@ -486,7 +486,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                 
                 
                 __context__.SourceCodeLine = 1361;
-                INDEX = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
+                INDEX = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 1362;
                 COMNUMBER = (ushort) ( (INDEX + 32) ) ; 
                 __context__.SourceCodeLine = 1363;
@@ -528,7 +528,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
@@ -953,17 +953,17 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
         
     private void HELPER_DATATRACE (  SplusExecutionContext __context__, CrestronString NAME , CrestronString DATA ) 
         { 
-        CrestronString STR;
-        STR  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
+        CrestronString TRACE;
+        TRACE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
         
-        CrestronString BYTESTR;
-        BYTESTR  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
+        CrestronString HEXBYTE;
+        HEXBYTE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
         
         ushort I = 0;
         
         
         __context__.SourceCodeLine = 469;
-        STR  .UpdateValue ( ""  ) ; 
+        TRACE  .UpdateValue ( ""  ) ; 
         __context__.SourceCodeLine = 470;
         ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
         ushort __FN_FOREND_VAL__1 = (ushort)Functions.Length( DATA );
@@ -971,9 +971,9 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
         for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
             { 
             __context__.SourceCodeLine = 471;
-            MakeString ( BYTESTR , "{0:x2}", (object)Byte( DATA , (int)( I ) )) ; 
+            MakeString ( HEXBYTE , "{0:x2}", (object)Byte( DATA , (int)( I ) )) ; 
             __context__.SourceCodeLine = 472;
-            STR  .UpdateValue ( STR + BYTESTR  ) ; 
+            TRACE  .UpdateValue ( TRACE + HEXBYTE  ) ; 
             __context__.SourceCodeLine = 470;
             } 
         
@@ -985,94 +985,94 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
         { 
         ushort I = 0;
         
-        ushort ESCPOS = 0;
+        ushort POSITION = 0;
         
-        ushort ESCPOS0 = 0;
+        ushort POSESC = 0;
         
-        ushort ESCPOS1 = 0;
+        ushort POSEND = 0;
         
         ushort LENGTH = 0;
         
-        CrestronString DATARET;
-        DATARET  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 515, this );
+        CrestronString RESULT;
+        RESULT  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 515, this );
         
         
         __context__.SourceCodeLine = 481;
         I = (ushort) ( 1 ) ; 
         __context__.SourceCodeLine = 482;
-        ESCPOS0 = (ushort) ( Functions.Find( Functions.Chr (  (int) ( 254 ) ) , DATA ) ) ; 
+        POSESC = (ushort) ( Functions.Find( Functions.Chr (  (int) ( 254 ) ) , DATA ) ) ; 
         __context__.SourceCodeLine = 483;
-        ESCPOS1 = (ushort) ( Functions.Find( Functions.Chr (  (int) ( 255 ) ) , DATA ) ) ; 
+        POSEND = (ushort) ( Functions.Find( Functions.Chr (  (int) ( 255 ) ) , DATA ) ) ; 
         __context__.SourceCodeLine = 484;
-        if  ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue( ESCPOS0 ) && Functions.TestForTrue( ESCPOS1 )))  ) 
+        if  ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue( POSESC ) && Functions.TestForTrue( POSEND )))  ) 
             { 
             __context__.SourceCodeLine = 485;
-            ESCPOS = (ushort) ( Functions.Min( ESCPOS0, ESCPOS1 ) ) ; 
+            POSITION = (ushort) ( Functions.Min( POSESC, POSEND ) ) ; 
             } 
         
         else 
             {
             __context__.SourceCodeLine = 486;
-            if  ( Functions.TestForTrue ( Functions.BoolToInt (ESCPOS0 > 0))  ) 
+            if  ( Functions.TestForTrue ( Functions.BoolToInt (POSESC > 0))  ) 
                 { 
                 __context__.SourceCodeLine = 487;
-                ESCPOS = (ushort) ( ESCPOS0 ) ; 
+                POSITION = (ushort) ( POSESC ) ; 
                 } 
             
             else 
                 { 
                 __context__.SourceCodeLine = 489;
-                ESCPOS = (ushort) ( ESCPOS1 ) ; 
+                POSITION = (ushort) ( POSEND ) ; 
                 } 
             
             }
         
         __context__.SourceCodeLine = 491;
-        DATARET  .UpdateValue ( ""  ) ; 
+        RESULT  .UpdateValue ( ""  ) ; 
         __context__.SourceCodeLine = 492;
-        while ( Functions.TestForTrue  ( Functions.BoolToInt (ESCPOS > 0))  ) 
+        while ( Functions.TestForTrue  ( Functions.BoolToInt (POSITION > 0))  ) 
             { 
             __context__.SourceCodeLine = 493;
-            DATARET  .UpdateValue ( DATARET + Functions.Mid( DATA ,  (int) ( I ) ,  (int) ( (ESCPOS - I) ) )  ) ; 
+            RESULT  .UpdateValue ( RESULT + Functions.Mid( DATA ,  (int) ( I ) ,  (int) ( (POSITION - I) ) )  ) ; 
             __context__.SourceCodeLine = 494;
-            if  ( Functions.TestForTrue ( Functions.BoolToInt (ESCPOS == ESCPOS0))  ) 
+            if  ( Functions.TestForTrue ( Functions.BoolToInt (POSITION == POSESC))  ) 
                 { 
                 __context__.SourceCodeLine = 495;
-                DATARET  .UpdateValue ( DATARET + Functions.Chr (  (int) ( 254 ) ) + Functions.Chr (  (int) ( 0 ) )  ) ; 
+                RESULT  .UpdateValue ( RESULT + Functions.Chr (  (int) ( 254 ) ) + Functions.Chr (  (int) ( 0 ) )  ) ; 
                 } 
             
             else 
                 { 
                 __context__.SourceCodeLine = 497;
-                DATARET  .UpdateValue ( DATARET + Functions.Chr (  (int) ( 254 ) ) + Functions.Chr (  (int) ( 1 ) )  ) ; 
+                RESULT  .UpdateValue ( RESULT + Functions.Chr (  (int) ( 254 ) ) + Functions.Chr (  (int) ( 1 ) )  ) ; 
                 } 
             
             __context__.SourceCodeLine = 499;
-            I = (ushort) ( (ESCPOS + 1) ) ; 
+            I = (ushort) ( (POSITION + 1) ) ; 
             __context__.SourceCodeLine = 500;
-            ESCPOS0 = (ushort) ( Functions.Find( Functions.Chr (  (int) ( 254 ) ) , DATA , (int)( I ) ) ) ; 
+            POSESC = (ushort) ( Functions.Find( Functions.Chr (  (int) ( 254 ) ) , DATA , (int)( I ) ) ) ; 
             __context__.SourceCodeLine = 501;
-            ESCPOS1 = (ushort) ( Functions.Find( Functions.Chr (  (int) ( 255 ) ) , DATA , (int)( I ) ) ) ; 
+            POSEND = (ushort) ( Functions.Find( Functions.Chr (  (int) ( 255 ) ) , DATA , (int)( I ) ) ) ; 
             __context__.SourceCodeLine = 502;
-            if  ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue( ESCPOS0 ) && Functions.TestForTrue( ESCPOS1 )))  ) 
+            if  ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue( POSESC ) && Functions.TestForTrue( POSEND )))  ) 
                 { 
                 __context__.SourceCodeLine = 503;
-                ESCPOS = (ushort) ( Functions.Min( ESCPOS0, ESCPOS1 ) ) ; 
+                POSITION = (ushort) ( Functions.Min( POSESC, POSEND ) ) ; 
                 } 
             
             else 
                 {
                 __context__.SourceCodeLine = 504;
-                if  ( Functions.TestForTrue ( Functions.BoolToInt (ESCPOS0 > 0))  ) 
+                if  ( Functions.TestForTrue ( Functions.BoolToInt (POSESC > 0))  ) 
                     { 
                     __context__.SourceCodeLine = 505;
-                    ESCPOS = (ushort) ( ESCPOS0 ) ; 
+                    POSITION = (ushort) ( POSESC ) ; 
                     } 
                 
                 else 
                     { 
                     __context__.SourceCodeLine = 507;
-                    ESCPOS = (ushort) ( ESCPOS1 ) ; 
+                    POSITION = (ushort) ( POSEND ) ; 
                     } 
                 
                 }
@@ -1083,9 +1083,9 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
         __context__.SourceCodeLine = 510;
         LENGTH = (ushort) ( ((Functions.Length( DATA ) + 1) - I) ) ; 
         __context__.SourceCodeLine = 511;
-        DATARET  .UpdateValue ( DATARET + Functions.Right( DATA ,  (int) ( LENGTH ) )  ) ; 
+        RESULT  .UpdateValue ( RESULT + Functions.Right( DATA ,  (int) ( LENGTH ) )  ) ; 
         __context__.SourceCodeLine = 512;
-        return ( DATARET ) ; 
+        return ( RESULT ) ; 
         
         }
         
@@ -1599,16 +1599,17 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
         
         ushort DATABYTE = 0;
         
-        ushort TIMER = 0;
+        ushort TIME = 0;
+        ushort HANDLED = 0;
         
         
         __context__.SourceCodeLine = 830;
         if  ( Functions.TestForTrue ( Functions.BoolToInt (LBUS.CTX == 2))  ) 
             { 
             __context__.SourceCodeLine = 831;
-            TIMER = (ushort) ( Functions.GetHSeconds() ) ; 
+            TIME = (ushort) ( Functions.GetHSeconds() ) ; 
             __context__.SourceCodeLine = 832;
-            if  ( Functions.TestForTrue ( Functions.BoolToInt ( (TIMER - LBUS.TIMER) > 200 ))  ) 
+            if  ( Functions.TestForTrue ( Functions.BoolToInt ( (TIME - LBUS.TIMER) > 200 ))  ) 
                 { 
                 __context__.SourceCodeLine = 833;
                 LBUS.CTX = (ushort) ( 0 ) ; 
@@ -1619,7 +1620,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
             else 
                 { 
                 __context__.SourceCodeLine = 836;
-                LBUS.TIMER = (ushort) ( TIMER ) ; 
+                LBUS.TIMER = (ushort) ( TIME ) ; 
                 } 
             
             } 
@@ -1741,40 +1742,40 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                         else if  ( Functions.TestForTrue ( Functions.BoolToInt (__SPLS_TMPVAR__SWTCH_11__ == 255))  ) 
                             { 
                             __context__.SourceCodeLine = 897;
-                            TIMER = (ushort) ( 0 ) ; 
+                            HANDLED = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 898;
                             if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( (LBUS.RXBUFFER[ 1 ] & 7) ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] ) ) ) ) 
                                 { 
                                 __context__.SourceCodeLine = 899;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                 __context__.SourceCodeLine = 900;
-                                TIMER = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 902;
                             
                             __context__.SourceCodeLine = 903;
-                            if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( TIMER ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == BUS.ID ) ) ) ) ) 
+                            if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == BUS.ID ) ) ) ) ) 
                                 { 
                                 __context__.SourceCodeLine = 904;
                                 SOLVEZO_RX (  __context__ , CONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING) ; 
                                 __context__.SourceCodeLine = 905;
-                                TIMER = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 908;
                             
                             __context__.SourceCodeLine = 909;
-                            if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( TIMER ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == SLAVEBUS.ID ) ) ) ) ) 
+                            if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == SLAVEBUS.ID ) ) ) ) ) 
                                 { 
                                 __context__.SourceCodeLine = 910;
                                 SOLVEZO_RX (  __context__ , SLAVECONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING) ; 
                                 __context__.SourceCodeLine = 911;
-                                TIMER = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 914;
-                            if ( Functions.TestForTrue ( Functions.Not( TIMER ) ) ) 
+                            if ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) ) 
                                 { 
                                 __context__.SourceCodeLine = 915;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1796,40 +1797,40 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                             if  ( Functions.TestForTrue ( Functions.BoolToInt ( (LBUS.POS - 2) >= 255 ))  ) 
                                 { 
                                 __context__.SourceCodeLine = 928;
-                                TIMER = (ushort) ( 0 ) ; 
+                                HANDLED = (ushort) ( 0 ) ; 
                                 __context__.SourceCodeLine = 929;
                                 if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( (LBUS.RXBUFFER[ 1 ] & 7) ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 930;
                                     SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                     __context__.SourceCodeLine = 931;
-                                    TIMER = (ushort) ( 1 ) ; 
+                                    HANDLED = (ushort) ( 1 ) ; 
                                     } 
                                 
                                 __context__.SourceCodeLine = 933;
                                 
                                 __context__.SourceCodeLine = 934;
-                                if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( TIMER ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == BUS.ID ) ) ) ) ) 
+                                if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == BUS.ID ) ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 935;
                                     SOLVEZO_RX (  __context__ , CONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING) ; 
                                     __context__.SourceCodeLine = 936;
-                                    TIMER = (ushort) ( 1 ) ; 
+                                    HANDLED = (ushort) ( 1 ) ; 
                                     } 
                                 
                                 __context__.SourceCodeLine = 939;
                                 
                                 __context__.SourceCodeLine = 940;
-                                if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( TIMER ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == SLAVEBUS.ID ) ) ) ) ) 
+                                if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == SLAVEBUS.ID ) ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 941;
                                     SOLVEZO_RX (  __context__ , SLAVECONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING) ; 
                                     __context__.SourceCodeLine = 942;
-                                    TIMER = (ushort) ( 1 ) ; 
+                                    HANDLED = (ushort) ( 1 ) ; 
                                     } 
                                 
                                 __context__.SourceCodeLine = 945;
-                                if ( Functions.TestForTrue ( Functions.Not( TIMER ) ) ) 
+                                if ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 946;
                                     SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1865,40 +1866,40 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                             if  ( Functions.TestForTrue ( Functions.BoolToInt ( (LBUS.POS - 2) >= 255 ))  ) 
                                 { 
                                 __context__.SourceCodeLine = 965;
-                                TIMER = (ushort) ( 0 ) ; 
+                                HANDLED = (ushort) ( 0 ) ; 
                                 __context__.SourceCodeLine = 966;
                                 if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( (LBUS.RXBUFFER[ 1 ] & 7) ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 967;
                                     SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                     __context__.SourceCodeLine = 968;
-                                    TIMER = (ushort) ( 1 ) ; 
+                                    HANDLED = (ushort) ( 1 ) ; 
                                     } 
                                 
                                 __context__.SourceCodeLine = 970;
                                 
                                 __context__.SourceCodeLine = 971;
-                                if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( TIMER ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == BUS.ID ) ) ) ) ) 
+                                if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == BUS.ID ) ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 972;
                                     SOLVEZO_RX (  __context__ , CONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING) ; 
                                     __context__.SourceCodeLine = 973;
-                                    TIMER = (ushort) ( 1 ) ; 
+                                    HANDLED = (ushort) ( 1 ) ; 
                                     } 
                                 
                                 __context__.SourceCodeLine = 976;
                                 
                                 __context__.SourceCodeLine = 977;
-                                if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( TIMER ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == SLAVEBUS.ID ) ) ) ) ) 
+                                if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == SLAVEBUS.ID ) ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 978;
                                     SOLVEZO_RX (  __context__ , SLAVECONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING) ; 
                                     __context__.SourceCodeLine = 979;
-                                    TIMER = (ushort) ( 1 ) ; 
+                                    HANDLED = (ushort) ( 1 ) ; 
                                     } 
                                 
                                 __context__.SourceCodeLine = 982;
-                                if ( Functions.TestForTrue ( Functions.Not( TIMER ) ) ) 
+                                if ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 983;
                                     SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1924,40 +1925,40 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                             if  ( Functions.TestForTrue ( Functions.BoolToInt ( (LBUS.POS - 2) >= 255 ))  ) 
                                 { 
                                 __context__.SourceCodeLine = 998;
-                                TIMER = (ushort) ( 0 ) ; 
+                                HANDLED = (ushort) ( 0 ) ; 
                                 __context__.SourceCodeLine = 999;
                                 if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( (LBUS.RXBUFFER[ 1 ] & 7) ) || Functions.TestForTrue ( LBUS.RXBUFFER[ 2 ] ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 1000;
                                     SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                     __context__.SourceCodeLine = 1001;
-                                    TIMER = (ushort) ( 1 ) ; 
+                                    HANDLED = (ushort) ( 1 ) ; 
                                     } 
                                 
                                 __context__.SourceCodeLine = 1003;
                                 
                                 __context__.SourceCodeLine = 1004;
-                                if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( TIMER ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == BUS.ID ) ) ) ) ) 
+                                if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == BUS.ID ) ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 1005;
                                     SOLVEZO_RX (  __context__ , CONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING) ; 
                                     __context__.SourceCodeLine = 1006;
-                                    TIMER = (ushort) ( 1 ) ; 
+                                    HANDLED = (ushort) ( 1 ) ; 
                                     } 
                                 
                                 __context__.SourceCodeLine = 1009;
                                 
                                 __context__.SourceCodeLine = 1010;
-                                if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( TIMER ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == SLAVEBUS.ID ) ) ) ) ) 
+                                if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) && Functions.TestForTrue ( Functions.BoolToInt ( LBUS.ID == SLAVEBUS.ID ) ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 1011;
                                     SOLVEZO_RX (  __context__ , SLAVECONFIGBUS, (CrestronString)LBUS.RXBUFFERSTRING) ; 
                                     __context__.SourceCodeLine = 1012;
-                                    TIMER = (ushort) ( 1 ) ; 
+                                    HANDLED = (ushort) ( 1 ) ; 
                                     } 
                                 
                                 __context__.SourceCodeLine = 1015;
-                                if ( Functions.TestForTrue ( Functions.Not( TIMER ) ) ) 
+                                if ( Functions.TestForTrue ( Functions.Not( HANDLED ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 1016;
                                     SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -2101,9 +2102,9 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
         {
         try
         {
-            Wait __Wait__ = (Wait)stateInfo;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__Wait__);
-            __Wait__.RemoveFromList();
+            Wait __LocalWait__ = (Wait)stateInfo;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__LocalWait__);
+            __LocalWait__.RemoveFromList();
             __context__.SourceCodeLine = 1112;
             KEEPCONNECTION (  __context__  ) ; 
         
