@@ -1238,6 +1238,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
     ushort I = 0;
     
     ushort TIME = 0;
+    ushort HANDLED = 0;
     
     
     __context__.SourceCodeLine = 986;
@@ -1383,14 +1384,14 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                     case 255 : 
                         { 
                         __context__.SourceCodeLine = 1053;
-                        TIME = (ushort) ( 0 ) ; 
+                        HANDLED = (ushort) ( 0 ) ; 
                         __context__.SourceCodeLine = 1054;
                         if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt (Crestron.Logos.SplusLibrary.Functions.TestForTrue ( (LBUS.RXBUFFER[ 1 ] % 8) ) || Crestron.Logos.SplusLibrary.Functions.TestForTrue( LBUS.RXBUFFER[ 2 ] )))  ) 
                             { 
                             __context__.SourceCodeLine = 1055;
                             SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                             __context__.SourceCodeLine = 1056;
-                            TIME = (ushort) ( 1 ) ; 
+                            HANDLED = (ushort) ( 1 ) ; 
                             } 
                         
                         __context__.SourceCodeLine = 1058;
@@ -1398,7 +1399,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                         __context__.SourceCodeLine = 1064;
                         
                         __context__.SourceCodeLine = 1070;
-                        if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.Not( TIME ))  ) 
+                        if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.Not( HANDLED ))  ) 
                             { 
                             __context__.SourceCodeLine = 1071;
                             SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1421,14 +1422,14 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                         if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( (LBUS.POS - 2) >= 255 ))  ) 
                             { 
                             __context__.SourceCodeLine = 1084;
-                            TIME = (ushort) ( 0 ) ; 
+                            HANDLED = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 1085;
                             if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt (Crestron.Logos.SplusLibrary.Functions.TestForTrue ( (LBUS.RXBUFFER[ 1 ] % 8) ) || Crestron.Logos.SplusLibrary.Functions.TestForTrue( LBUS.RXBUFFER[ 2 ] )))  ) 
                                 { 
                                 __context__.SourceCodeLine = 1086;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                 __context__.SourceCodeLine = 1087;
-                                TIME = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 1089;
@@ -1436,7 +1437,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                             __context__.SourceCodeLine = 1095;
                             
                             __context__.SourceCodeLine = 1101;
-                            if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.Not( TIME ))  ) 
+                            if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.Not( HANDLED ))  ) 
                                 { 
                                 __context__.SourceCodeLine = 1102;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1474,14 +1475,14 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                         if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( (LBUS.POS - 2) >= 255 ))  ) 
                             { 
                             __context__.SourceCodeLine = 1121;
-                            TIME = (ushort) ( 0 ) ; 
+                            HANDLED = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 1122;
                             if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt (Crestron.Logos.SplusLibrary.Functions.TestForTrue ( (LBUS.RXBUFFER[ 1 ] % 8) ) || Crestron.Logos.SplusLibrary.Functions.TestForTrue( LBUS.RXBUFFER[ 2 ] )))  ) 
                                 { 
                                 __context__.SourceCodeLine = 1123;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                 __context__.SourceCodeLine = 1124;
-                                TIME = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 1126;
@@ -1489,7 +1490,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                             __context__.SourceCodeLine = 1132;
                             
                             __context__.SourceCodeLine = 1138;
-                            if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.Not( TIME ))  ) 
+                            if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.Not( HANDLED ))  ) 
                                 { 
                                 __context__.SourceCodeLine = 1139;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1516,14 +1517,14 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                         if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( (LBUS.POS - 2) >= 255 ))  ) 
                             { 
                             __context__.SourceCodeLine = 1154;
-                            TIME = (ushort) ( 0 ) ; 
+                            HANDLED = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 1155;
                             if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt (Crestron.Logos.SplusLibrary.Functions.TestForTrue ( (LBUS.RXBUFFER[ 1 ] % 8) ) || Crestron.Logos.SplusLibrary.Functions.TestForTrue( LBUS.RXBUFFER[ 2 ] )))  ) 
                                 { 
                                 __context__.SourceCodeLine = 1156;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                 __context__.SourceCodeLine = 1157;
-                                TIME = (ushort) ( 1 ) ; 
+                                HANDLED = (ushort) ( 1 ) ; 
                                 } 
                             
                             __context__.SourceCodeLine = 1159;
@@ -1531,7 +1532,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                             __context__.SourceCodeLine = 1165;
                             
                             __context__.SourceCodeLine = 1171;
-                            if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.Not( TIME ))  ) 
+                            if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.Not( HANDLED ))  ) 
                                 { 
                                 __context__.SourceCodeLine = 1172;
                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
