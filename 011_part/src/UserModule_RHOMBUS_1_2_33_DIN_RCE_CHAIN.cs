@@ -14,16 +14,16 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
         {
             public __CEvent__() {}
             public void Close() { base.Close(); }
-            public int Reset() { return (base.Reset() == true) ? 1 : 0; }
-            public int Set() { return (base.Set() == true) ? 1 : 0; }
-            public int Wait( int timeOutInMs ) { return (base.Wait( timeOutInMs ) == true) ? 1 : 0; }
+            public int Reset() { return base.Reset() ? 1 : 0; }
+            public int Set() { return base.Set() ? 1 : 0; }
+            public int Wait( int timeOutInMs ) { return base.Wait( timeOutInMs ) ? 1 : 0; }
         }
         public class __CMutex__ : CMutex
         {
             public __CMutex__() {}
             public void Close() { base.Close(); }
             public void ReleaseMutex() { base.ReleaseMutex(); }
-            public int WaitForMutex() { return (base.WaitForMutex() == true) ? 1 : 0; }
+            public int WaitForMutex() { return base.WaitForMutex() ? 1 : 0; }
         }
         
         private const uint CONNECT__DigitalInput__ = 0;
@@ -470,11 +470,11 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
             { 
             ushort POSSTART = 0;
             
+            ushort POSITION = 0;
+            
+            ushort POSESC = 0;
+            
             ushort POSEND = 0;
-            
-            ushort POSEND0 = 0;
-            
-            ushort POSEND1 = 0;
             
             ushort REMAIN = 0;
             
@@ -485,29 +485,29 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
             __context__.SourceCodeLine = 461;
             POSSTART = (ushort) ( 1 ) ; 
             __context__.SourceCodeLine = 462;
-            POSEND0 = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA ) ) ; 
+            POSESC = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA ) ) ; 
             __context__.SourceCodeLine = 463;
-            POSEND1 = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA ) ) ; 
+            POSEND = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA ) ) ; 
             __context__.SourceCodeLine = 464;
-            if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( POSEND0 ) && Functions.TestForTrue  ( POSEND1 ) ) )  ) 
+            if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( POSESC ) && Functions.TestForTrue  ( POSEND ) ) )  ) 
                 {
                 __context__.SourceCodeLine = 465;
-                POSEND = (ushort) ( Functions.Min( (int) ( POSEND0 ), (int) ( POSEND1 ) ) ) ; 
+                POSITION = (ushort) ( Functions.Min( (int) ( POSESC ), (int) ( POSEND ) ) ) ; 
                 }
             
             else 
                 {
                 __context__.SourceCodeLine = 466;
-                if ( Functions.TestForTrue  ( POSEND0 )  ) 
+                if ( Functions.TestForTrue  ( POSESC )  ) 
                     { 
                     __context__.SourceCodeLine = 467;
-                    POSEND = (ushort) ( POSEND0 ) ; 
+                    POSITION = (ushort) ( POSESC ) ; 
                     } 
                 
                 else 
                     { 
                     __context__.SourceCodeLine = 469;
-                    POSEND = (ushort) ( POSEND1 ) ; 
+                    POSITION = (ushort) ( POSEND ) ; 
                     } 
                 
                 }
@@ -515,49 +515,49 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
             __context__.SourceCodeLine = 471;
             RESULT  .UpdateValue ( ""  ) ; 
             __context__.SourceCodeLine = 472;
-            while ( Functions.TestForTrue  ( POSEND)  ) 
+            while ( Functions.TestForTrue  ( POSITION)  ) 
                 { 
                 __context__.SourceCodeLine = 473;
-                RESULT  .UpdateValue ( RESULT + Functions.Mid( DATA, (int)( POSSTART ), (int)( POSEND - POSSTART )) + ""  ) ; 
+                RESULT  .UpdateValue ( RESULT + Functions.Mid( DATA, (int)( POSSTART ), (int)( POSITION - POSSTART ))  ) ; 
                 __context__.SourceCodeLine = 474;
-                if ( Functions.TestForTrue  ( Functions.BoolToInt ( POSEND == POSEND0 ) )  ) 
+                if ( Functions.TestForTrue  ( Functions.BoolToInt ( POSITION == POSESC ) )  ) 
                     { 
                     __context__.SourceCodeLine = 475;
-                    RESULT  .UpdateValue ( RESULT + Functions.Chr( 254 )  + Functions.Chr( 0 )  + ""  ) ; 
+                    RESULT  .UpdateValue ( RESULT + Functions.Chr( 254 )  + Functions.Chr( 0 )   ) ; 
                     } 
                 
                 else 
                     { 
                     __context__.SourceCodeLine = 477;
-                    RESULT  .UpdateValue ( RESULT + Functions.Chr( 254 )  + Functions.Chr( 1 )  + ""  ) ; 
+                    RESULT  .UpdateValue ( RESULT + Functions.Chr( 254 )  + Functions.Chr( 1 )   ) ; 
                     } 
                 
                 __context__.SourceCodeLine = 479;
-                POSSTART = (ushort) ( (POSEND + 1) ) ; 
+                POSSTART = (ushort) ( (POSITION + 1) ) ; 
                 __context__.SourceCodeLine = 480;
-                POSEND0 = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA , (int)( POSSTART ) ) ) ; 
+                POSESC = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA , (int)( POSSTART ) ) ) ; 
                 __context__.SourceCodeLine = 481;
-                POSEND1 = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA , (int)( POSSTART ) ) ) ; 
+                POSEND = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA , (int)( POSSTART ) ) ) ; 
                 __context__.SourceCodeLine = 482;
-                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( POSEND0 ) && Functions.TestForTrue  ( POSEND1 ) ) )  ) 
+                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( POSESC ) && Functions.TestForTrue  ( POSEND ) ) )  ) 
                     {
                     __context__.SourceCodeLine = 483;
-                    POSEND = (ushort) ( Functions.Min( (int) ( POSEND0 ), (int) ( POSEND1 ) ) ) ; 
+                    POSITION = (ushort) ( Functions.Min( (int) ( POSESC ), (int) ( POSEND ) ) ) ; 
                     }
                 
                 else 
                     {
                     __context__.SourceCodeLine = 484;
-                    if ( Functions.TestForTrue  ( POSEND0 )  ) 
+                    if ( Functions.TestForTrue  ( POSESC )  ) 
                         { 
                         __context__.SourceCodeLine = 485;
-                        POSEND = (ushort) ( POSEND0 ) ; 
+                        POSITION = (ushort) ( POSESC ) ; 
                         } 
                     
                     else 
                         { 
                         __context__.SourceCodeLine = 487;
-                        POSEND = (ushort) ( POSEND1 ) ; 
+                        POSITION = (ushort) ( POSEND ) ; 
                         } 
                     
                     }
@@ -568,7 +568,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
             __context__.SourceCodeLine = 490;
             REMAIN = (ushort) ( (Functions.Length( DATA ) + 1 - POSSTART) ) ; 
             __context__.SourceCodeLine = 491;
-            RESULT  .UpdateValue ( RESULT + Functions.Right( DATA, (int)( REMAIN ) ) + ""  ) ; 
+            RESULT  .UpdateValue ( RESULT + Functions.Right( DATA, (int)( REMAIN ) )  ) ; 
             __context__.SourceCodeLine = 492;
             return ( RESULT ) ; 
             
@@ -630,7 +630,6 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                 
                 } 
             
-            ; 
             __context__.SourceCodeLine = 530;
             
             
@@ -638,7 +637,6 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
             
             
             __context__.SourceCodeLine = 554;
-            ; 
             __context__.SourceCodeLine = 555;
             SATOR_CUSTOMTX (  __context__ , LBUS, DATA) ; 
             
@@ -1088,16 +1086,17 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
             
             ushort I = 0;
             
-            ushort TIMER = 0;
+            ushort TIME = 0;
+            ushort HANDLED = 0;
             
             
             __context__.SourceCodeLine = 776;
             if ( Functions.TestForTrue  ( Functions.BoolToInt ( LBUS.CTX == 2 ) )  ) 
                 { 
                 __context__.SourceCodeLine = 777;
-                TIMER = (ushort) ( Functions.GetHSeconds() ) ; 
+                TIME = (ushort) ( Functions.GetHSeconds() ) ; 
                 __context__.SourceCodeLine = 778;
-                if ( Functions.TestForTrue  ( Functions.BoolToInt ( (TIMER - LBUS.TIMER) > 200 ) )  ) 
+                if ( Functions.TestForTrue  ( Functions.BoolToInt ( (TIME - LBUS.TIMER) > 200 ) )  ) 
                     { 
                     __context__.SourceCodeLine = 779;
                     LBUS.CTX = (ushort) ( 0 ) ; 
@@ -1108,12 +1107,11 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                 else 
                     { 
                     __context__.SourceCodeLine = 782;
-                    LBUS.TIMER = (ushort) ( TIMER ) ; 
+                    LBUS.TIMER = (ushort) ( TIME ) ; 
                     } 
                 
                 } 
             
-            ; 
             __context__.SourceCodeLine = 786;
             ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
             ushort __FN_FOREND_VAL__1 = (ushort)Functions.Length( DATA );
@@ -1219,7 +1217,6 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                     
                     } 
                 
-                ; 
                 __context__.SourceCodeLine = 833;
                 switch ( LBUS.CTX )
                     {
@@ -1241,23 +1238,20 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                                     
                                     {
                                         __context__.SourceCodeLine = 843;
-                                        TIMER = (ushort) ( 0 ) ; 
+                                        HANDLED = (ushort) ( 0 ) ; 
                                         __context__.SourceCodeLine = 844;
                                         if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( (LBUS.RXBUFFER[ 1 ] & 7) ) || Functions.TestForTrue  ( LBUS.RXBUFFER[ 2 ] )) ) ) 
                                             { 
                                             __context__.SourceCodeLine = 845;
                                             SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                             __context__.SourceCodeLine = 846;
-                                            TIMER = (ushort) ( 1 ) ; 
+                                            HANDLED = (ushort) ( 1 ) ; 
                                             } 
                                         
-                                        ; 
                                         __context__.SourceCodeLine = 848;
-                                        ; 
                                         __context__.SourceCodeLine = 854;
-                                        ; 
                                         __context__.SourceCodeLine = 860;
-                                        if ( Functions.TestForTrue  ( Functions.Not( TIMER ) )  ) 
+                                        if ( Functions.TestForTrue  ( Functions.Not( HANDLED ) )  ) 
                                             { 
                                             __context__.SourceCodeLine = 861;
                                             SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1276,28 +1270,25 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                                         __context__.SourceCodeLine = 868;
                                         LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                                         __context__.SourceCodeLine = 870;
-                                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( (int) ( CHAR ) ) + ""  ) ; 
+                                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( (int) ( CHAR ) )  ) ; 
                                         __context__.SourceCodeLine = 872;
                                         if ( Functions.TestForTrue  ( Functions.BoolToInt ( (LBUS.POS - 2) >= 255 ) )  ) 
                                             { 
                                             __context__.SourceCodeLine = 874;
-                                            TIMER = (ushort) ( 0 ) ; 
+                                            HANDLED = (ushort) ( 0 ) ; 
                                             __context__.SourceCodeLine = 875;
                                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( (LBUS.RXBUFFER[ 1 ] & 7) ) || Functions.TestForTrue  ( LBUS.RXBUFFER[ 2 ] )) ) ) 
                                                 { 
                                                 __context__.SourceCodeLine = 876;
                                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                                 __context__.SourceCodeLine = 877;
-                                                TIMER = (ushort) ( 1 ) ; 
+                                                HANDLED = (ushort) ( 1 ) ; 
                                                 } 
                                             
-                                            ; 
                                             __context__.SourceCodeLine = 879;
-                                            ; 
                                             __context__.SourceCodeLine = 885;
-                                            ; 
                                             __context__.SourceCodeLine = 891;
-                                            if ( Functions.TestForTrue  ( Functions.Not( TIMER ) )  ) 
+                                            if ( Functions.TestForTrue  ( Functions.Not( HANDLED ) )  ) 
                                                 { 
                                                 __context__.SourceCodeLine = 892;
                                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1330,30 +1321,27 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                                         __context__.SourceCodeLine = 904;
                                         LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                                         __context__.SourceCodeLine = 906;
-                                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( 254 ) + ""  ) ; 
+                                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( 254 )  ) ; 
                                         __context__.SourceCodeLine = 907;
                                         LBUS.CTX = (ushort) ( 2 ) ; 
                                         __context__.SourceCodeLine = 909;
                                         if ( Functions.TestForTrue  ( Functions.BoolToInt ( (LBUS.POS - 2) >= 255 ) )  ) 
                                             { 
                                             __context__.SourceCodeLine = 911;
-                                            TIMER = (ushort) ( 0 ) ; 
+                                            HANDLED = (ushort) ( 0 ) ; 
                                             __context__.SourceCodeLine = 912;
                                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( (LBUS.RXBUFFER[ 1 ] & 7) ) || Functions.TestForTrue  ( LBUS.RXBUFFER[ 2 ] )) ) ) 
                                                 { 
                                                 __context__.SourceCodeLine = 913;
                                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                                 __context__.SourceCodeLine = 914;
-                                                TIMER = (ushort) ( 1 ) ; 
+                                                HANDLED = (ushort) ( 1 ) ; 
                                                 } 
                                             
-                                            ; 
                                             __context__.SourceCodeLine = 916;
-                                            ; 
                                             __context__.SourceCodeLine = 922;
-                                            ; 
                                             __context__.SourceCodeLine = 928;
-                                            if ( Functions.TestForTrue  ( Functions.Not( TIMER ) )  ) 
+                                            if ( Functions.TestForTrue  ( Functions.Not( HANDLED ) )  ) 
                                                 { 
                                                 __context__.SourceCodeLine = 929;
                                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1374,30 +1362,27 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                                         __context__.SourceCodeLine = 937;
                                         LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                                         __context__.SourceCodeLine = 939;
-                                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( 255 ) + ""  ) ; 
+                                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( 255 )  ) ; 
                                         __context__.SourceCodeLine = 940;
                                         LBUS.CTX = (ushort) ( 2 ) ; 
                                         __context__.SourceCodeLine = 942;
                                         if ( Functions.TestForTrue  ( Functions.BoolToInt ( (LBUS.POS - 2) >= 255 ) )  ) 
                                             { 
                                             __context__.SourceCodeLine = 944;
-                                            TIMER = (ushort) ( 0 ) ; 
+                                            HANDLED = (ushort) ( 0 ) ; 
                                             __context__.SourceCodeLine = 945;
                                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( (LBUS.RXBUFFER[ 1 ] & 7) ) || Functions.TestForTrue  ( LBUS.RXBUFFER[ 2 ] )) ) ) 
                                                 { 
                                                 __context__.SourceCodeLine = 946;
                                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
                                                 __context__.SourceCodeLine = 947;
-                                                TIMER = (ushort) ( 1 ) ; 
+                                                HANDLED = (ushort) ( 1 ) ; 
                                                 } 
                                             
-                                            ; 
                                             __context__.SourceCodeLine = 949;
-                                            ; 
                                             __context__.SourceCodeLine = 955;
-                                            ; 
                                             __context__.SourceCodeLine = 961;
-                                            if ( Functions.TestForTrue  ( Functions.Not( TIMER ) )  ) 
+                                            if ( Functions.TestForTrue  ( Functions.Not( HANDLED ) )  ) 
                                                 { 
                                                 __context__.SourceCodeLine = 962;
                                                 SOLVEZO_FIRESERIAL (  __context__ , LBUS) ; 
@@ -1540,7 +1525,6 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                     
                     }
                 
-                ; 
                 __context__.SourceCodeLine = 1049;
                 SOLVEZO_SENDHALLO (  __context__ , BUS) ; 
                 __context__.SourceCodeLine = 1050;
@@ -1616,15 +1600,15 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
         
     private void SETADDRESS ( SplusExecutionContext __context__, CrestronString ADDRESS ) 
         { 
-        ushort ID = 0;
+        ushort WASCONNECTED = 0;
         
         ushort PORTSTARTPOS = 0;
         
         
         __context__.SourceCodeLine = 1081;
-        ID = (ushort) ( Functions.BoolToInt( !( CONNECTIONSTATUS == 0 ) ) ) ; 
+        WASCONNECTED = (ushort) ( Functions.BoolToInt( !( CONNECTIONSTATUS == 0 ) ) ) ; 
         __context__.SourceCodeLine = 1082;
-        if ( Functions.TestForTrue  ( ID )  ) 
+        if ( Functions.TestForTrue  ( WASCONNECTED )  ) 
             {
             __context__.SourceCodeLine = 1082;
             DISCONNECTBUS (  __context__ ) ; 
@@ -1636,7 +1620,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
         if ( Functions.TestForTrue  ( PORTSTARTPOS )  ) 
             { 
             __context__.SourceCodeLine = 1086;
-            HOSTADDRESS  .UpdateValue ( Functions.Left( ADDRESS, (int)( (PORTSTARTPOS - 1) )) + ""  ) ; 
+            HOSTADDRESS  .UpdateValue ( Functions.Left( ADDRESS, (int)( (PORTSTARTPOS - 1) ))  ) ; 
             __context__.SourceCodeLine = 1087;
             HOSTPORT = (ushort) ( Functions.Atoi( Functions.Mid( ADDRESS, (int)( (PORTSTARTPOS + 1) ), (int)( (Functions.Length( ADDRESS ) - PORTSTARTPOS) )) ) ) ; 
             } 
@@ -1644,13 +1628,13 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
         else 
             { 
             __context__.SourceCodeLine = 1089;
-            HOSTADDRESS  .UpdateValue ( ADDRESS + ""  ) ; 
+            HOSTADDRESS  .UpdateValue ( ADDRESS  ) ; 
             __context__.SourceCodeLine = 1090;
             HOSTPORT = (ushort) ( 1001 ) ; 
             } 
         
         __context__.SourceCodeLine = 1093;
-        if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( ID ) && Functions.TestForTrue  ( CONNECT  .Value )) ) ) 
+        if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( WASCONNECTED ) && Functions.TestForTrue  ( CONNECT  .Value )) ) ) 
             {
             __context__.SourceCodeLine = 1093;
             CONNECTBUS (  __context__ ) ; 
@@ -1661,13 +1645,13 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
         
     private void SETCONNECTIONTYPE ( SplusExecutionContext __context__, ushort CONNECTIONTYPE ) 
         { 
-        ushort ID = 0;
+        ushort WASCONNECTED = 0;
         
         
         __context__.SourceCodeLine = 1099;
-        ID = (ushort) ( Functions.BoolToInt( !( CONNECTIONSTATUS == 0 ) ) ) ; 
+        WASCONNECTED = (ushort) ( Functions.BoolToInt( !( CONNECTIONSTATUS == 0 ) ) ) ; 
         __context__.SourceCodeLine = 1100;
-        if ( Functions.TestForTrue  ( ID )  ) 
+        if ( Functions.TestForTrue  ( WASCONNECTED )  ) 
             {
             __context__.SourceCodeLine = 1100;
             DISCONNECTBUS (  __context__ ) ; 
@@ -1681,7 +1665,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
             } 
         
         __context__.SourceCodeLine = 1106;
-        if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( ID ) && Functions.TestForTrue  ( CONNECT  .Value )) ) ) 
+        if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( WASCONNECTED ) && Functions.TestForTrue  ( CONNECT  .Value )) ) ) 
             {
             __context__.SourceCodeLine = 1106;
             CONNECTBUS (  __context__ ) ; 
@@ -1763,10 +1747,10 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
     object CONNECT_OnPush_0 ( Object __EventInfo__ )
     
         { 
-        SignalEventArgs e = (SignalEventArgs)__EventInfo__;
+        SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SplusExecutionContext __context__ = SplusThreadStartCode(e);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             
             
             __context__.SourceCodeLine = 1147;
@@ -1774,8 +1758,8 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
             
             
         }
-        catch(Exception ex) { ObjectCatchHandler(ex); }
-        finally { ObjectFinallyHandler( e ); }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __SignalEventArg__ ); }
         return this;
         
     }
@@ -1783,10 +1767,10 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
 object CONNECT_OnRelease_1 ( Object __EventInfo__ )
     
         { 
-        SignalEventArgs e = (SignalEventArgs)__EventInfo__;
+        SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SplusExecutionContext __context__ = SplusThreadStartCode(e);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             
             
             __context__.SourceCodeLine = 1151;
@@ -1794,8 +1778,8 @@ object CONNECT_OnRelease_1 ( Object __EventInfo__ )
             
             
         }
-        catch(Exception ex) { ObjectCatchHandler(ex); }
-        finally { ObjectFinallyHandler( e ); }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __SignalEventArg__ ); }
         return this;
         
     }
@@ -1803,10 +1787,10 @@ object CONNECT_OnRelease_1 ( Object __EventInfo__ )
 object CONNECTIONTYPE_OnChange_2 ( Object __EventInfo__ )
     
         { 
-        SignalEventArgs e = (SignalEventArgs)__EventInfo__;
+        SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SplusExecutionContext __context__ = SplusThreadStartCode(e);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             
             
             __context__.SourceCodeLine = 1155;
@@ -1814,8 +1798,8 @@ object CONNECTIONTYPE_OnChange_2 ( Object __EventInfo__ )
             
             
         }
-        catch(Exception ex) { ObjectCatchHandler(ex); }
-        finally { ObjectFinallyHandler( e ); }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __SignalEventArg__ ); }
         return this;
         
     }
@@ -1823,10 +1807,10 @@ object CONNECTIONTYPE_OnChange_2 ( Object __EventInfo__ )
 object ADDRESS_OnChange_3 ( Object __EventInfo__ )
     
         { 
-        SignalEventArgs e = (SignalEventArgs)__EventInfo__;
+        SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SplusExecutionContext __context__ = SplusThreadStartCode(e);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             
             
             __context__.SourceCodeLine = 1159;
@@ -1834,8 +1818,8 @@ object ADDRESS_OnChange_3 ( Object __EventInfo__ )
             
             
         }
-        catch(Exception ex) { ObjectCatchHandler(ex); }
-        finally { ObjectFinallyHandler( e ); }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __SignalEventArg__ ); }
         return this;
         
     }
@@ -1843,14 +1827,14 @@ object ADDRESS_OnChange_3 ( Object __EventInfo__ )
 object RX_OnChange_4 ( Object __EventInfo__ )
     
         { 
-        SignalEventArgs e = (SignalEventArgs)__EventInfo__;
+        SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SplusExecutionContext __context__ = SplusThreadStartCode(e);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             CrestronString TEMPSTRING;
             TEMPSTRING  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII , 256, this );
             
-            ushort COUNTER = 0;
+            ushort LENGTH = 0;
             
             
             __context__.SourceCodeLine = 1166;
@@ -1866,9 +1850,9 @@ object RX_OnChange_4 ( Object __EventInfo__ )
                         while ( Functions.TestForTrue  ( Functions.Length( RX )) ) 
                             { 
                             __context__.SourceCodeLine = 1170;
-                            COUNTER = (ushort) ( Functions.Min( Functions.Length( RX ), 256 ) ) ; 
+                            LENGTH = (ushort) ( Functions.Min( Functions.Length( RX ), 256 ) ) ; 
                             __context__.SourceCodeLine = 1171;
-                            TEMPSTRING  .UpdateValue ( Functions.Remove( (int)( COUNTER ), (CrestronString)( RX ))  ) ; 
+                            TEMPSTRING  .UpdateValue ( Functions.Remove( (int)( LENGTH ), (CrestronString)( RX ))  ) ; 
                             __context__.SourceCodeLine = 1172;
                             SOLVEZO_RX (  __context__ , BUS, TEMPSTRING) ; 
                             __context__.SourceCodeLine = 1169;
@@ -1898,8 +1882,8 @@ object RX_OnChange_4 ( Object __EventInfo__ )
             
             
         }
-        catch(Exception ex) { ObjectCatchHandler(ex); }
-        finally { ObjectFinallyHandler( e ); }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __SignalEventArg__ ); }
         return this;
         
     }
@@ -1907,14 +1891,14 @@ object RX_OnChange_4 ( Object __EventInfo__ )
 object BUSSOCKET_OnSocketReceive_5 ( Object __Info__ )
 
     { 
-    SocketEventInfo __info__ = (SocketEventInfo)__Info__;
+    SocketEventInfo __SocketInfo__ = (SocketEventInfo)__Info__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__info__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SocketInfo__);
         CrestronString TEMPSTRING;
         TEMPSTRING  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII , 256, this );
         
-        ushort COUNTER = 0;
+        ushort LENGTH = 0;
         
         
         __context__.SourceCodeLine = 1189;
@@ -1930,9 +1914,9 @@ object BUSSOCKET_OnSocketReceive_5 ( Object __Info__ )
                     while ( Functions.TestForTrue  ( Functions.Length( BUSSOCKET.SocketRxBuf )) ) 
                         { 
                         __context__.SourceCodeLine = 1193;
-                        COUNTER = (ushort) ( Functions.Min( Functions.Length( BUSSOCKET .SocketRxBuf ), 256 ) ) ; 
+                        LENGTH = (ushort) ( Functions.Min( Functions.Length( BUSSOCKET .SocketRxBuf ), 256 ) ) ; 
                         __context__.SourceCodeLine = 1194;
-                        TEMPSTRING  .UpdateValue ( Functions.Remove( (int)( COUNTER ), (CrestronString)( BUSSOCKET .SocketRxBuf ))  ) ; 
+                        TEMPSTRING  .UpdateValue ( Functions.Remove( (int)( LENGTH ), (CrestronString)( BUSSOCKET .SocketRxBuf ))  ) ; 
                         __context__.SourceCodeLine = 1195;
                         SOLVEZO_RX (  __context__ , BUS, TEMPSTRING) ; 
                         __context__.SourceCodeLine = 1192;
@@ -1962,8 +1946,8 @@ object BUSSOCKET_OnSocketReceive_5 ( Object __Info__ )
         
         
     }
-    catch(Exception ex) { ObjectCatchHandler(ex); }
-    finally { ObjectFinallyHandler( __info__ ); }
+    catch(Exception e) { ObjectCatchHandler(e); }
+    finally { ObjectFinallyHandler( __SocketInfo__ ); }
     return this;
     
 }
@@ -1971,20 +1955,20 @@ object BUSSOCKET_OnSocketReceive_5 ( Object __Info__ )
 object MODULETX_OnChange_6 ( Object __EventInfo__ )
     
         { 
-        SignalEventArgs e = (SignalEventArgs)__EventInfo__;
+        SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SplusExecutionContext __context__ = SplusThreadStartCode(e);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             CrestronString TEMPSTRING;
             TEMPSTRING  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII , 256, this );
             
-            ushort COUNTER = 0;
+            ushort LENGTH = 0;
             
             ushort ID = 0;
             
             
             __context__.SourceCodeLine = 1213;
-            ID = (ushort) ( Functions.GetLastModifiedArrayIndex( e ) ) ; 
+            ID = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
             __context__.SourceCodeLine = 1214;
             try 
                 { 
@@ -1997,9 +1981,9 @@ object MODULETX_OnChange_6 ( Object __EventInfo__ )
                         while ( Functions.TestForTrue  ( Functions.Length( MODULETX[ ID ] )) ) 
                             { 
                             __context__.SourceCodeLine = 1220;
-                            COUNTER = (ushort) ( Functions.Min( Functions.Length( MODULETX[ ID ] ), 256 ) ) ; 
+                            LENGTH = (ushort) ( Functions.Min( Functions.Length( MODULETX[ ID ] ), 256 ) ) ; 
                             __context__.SourceCodeLine = 1221;
-                            TEMPSTRING  .UpdateValue ( Functions.Remove( (int)( COUNTER ), (CrestronString)( MODULETX[ ID ] ))  ) ; 
+                            TEMPSTRING  .UpdateValue ( Functions.Remove( (int)( LENGTH ), (CrestronString)( MODULETX[ ID ] ))  ) ; 
                             __context__.SourceCodeLine = 1222;
                             SOLVEZO_RX (  __context__ , MODULEBUS[ ID ], TEMPSTRING) ; 
                             __context__.SourceCodeLine = 1219;
@@ -2008,7 +1992,6 @@ object MODULETX_OnChange_6 ( Object __EventInfo__ )
                         } 
                     
                     
-                    ; 
                     __context__.SourceCodeLine = 1228;
                     SEMAPHOREARRAY_END( __context__ , ref MODULETXSEMAPHORE , (ushort)( ID )) ; 
                     __context__.SourceCodeLine = 1215;
@@ -2025,8 +2008,8 @@ object MODULETX_OnChange_6 ( Object __EventInfo__ )
             
             
         }
-        catch(Exception ex) { ObjectCatchHandler(ex); }
-        finally { ObjectFinallyHandler( e ); }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __SignalEventArg__ ); }
         return this;
         
     }
