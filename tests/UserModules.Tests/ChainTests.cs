@@ -4,7 +4,7 @@ using static UserModules.Tests.Harness;
 
 namespace UserModules.Tests
 {
-    /// <summary>RHOMBUS_1_2_33_DIN_RCE_CHAIN (011): SolveZo modules behind one bus connection.</summary>
+    /// <summary>RHOMBUS_1_2_33_DIN_RCE_CHAIN: SolveZo modules behind one bus connection.</summary>
     public class ChainTests
     {
         const string Module = "RHOMBUS_1_2_33_DIN_RCE_CHAIN";

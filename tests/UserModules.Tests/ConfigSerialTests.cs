@@ -4,7 +4,7 @@ using static UserModules.Tests.Harness;
 
 namespace UserModules.Tests
 {
-    /// <summary>RHOMBUS_1_2_33_DIN_RCE_NORSANOR_CONFIGSERIAL (010): reads and writes a unit's RHNet, chain and COM settings.</summary>
+    /// <summary>RHOMBUS_1_2_33_DIN_RCE_NORSANOR_CONFIGSERIAL: reads and writes a unit's RHNet, chain and COM settings.</summary>
     public class ConfigSerialTests
     {
         static Harness Start()

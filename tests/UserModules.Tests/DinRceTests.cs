@@ -5,7 +5,7 @@ using static UserModules.Tests.Harness;
 
 namespace UserModules.Tests
 {
-    /// <summary>The jobs every DIN-RCE module has: 001, 005, 007, 008 and 009.</summary>
+    /// <summary>The jobs every DIN-RCE module has: the NORSANOR16, NORSANOR8, 2M8I and 8RY8I modules.</summary>
     public abstract class DinRceTests
     {
         protected abstract string Module { get; }
@@ -105,7 +105,7 @@ namespace UserModules.Tests
         }
     }
 
-    /// <summary>The NORSANOR modules (001, 008, 009) add temperatures, COM ports and the slave bus.</summary>
+    /// <summary>The NORSANOR modules add temperatures, COM ports and the slave bus.</summary>
     public abstract class NorsanorTests : DinRceTests
     {
         [Fact]
@@ -193,7 +193,7 @@ namespace UserModules.Tests
         public void HalfFrameIsDropped() { HalfFrameIsDroppedAfterTwoSeconds(); }
     }
 
-    /// <summary>The relay and input modules (005, 007): relays, inputs, config bus and status answer only.</summary>
+    /// <summary>The relay and input modules (2M8I, 8RY8I): relays, inputs, config bus and status answer only.</summary>
     public class Din2M8ITests : DinRceTests
     {
         protected override string Module => "RHOMBUS_1_2_33_DIN_RCE_2M8I";

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace UserModules.Tests
 {
-    /// <summary>RHOMBUS_1_2_26_RH_KPD_SPB16_R (003): a keypad on the RHNet text protocol.</summary>
+    /// <summary>RHOMBUS_1_2_26_RH_KPD_SPB16_R: a keypad on the RHNet text protocol.</summary>
     public class KeypadTests
     {
         static Harness Discovered()
@@ -83,7 +83,7 @@ namespace UserModules.Tests
         }
     }
 
-    /// <summary>RHOMBUS_1_2_26_RHNET_BRIDGE (004): the gateway's bus, shared out to keypads by serial number.</summary>
+    /// <summary>RHOMBUS_1_2_26_RHNET_BRIDGE: the gateway's bus, shared out to keypads by serial number.</summary>
     public class BridgeTests
     {
         const string Module = "RHOMBUS_1_2_26_RHNET_BRIDGE";
