@@ -36,13 +36,13 @@ namespace UserModule_RHOMBUS_1_2_26_RHNET_BRIDGE
         InOutArray<StringParameter> SERIALNUMBER;
         InOutArray<StringOutput> RHNETDEVICERX;
         private ABUSBRIDGE_T ABUSBRIDGE;
-        private UInt16[] ABUSADDRESS;
-        private UInt16[] ABUSDEVICESTATUS;
-        private UInt16[] ABUSHALLOSTATUS;
-        private UInt16[] TOSYNC;
-        private UInt16[] SYNCTRIES;
-        private UInt16 SYNCINGDEVICE;
-        private UInt16 RXLOCK;
+        private ushort[] ABUSADDRESS;
+        private ushort[] ABUSDEVICESTATUS;
+        private ushort[] ABUSHALLOSTATUS;
+        private ushort[] TOSYNC;
+        private ushort[] SYNCTRIES;
+        private ushort SYNCINGDEVICE;
+        private ushort RXLOCK;
         private WaitFunction __SPLS_TMPVAR__WAITLABEL_0___Callback;
         private SplusNVRAM _SplusNVRAM;
         private object CONNECT_OnPush_0(Object __EventInfo__)
@@ -109,7 +109,7 @@ object RX_OnChange_3 ( Object __EventInfo__ )
         CrestronString FRAME;
             FRAME  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 2048, this );
             
-            UInt16 LENGTH = 0;
+            ushort LENGTH = 0;
         __context__.SourceCodeLine = 1184;
         if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue( CONNECT.Value ) && Functions.TestForTrue( Functions.Not( RXLOCK ) ) ) ) )
             { 
@@ -156,7 +156,7 @@ object RHNETDEVICETX_OnChange_4 ( Object __EventInfo__ )
     try
     {
         SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
-        UInt16 DEVICE = 0;
+        ushort DEVICE = 0;
         __context__.SourceCodeLine = 1218;
         DEVICE = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 1220;
@@ -180,7 +180,7 @@ public override object FunctionMain (  object __obj__ )
     try
         {
         SplusExecutionContext __context__ = SplusFunctionMainStartCode();
-        UInt16 I = 0;
+        ushort I = 0;
         __context__.SourceCodeLine = 1234;
         ABUSBRIDGE_INIT ( __context__ ) ; 
         __context__.SourceCodeLine = 1235;
@@ -345,9 +345,9 @@ private void ABUSBRIDGE_INIT ( SplusExecutionContext __context__ )
     
 }
 
-private UInt16 ABUSBRIDGE_HEXHALFBYTEDECODE ( SplusExecutionContext __context__, ushort VALUE )
+private ushort ABUSBRIDGE_HEXHALFBYTEDECODE ( SplusExecutionContext __context__, ushort VALUE )
 {
-    UInt16 RESULT = 0;
+    ushort RESULT = 0;
 
     __context__.SourceCodeLine = 267;
     if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (VALUE >= 'A') && (VALUE <= 'F') ))  ) ) 
@@ -578,9 +578,9 @@ private void ABUSBRIDGE_SENDREADDATA ( SplusExecutionContext __context__, Crestr
 
 private void ABUSBRIDGE_SENDWRITEDATA ( SplusExecutionContext __context__, CrestronString DEST, ushort ADDR, ushort BLOCKID, ushort FROM, ABUSBRIDGE_DATA_T DATA )
 {
-    UInt16 I = 0;
-    UInt16 __FN_FORSTART_VAL__1 = 0;
-    UInt16 __FN_FOREND_VAL__1 = 0;
+    ushort I = 0;
+    ushort __FN_FORSTART_VAL__1 = 0;
+    ushort __FN_FOREND_VAL__1 = 0;
     int __FN_FORSTEP_VAL__1 = 0;
     CrestronString TEMP;
     TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 64, this );
@@ -899,11 +899,11 @@ private void CHECKSTATUS ( SplusExecutionContext __context__, ushort DEVICE )
 
 private void SYNCDEVICES0 ( SplusExecutionContext __context__ )
 {
-    UInt16 I = 0;
+    ushort I = 0;
     ushort RETRY = 0;
     ushort ISONLINE = 0;
-    UInt16 __FN_FORSTART_VAL__1 = 0;
-    UInt16 __FN_FOREND_VAL__1 = 0;
+    ushort __FN_FORSTART_VAL__1 = 0;
+    ushort __FN_FOREND_VAL__1 = 0;
     int __FN_FORSTEP_VAL__1 = 0;
     __context__.SourceCodeLine = 560;
     RETRY = (ushort) ( 1 ) ; 
@@ -1231,9 +1231,9 @@ private void ABUSBRIDGE_ONDEVICESTATUS ( SplusExecutionContext __context__, usho
 private void ABUSBRIDGE_ONDEVICEINFO ( SplusExecutionContext __context__, ushort ADDR, CrestronString PSERIALNUMBER )
 {
     ushort FOUND = 0;
-    UInt16 I = 0;
-    UInt16 __FN_FORSTART_VAL__1 = 0;
-    UInt16 __FN_FOREND_VAL__1 = 0;
+    ushort I = 0;
+    ushort __FN_FORSTART_VAL__1 = 0;
+    ushort __FN_FOREND_VAL__1 = 0;
     int __FN_FORSTEP_VAL__1 = 0;
     __context__.SourceCodeLine = 760;
     FOUND = (ushort) ( 0 ) ; 
@@ -2131,7 +2131,7 @@ private void ABUSBRIDGE_RXDATABYTE ( SplusExecutionContext __context__, ABUSBRID
 
 private void ABUSBRIDGE_RX ( SplusExecutionContext __context__, ABUSBRIDGE_T ABUSBRIDGE , CrestronString DATA )
 {
-    UInt16 I = 0;
+    ushort I = 0;
     ushort B = 0;
     ushort __FN_FORSTART_VAL__1 = 0;
     ushort __FN_FOREND_VAL__1 = 0;
