@@ -558,17 +558,17 @@ public void KEEPWAIT_CallbackFn( object stateInfo )
 
 private void HELPER_DATATRACE (  SplusExecutionContext __context__, CrestronString NAME , CrestronString DATA ) 
     { 
-    CrestronString TXT;
-    TXT  = new CrestronString( 100, this );
+    CrestronString TRACE;
+    TRACE  = new CrestronString( 100, this );
     
-    CrestronString TEMP;
-    TEMP  = new CrestronString( 2, this );
+    CrestronString HEXBYTE;
+    HEXBYTE  = new CrestronString( 2, this );
     
     ushort IDX = 0;
     
     
     __context__.SourceCodeLine = 264;
-    TXT  .UpdateValue ( ""  ) ; 
+    TRACE  .UpdateValue ( ""  ) ; 
     __context__.SourceCodeLine = 265;
     ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
     ushort __FN_FOREND_VAL__1 = (ushort)( Functions.Length( DATA ) ); 
@@ -576,9 +576,9 @@ private void HELPER_DATATRACE (  SplusExecutionContext __context__, CrestronStri
     for ( IDX  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (IDX  >= __FN_FORSTART_VAL__1) && (IDX  <= __FN_FOREND_VAL__1) ) : ( (IDX  <= __FN_FORSTART_VAL__1) && (IDX  >= __FN_FOREND_VAL__1) ) ; IDX  += (ushort)__FN_FORSTEP_VAL__1) 
         { 
         __context__.SourceCodeLine = 266;
-        MakeString ( TEMP , "{0:x2}", Byte( DATA , (int)( IDX ) ) ) ; 
+        MakeString ( HEXBYTE , "{0:x2}", Byte( DATA , (int)( IDX ) ) ) ; 
         __context__.SourceCodeLine = 267;
-        TXT  .UpdateValue ( TXT + TEMP  ) ; 
+        TRACE  .UpdateValue ( TRACE + HEXBYTE  ) ; 
         __context__.SourceCodeLine = 265;
         } 
     

@@ -477,15 +477,15 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		    
 		private void HELPER_DATATRACE (  SplusExecutionContext __context__, CrestronString NAME , CrestronString DATA )
 		    {
-		    CrestronString DTRACE;
-		    DTRACE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
-		    CrestronString TS;
-		    TS  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
+		    CrestronString TRACE;
+		    TRACE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
+		    CrestronString HEXBYTE;
+		    HEXBYTE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
 		    ushort I = 0;
 		    
 		    
 		    __context__.SourceCodeLine = 449;
-		    DTRACE  .UpdateValue ( ""  ) ; 
+		    TRACE  .UpdateValue ( ""  ) ; 
 		    __context__.SourceCodeLine = 450;
 		    ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
 		    ushort __FN_FOREND_VAL__1 = (ushort)Functions.Length( DATA ); 
@@ -493,9 +493,9 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		    for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
 			{
 			__context__.SourceCodeLine = 451;
-			MakeString ( TS , "{0:x2}", Byte( DATA , (int)( I ) ) ) ; 
+			MakeString ( HEXBYTE , "{0:x2}", Byte( DATA , (int)( I ) ) ) ; 
 			__context__.SourceCodeLine = 452;
-			DTRACE  .UpdateValue ( DTRACE + TS  ) ; 
+			TRACE  .UpdateValue ( TRACE + HEXBYTE  ) ; 
 			__context__.SourceCodeLine = 450;
 			}
 		    
@@ -507,9 +507,9 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		private CrestronString HELPER_SERIALESC (  SplusExecutionContext __context__, CrestronString DATA )
 		    {
 		    ushort START = 0;
-		    ushort STOP = 0;
-		    ushort POS1 = 0;
-		    ushort POS2 = 0;
+		    ushort POSITION = 0;
+		    ushort POSESC = 0;
+		    ushort POSEND = 0;
 		    ushort T = 0;
 		    CrestronString ESCDATA;
 		    ESCDATA  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 515, this );
@@ -518,29 +518,29 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		    __context__.SourceCodeLine = 461;
 		    START = (ushort) ( 1 ) ; 
 		    __context__.SourceCodeLine = 462;
-		    POS1 = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA ) ) ; 
+		    POSESC = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA ) ) ; 
 		    __context__.SourceCodeLine = 463;
-		    POS2 = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA ) ) ; 
+		    POSEND = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA ) ) ; 
 		    __context__.SourceCodeLine = 464;
-		    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( POS1 ) && Functions.TestForTrue ( POS2 ) ) )  ) ) 
+		    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( POSESC ) && Functions.TestForTrue ( POSEND ) ) )  ) ) 
 			{
 			__context__.SourceCodeLine = 465;
-			STOP = (ushort) ( Functions.Min( POS1, POS2 ) ) ; 
+			POSITION = (ushort) ( Functions.Min( POSESC, POSEND ) ) ; 
 			}
 		    
 		    else 
 			{
 			__context__.SourceCodeLine = 466;
-			if ( Functions.TestForTrue  ( ( POS1 )  ) ) 
+			if ( Functions.TestForTrue  ( ( POSESC )  ) ) 
 			    {
 			    __context__.SourceCodeLine = 467;
-			    STOP = (ushort) ( POS1 ) ; 
+			    POSITION = (ushort) ( POSESC ) ; 
 			    }
 			
 			else 
 			    {
 			    __context__.SourceCodeLine = 469;
-			    STOP = (ushort) ( POS2 ) ; 
+			    POSITION = (ushort) ( POSEND ) ; 
 			    }
 			
 			}
@@ -548,12 +548,12 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 		    __context__.SourceCodeLine = 471;
 		    ESCDATA  .UpdateValue ( ""  ) ; 
 		    __context__.SourceCodeLine = 472;
-		    while ( Functions.TestForTrue  ( ( STOP)  ) ) 
+		    while ( Functions.TestForTrue  ( ( POSITION)  ) ) 
 			{
 			__context__.SourceCodeLine = 473;
-			ESCDATA  .UpdateValue ( ESCDATA + Functions.Mid( DATA ,  (int) ( START ) ,  (int) ( STOP - START ) )  ) ; 
+			ESCDATA  .UpdateValue ( ESCDATA + Functions.Mid( DATA ,  (int) ( START ) ,  (int) ( POSITION - START ) )  ) ; 
 			__context__.SourceCodeLine = 474;
-			if ( Functions.TestForTrue  ( ( Functions.BoolToInt (STOP == POS1 ))  ) ) 
+			if ( Functions.TestForTrue  ( ( Functions.BoolToInt (POSITION == POSESC ))  ) ) 
 			    {
 			    __context__.SourceCodeLine = 475;
 			    ESCDATA  .UpdateValue ( ESCDATA + Functions.Chr( 254 ) + Functions.Chr( 0 )  ) ; 
@@ -566,31 +566,31 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_2M8I
 			    }
 			
 			__context__.SourceCodeLine = 479;
-			START = (ushort) ( STOP + 1 ) ; 
+			START = (ushort) ( POSITION + 1 ) ; 
 			__context__.SourceCodeLine = 480;
-			POS1 = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA , (int)( START ) ) ) ; 
+			POSESC = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA , (int)( START ) ) ) ; 
 			__context__.SourceCodeLine = 481;
-			POS2 = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA , (int)( START ) ) ) ; 
+			POSEND = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA , (int)( START ) ) ) ; 
 			__context__.SourceCodeLine = 482;
-			if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( POS1 ) && Functions.TestForTrue ( POS2 )))  ) ) 
+			if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( POSESC ) && Functions.TestForTrue ( POSEND )))  ) ) 
 			    {
 			    __context__.SourceCodeLine = 483;
-			    STOP = (ushort) ( Functions.Min( POS1, POS2 ) ) ; 
+			    POSITION = (ushort) ( Functions.Min( POSESC, POSEND ) ) ; 
 			    }
 			
 			else 
 			    {
 			    __context__.SourceCodeLine = 484;
-			    if ( Functions.TestForTrue  ( ( POS1 )  ) ) 
+			    if ( Functions.TestForTrue  ( ( POSESC )  ) ) 
 				{
 				__context__.SourceCodeLine = 485;
-				STOP = (ushort) ( POS1 ) ; 
+				POSITION = (ushort) ( POSESC ) ; 
 				}
 			    
 			    else 
 				{
 				__context__.SourceCodeLine = 487;
-				STOP = (ushort) ( POS2 ) ; 
+				POSITION = (ushort) ( POSEND ) ; 
 				}
 			    
 			    }

@@ -814,16 +814,16 @@ private ushort SEMAPHOREARRAY_CONTINUE (  SplusExecutionContext __context__, ref
     
 private void HELPER_DATATRACE (  SplusExecutionContext __context__, CrestronString NAME , CrestronString DATA ) 
     { 
-    CrestronString TEMPSTRING;
-    CrestronString TEMPBYTE;
-    TEMPSTRING  = new CrestronString( 100, this );
-    TEMPBYTE  = new CrestronString( 2, this );
+    CrestronString TRACE;
+    CrestronString HEXBYTE;
+    TRACE  = new CrestronString( 100, this );
+    HEXBYTE  = new CrestronString( 2, this );
     
     ushort i = 0;
     
     
     __context__.SourceCodeLine = 448;
-    TEMPSTRING  .UpdateValue ( ""  ) ; 
+    TRACE  .UpdateValue ( ""  ) ; 
     __context__.SourceCodeLine = 449;
     ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
     ushort __FN_FOREND_VAL__1 = (ushort) ( Functions.Length( DATA ) ) ;
@@ -831,9 +831,9 @@ private void HELPER_DATATRACE (  SplusExecutionContext __context__, CrestronStri
     for ( i  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (i  >= __FN_FORSTART_VAL__1) && (i  <= __FN_FOREND_VAL__1) ) : ( (i  <= __FN_FORSTART_VAL__1) && (i  >= __FN_FOREND_VAL__1) ) ; i  += (ushort)__FN_FORSTEP_VAL__1) 
         { 
         __context__.SourceCodeLine = 450;
-        MakeString ( TEMPBYTE , "{0:x2}", Byte( DATA , (int)( i ) )) ; 
+        MakeString ( HEXBYTE , "{0:x2}", Byte( DATA , (int)( i ) )) ; 
         __context__.SourceCodeLine = 451;
-        TEMPSTRING  .UpdateValue ( TEMPSTRING + TEMPBYTE  ) ; 
+        TRACE  .UpdateValue ( TRACE + HEXBYTE  ) ; 
         __context__.SourceCodeLine = 449;
         } 
     
@@ -846,9 +846,9 @@ private CrestronString HELPER_SERIALESC (  SplusExecutionContext __context__, Cr
     { 
     ushort TPOS = 0;
     
-    ushort POS1 = 0;
+    ushort POSESC = 0;
     
-    ushort POS2 = 0;
+    ushort POSEND = 0;
     
     ushort LEN = 0;
     
@@ -859,29 +859,29 @@ private CrestronString HELPER_SERIALESC (  SplusExecutionContext __context__, Cr
     __context__.SourceCodeLine = 460;
     TPOS = (ushort) ( 1 ) ; 
     __context__.SourceCodeLine = 461;
-    POS1 = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA ) ) ; 
+    POSESC = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA ) ) ; 
     __context__.SourceCodeLine = 462;
-    POS2 = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA ) ) ; 
+    POSEND = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA ) ) ; 
     __context__.SourceCodeLine = 463;
-    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue( POS1 ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue( POS2 ) ) ) ))  ) ) 
+    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue( POSESC ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue( POSEND ) ) ) ))  ) ) 
         { 
         __context__.SourceCodeLine = 464;
-        LEN = (ushort) ( Functions.Min( POS1, POS2 ) ) ; 
+        LEN = (ushort) ( Functions.Min( POSESC, POSEND ) ) ; 
         } 
     
     else 
         {
         __context__.SourceCodeLine = 465;
-        if ( Functions.TestForTrue  ( ( POS1)  ) ) 
+        if ( Functions.TestForTrue  ( ( POSESC)  ) ) 
             { 
             __context__.SourceCodeLine = 466;
-            LEN = (ushort) ( POS1 ) ; 
+            LEN = (ushort) ( POSESC ) ; 
             } 
         
         else 
             {
             __context__.SourceCodeLine = 468;
-            LEN = (ushort) ( POS2 ) ; 
+            LEN = (ushort) ( POSEND ) ; 
             }
         
         }
@@ -894,7 +894,7 @@ private CrestronString HELPER_SERIALESC (  SplusExecutionContext __context__, Cr
         __context__.SourceCodeLine = 472;
         RETURN  .UpdateValue ( RETURN + Functions.Mid( DATA ,  (int) ( TPOS ) ,  (int) ( (LEN - TPOS) ) )  ) ; 
         __context__.SourceCodeLine = 473;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( LEN == POS1 ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( LEN == POSESC ))  ) ) 
             { 
             __context__.SourceCodeLine = 474;
             RETURN  .UpdateValue ( RETURN + Functions.Chr( 254 ) + Functions.Chr( 0 )  ) ; 
@@ -909,29 +909,29 @@ private CrestronString HELPER_SERIALESC (  SplusExecutionContext __context__, Cr
         __context__.SourceCodeLine = 478;
         TPOS = (ushort) ( (LEN + 1) ) ; 
         __context__.SourceCodeLine = 479;
-        POS1 = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA , (int)( TPOS ) ) ) ; 
+        POSESC = (ushort) ( Functions.Find( Functions.Chr( 254 ) , DATA , (int)( TPOS ) ) ) ; 
         __context__.SourceCodeLine = 480;
-        POS2 = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA , (int)( TPOS ) ) ) ; 
+        POSEND = (ushort) ( Functions.Find( Functions.Chr( 255 ) , DATA , (int)( TPOS ) ) ) ; 
         __context__.SourceCodeLine = 481;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue( POS1 ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue( POS2 ) ) ) ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue( POSESC ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue( POSEND ) ) ) ))  ) ) 
             { 
             __context__.SourceCodeLine = 482;
-            LEN = (ushort) ( Functions.Min( POS1, POS2 ) ) ; 
+            LEN = (ushort) ( Functions.Min( POSESC, POSEND ) ) ; 
             } 
         
         else 
             {
             __context__.SourceCodeLine = 483;
-            if ( Functions.TestForTrue  ( ( POS1)  ) ) 
+            if ( Functions.TestForTrue  ( ( POSESC)  ) ) 
                 { 
                 __context__.SourceCodeLine = 484;
-                LEN = (ushort) ( POS1 ) ; 
+                LEN = (ushort) ( POSESC ) ; 
                 } 
             
             else 
                 {
                 __context__.SourceCodeLine = 486;
-                LEN = (ushort) ( POS2 ) ; 
+                LEN = (ushort) ( POSEND ) ; 
                 }
             
             }

@@ -456,17 +456,17 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR_CONFIGSERIAL
         
     private void HELPER_DATATRACE (  SplusExecutionContext __context__, CrestronString NAME , CrestronString DATA ) 
         { 
-        CrestronString RESULT;
-        RESULT  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
+        CrestronString TRACE;
+        TRACE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
         
-        CrestronString TEMP;
-        TEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
+        CrestronString HEXBYTE;
+        HEXBYTE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
         
         ushort I = 0;
         
         
         __context__.SourceCodeLine = 669;
-        MakeString ( RESULT , "" ) ; 
+        MakeString ( TRACE , "" ) ; 
         __context__.SourceCodeLine = 670;
         ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
         ushort __FN_FOREND_VAL__1 = (ushort) ( Crestron.Logos.SplusLibrary.Functions.Length( DATA ) ) ;
@@ -474,9 +474,9 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR_CONFIGSERIAL
         for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
             { 
             __context__.SourceCodeLine = 671;
-            MakeString ( TEMP , "{0:x2}", (ushort)Byte( DATA , (int)( I ) ) ) ; 
+            MakeString ( HEXBYTE , "{0:x2}", (ushort)Byte( DATA , (int)( I ) ) ) ; 
             __context__.SourceCodeLine = 672;
-            RESULT  .UpdateValue ( RESULT + TEMP  ) ; 
+            TRACE  .UpdateValue ( TRACE + HEXBYTE  ) ; 
             __context__.SourceCodeLine = 670;
             } 
         
