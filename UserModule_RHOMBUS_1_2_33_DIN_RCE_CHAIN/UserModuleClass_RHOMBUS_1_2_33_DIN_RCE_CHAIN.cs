@@ -1082,7 +1082,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
             
         private void SOLVEZO_RX ( SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS , CrestronString DATA ) 
             { 
-            ushort CHAR = 0;
+            ushort RXBYTE = 0;
             
             ushort I = 0;
             
@@ -1119,19 +1119,19 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
             for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
                 { 
                 __context__.SourceCodeLine = 787;
-                CHAR = (ushort) ( Byte( DATA , (int)( I ) ) ) ; 
+                RXBYTE = (ushort) ( Byte( DATA , (int)( I ) ) ) ; 
                 __context__.SourceCodeLine = 791;
-                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( Functions.BoolToInt ( !( LBUS.CTX == 2 ) ) ) && Functions.TestForTrue  ( (CHAR & 128) ) ) ) ) 
+                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue  ( Functions.BoolToInt ( !( LBUS.CTX == 2 ) ) ) && Functions.TestForTrue  ( (RXBYTE & 128) ) ) ) ) 
                     { 
                     __context__.SourceCodeLine = 792;
                     LBUS.POS = (ushort) ( 0 ) ; 
                     __context__.SourceCodeLine = 795;
-                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( (CHAR & 248) == 248 ) )  ) 
+                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( (RXBYTE & 248) == 248 ) )  ) 
                         { 
                         __context__.SourceCodeLine = 796;
                         LBUS.CTX = (ushort) ( 0 ) ; 
                         __context__.SourceCodeLine = 797;
-                        switch ( CHAR )
+                        switch ( RXBYTE )
                             {
                                 case ( 250 ) : 
                                 
@@ -1173,7 +1173,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                     else 
                         { 
                         __context__.SourceCodeLine = 814;
-                        if ( Functions.TestForTrue  ( Functions.BoolToInt ( (CHAR & 192) == 128 ) )  ) 
+                        if ( Functions.TestForTrue  ( Functions.BoolToInt ( (RXBYTE & 192) == 128 ) )  ) 
                             { 
                             __context__.SourceCodeLine = 815;
                             LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1184,7 +1184,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                         else 
                             { 
                             __context__.SourceCodeLine = 819;
-                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( (CHAR & 200) == 192 ) )  ) 
+                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( (RXBYTE & 200) == 192 ) )  ) 
                                 { 
                                 __context__.SourceCodeLine = 820;
                                 LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1195,7 +1195,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                             else 
                                 { 
                                 __context__.SourceCodeLine = 824;
-                                if ( Functions.TestForTrue  ( Functions.BoolToInt ( (CHAR & 248) == 200 ) )  ) 
+                                if ( Functions.TestForTrue  ( Functions.BoolToInt ( (RXBYTE & 248) == 200 ) )  ) 
                                     { 
                                     __context__.SourceCodeLine = 825;
                                     LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1224,7 +1224,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                         
                         {
                             __context__.SourceCodeLine = 837;
-                            switch ( CHAR )
+                            switch ( RXBYTE )
                                 {
                                     case ( 254 ) : 
                                     
@@ -1270,7 +1270,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                                         __context__.SourceCodeLine = 868;
                                         LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                                         __context__.SourceCodeLine = 870;
-                                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( (int) ( CHAR ) )  ) ; 
+                                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Functions.Chr( (int) ( RXBYTE ) )  ) ; 
                                         __context__.SourceCodeLine = 872;
                                         if ( Functions.TestForTrue  ( Functions.BoolToInt ( (LBUS.POS - 2) >= 255 ) )  ) 
                                             { 
@@ -1313,7 +1313,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                         
                         {
                             __context__.SourceCodeLine = 902;
-                            switch ( CHAR )
+                            switch ( RXBYTE )
                                 {
                                     case ( 0 ) : 
                                     
@@ -1425,7 +1425,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_CHAIN
                             __context__.SourceCodeLine = 984;
                             LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                             __context__.SourceCodeLine = 985;
-                            LBUS.RXBUFFER[ LBUS.POS ]  = (ushort) ( CHAR ) ; 
+                            LBUS.RXBUFFER[ LBUS.POS ]  = (ushort) ( RXBYTE ) ; 
                             __context__.SourceCodeLine = 988;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( LBUS.POS >= LBUS.SIZE ) )  ) 
                                 { 

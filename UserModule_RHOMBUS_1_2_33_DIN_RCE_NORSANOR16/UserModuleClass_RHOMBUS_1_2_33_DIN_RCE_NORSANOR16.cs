@@ -1832,7 +1832,7 @@ public override object FunctionMain (  object __obj__ )
     private void SOLVEZO_RX( SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS , CrestronString DATA ) 
         { 
         ushort I = 0;
-        ushort DATUM = 0;
+        ushort RXBYTE = 0;
         
         ushort STATE = 0;
         ushort TIME = 0;
@@ -1868,19 +1868,19 @@ public override object FunctionMain (  object __obj__ )
         for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
             { 
             __context__.SourceCodeLine = 860;
-            DATUM = (ushort) ( Byte( DATA , (int)( I ) ) ) ; 
+            RXBYTE = (ushort) ( Byte( DATA , (int)( I ) ) ) ; 
             __context__.SourceCodeLine = 864;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue(  ( Functions.BoolToInt (LBUS.CTX != 2 ))  )  &&   Functions.TestForTrue( (DATUM & 128)  )))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue(  ( Functions.BoolToInt (LBUS.CTX != 2 ))  )  &&   Functions.TestForTrue( (RXBYTE & 128)  )))  ) ) 
                 { 
                 __context__.SourceCodeLine = 865;
                 LBUS . POS = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 868;
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (DATUM & 248) == 248 ))  ) ) 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (RXBYTE & 248) == 248 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 869;
                     LBUS . CTX = (ushort) ( 0 ) ; 
                     __context__.SourceCodeLine = 870;
-                    STATE = (ushort) ( DATUM ) ; 
+                    STATE = (ushort) ( RXBYTE ) ; 
                     switch ((int)((STATE)))
                     
                         { 
@@ -1924,7 +1924,7 @@ public override object FunctionMain (  object __obj__ )
                 else 
                     {
                     __context__.SourceCodeLine = 887;
-                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (DATUM & 192) == 128 ))  ) ) 
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (RXBYTE & 192) == 128 ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 888;
                         LBUS . CTX = (ushort) ( 1 ) ; 
@@ -1935,7 +1935,7 @@ public override object FunctionMain (  object __obj__ )
                     else 
                         {
                         __context__.SourceCodeLine = 892;
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (DATUM & 200) == 192 ))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (RXBYTE & 200) == 192 ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 893;
                             LBUS . CTX = (ushort) ( 1 ) ; 
@@ -1946,7 +1946,7 @@ public override object FunctionMain (  object __obj__ )
                         else 
                             {
                             __context__.SourceCodeLine = 897;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (DATUM & 248) == 200 ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (RXBYTE & 248) == 200 ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 898;
                                 LBUS . CTX = (ushort) ( 1 ) ; 
@@ -1973,7 +1973,7 @@ public override object FunctionMain (  object __obj__ )
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (STATE == 2 ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 910;
-                switch ((int)((DATUM)))
+                switch ((int)((RXBYTE)))
                 
                     { 
                     case (int)254:
@@ -2035,7 +2035,7 @@ public override object FunctionMain (  object __obj__ )
                         __context__.SourceCodeLine = 941;
                         LBUS . POS = (ushort) ( (LBUS.POS + 1) ) ; 
                         __context__.SourceCodeLine = 943;
-                        LBUS . RXBUFFERSTRING  .UpdateValue ( LBUS . RXBUFFERSTRING + Functions.Chr( DATUM )  ) ; 
+                        LBUS . RXBUFFERSTRING  .UpdateValue ( LBUS . RXBUFFERSTRING + Functions.Chr( RXBYTE )  ) ; 
                         __context__.SourceCodeLine = 945;
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (LBUS.POS - 2) >= 255 ))  ) ) 
                             {
@@ -2094,7 +2094,7 @@ public override object FunctionMain (  object __obj__ )
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (STATE == 3 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 975;
-                    switch ((int)((DATUM)))
+                    switch ((int)((RXBYTE)))
                     
                         { 
                         case (int)0:
@@ -2239,7 +2239,7 @@ public override object FunctionMain (  object __obj__ )
                         __context__.SourceCodeLine = 1057;
                         LBUS . POS = (ushort) ( (LBUS.POS + 1) ) ; 
                         __context__.SourceCodeLine = 1058;
-                        LBUS . RXBUFFER[ LBUS.POS ]  = (ushort) ( DATUM ) ; 
+                        LBUS . RXBUFFER[ LBUS.POS ]  = (ushort) ( RXBYTE ) ; 
                         __context__.SourceCodeLine = 1061;
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LBUS.POS >= LBUS.SIZE ))  ) ) 
                             { 

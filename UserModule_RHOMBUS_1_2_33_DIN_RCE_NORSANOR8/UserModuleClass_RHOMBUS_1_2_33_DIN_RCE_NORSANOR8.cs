@@ -1597,7 +1597,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
         { 
         ushort POS = 0;
         
-        ushort DATABYTE = 0;
+        ushort RXBYTE = 0;
         
         ushort TIME = 0;
         ushort HANDLED = 0;
@@ -1632,19 +1632,19 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
         for ( POS  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (POS  >= __FN_FORSTART_VAL__1) && (POS  <= __FN_FOREND_VAL__1) ) : ( (POS  <= __FN_FORSTART_VAL__1) && (POS  >= __FN_FOREND_VAL__1) ) ; POS  += (ushort)__FN_FORSTEP_VAL__1) 
             { 
             __context__.SourceCodeLine = 841;
-            DATABYTE = (ushort) ( Byte( DATA , (int)( POS ) ) ) ; 
+            RXBYTE = (ushort) ( Byte( DATA , (int)( POS ) ) ) ; 
             __context__.SourceCodeLine = 845;
-            if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( LBUS.CTX != 2 ) ) && Functions.TestForTrue ( (DATABYTE & 128) ) ) ) ) 
+            if ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( LBUS.CTX != 2 ) ) && Functions.TestForTrue ( (RXBYTE & 128) ) ) ) ) 
                 { 
                 __context__.SourceCodeLine = 846;
                 LBUS.POS = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 849;
-                if  ( Functions.TestForTrue ( Functions.BoolToInt ( (DATABYTE & 248) == 248 ))  ) 
+                if  ( Functions.TestForTrue ( Functions.BoolToInt ( (RXBYTE & 248) == 248 ))  ) 
                     { 
                     __context__.SourceCodeLine = 850;
                     LBUS.CTX = (ushort) ( 0 ) ; 
                     __context__.SourceCodeLine = 851;
-                    int __SPLS_TMPVAR__SWTCH_9__ = ((int)DATABYTE);
+                    int __SPLS_TMPVAR__SWTCH_9__ = ((int)RXBYTE);
                     
                         { 
                         if  ( Functions.TestForTrue ( Functions.BoolToInt (__SPLS_TMPVAR__SWTCH_9__ == 250))  ) 
@@ -1679,7 +1679,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                 else 
                     {
                     __context__.SourceCodeLine = 868;
-                    if  ( Functions.TestForTrue ( Functions.BoolToInt ( (DATABYTE & 192) == 128 ))  ) 
+                    if  ( Functions.TestForTrue ( Functions.BoolToInt ( (RXBYTE & 192) == 128 ))  ) 
                         { 
                         __context__.SourceCodeLine = 869;
                         LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1690,7 +1690,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                     else 
                         {
                         __context__.SourceCodeLine = 873;
-                        if  ( Functions.TestForTrue ( Functions.BoolToInt ( (DATABYTE & 200) == 192 ))  ) 
+                        if  ( Functions.TestForTrue ( Functions.BoolToInt ( (RXBYTE & 200) == 192 ))  ) 
                             { 
                             __context__.SourceCodeLine = 874;
                             LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1701,7 +1701,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                         else 
                             {
                             __context__.SourceCodeLine = 878;
-                            if  ( Functions.TestForTrue ( Functions.BoolToInt ( (DATABYTE & 248) == 200 ))  ) 
+                            if  ( Functions.TestForTrue ( Functions.BoolToInt ( (RXBYTE & 248) == 200 ))  ) 
                                 { 
                                 __context__.SourceCodeLine = 879;
                                 LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1730,7 +1730,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                 if  ( Functions.TestForTrue ( Functions.BoolToInt (__SPLS_TMPVAR__SWTCH_10__ == 2))  ) 
                     { 
                     __context__.SourceCodeLine = 891;
-                    int __SPLS_TMPVAR__SWTCH_11__ = ((int)DATABYTE);
+                    int __SPLS_TMPVAR__SWTCH_11__ = ((int)RXBYTE);
                     
                         { 
                         if  ( Functions.TestForTrue ( Functions.BoolToInt (__SPLS_TMPVAR__SWTCH_11__ == 254))  ) 
@@ -1792,7 +1792,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                             __context__.SourceCodeLine = 922;
                             LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                             __context__.SourceCodeLine = 924;
-                            LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS . RXBUFFERSTRING + Functions.Chr( (int) ( DATABYTE ) )  ) ; 
+                            LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS . RXBUFFERSTRING + Functions.Chr( (int) ( RXBYTE ) )  ) ; 
                             __context__.SourceCodeLine = 926;
                             if  ( Functions.TestForTrue ( Functions.BoolToInt ( (LBUS.POS - 2) >= 255 ))  ) 
                                 { 
@@ -1851,7 +1851,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                 else if  ( Functions.TestForTrue ( Functions.BoolToInt (__SPLS_TMPVAR__SWTCH_10__ == 3))  ) 
                     { 
                     __context__.SourceCodeLine = 956;
-                    int __SPLS_TMPVAR__SWTCH_12__ = ((int)DATABYTE);
+                    int __SPLS_TMPVAR__SWTCH_12__ = ((int)RXBYTE);
                     
                         { 
                         if  ( Functions.TestForTrue ( Functions.BoolToInt (__SPLS_TMPVAR__SWTCH_12__ == 0))  ) 
@@ -1993,7 +1993,7 @@ namespace UserModule_RHOMBUS_1_2_33_DIN_RCE_NORSANOR8
                     __context__.SourceCodeLine = 1038;
                     LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                     __context__.SourceCodeLine = 1039;
-                    LBUS.RXBUFFER[ LBUS.POS] = (ushort) ( DATABYTE ) ; 
+                    LBUS.RXBUFFER[ LBUS.POS] = (ushort) ( RXBYTE ) ; 
                     __context__.SourceCodeLine = 1042;
                     if  ( Functions.TestForTrue ( Functions.BoolToInt (LBUS.POS >= LBUS.SIZE))  ) 
                         { 

@@ -1233,7 +1233,7 @@ private void SOLVEZO_FIRESERIAL (  SplusExecutionContext __context__, SOLVEZO_BU
     
 private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS , CrestronString DATA ) 
     { 
-    ushort BYTE = 0;
+    ushort RXBYTE = 0;
     
     ushort I = 0;
     
@@ -1270,19 +1270,19 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
     for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
         { 
         __context__.SourceCodeLine = 997;
-        BYTE = (ushort) ( Byte( DATA , (int)( I ) ) ) ; 
+        RXBYTE = (ushort) ( Byte( DATA , (int)( I ) ) ) ; 
         __context__.SourceCodeLine = 1001;
-        if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt (Crestron.Logos.SplusLibrary.Functions.TestForTrue ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( LBUS.CTX != 2 ) ) && Crestron.Logos.SplusLibrary.Functions.TestForTrue( (BYTE & 128) )))  ) 
+        if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt (Crestron.Logos.SplusLibrary.Functions.TestForTrue ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( LBUS.CTX != 2 ) ) && Crestron.Logos.SplusLibrary.Functions.TestForTrue( (RXBYTE & 128) )))  ) 
             { 
             __context__.SourceCodeLine = 1002;
             LBUS.POS = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 1005;
-            if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( (BYTE & 248) == 248 ))  ) 
+            if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( (RXBYTE & 248) == 248 ))  ) 
                 { 
                 __context__.SourceCodeLine = 1006;
                 LBUS.CTX = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 1007;
-                switch ((int) BYTE)
+                switch ((int) RXBYTE)
                 
                     { 
                     case 250 : 
@@ -1320,7 +1320,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
             else 
                 { 
                 __context__.SourceCodeLine = 1024;
-                if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( (BYTE & 192) == 128 ))  ) 
+                if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( (RXBYTE & 192) == 128 ))  ) 
                     { 
                     __context__.SourceCodeLine = 1025;
                     LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1331,7 +1331,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                 else 
                     { 
                     __context__.SourceCodeLine = 1029;
-                    if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( (BYTE & 200) == 192 ))  ) 
+                    if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( (RXBYTE & 200) == 192 ))  ) 
                         { 
                         __context__.SourceCodeLine = 1030;
                         LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1342,7 +1342,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                     else 
                         { 
                         __context__.SourceCodeLine = 1034;
-                        if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( (BYTE & 248) == 200 ))  ) 
+                        if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( (RXBYTE & 248) == 200 ))  ) 
                             { 
                             __context__.SourceCodeLine = 1035;
                             LBUS.CTX = (ushort) ( 1 ) ; 
@@ -1371,7 +1371,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
             case 2 : 
                 { 
                 __context__.SourceCodeLine = 1047;
-                switch ((int) BYTE)
+                switch ((int) RXBYTE)
                 
                     { 
                     case 254 : 
@@ -1417,7 +1417,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                         __context__.SourceCodeLine = 1078;
                         LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                         __context__.SourceCodeLine = 1080;
-                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Crestron.Logos.SplusLibrary.Functions.Chr( (int) ( BYTE ) )  ) ; 
+                        LBUS.RXBUFFERSTRING  .UpdateValue ( LBUS.RXBUFFERSTRING + Crestron.Logos.SplusLibrary.Functions.Chr( (int) ( RXBYTE ) )  ) ; 
                         __context__.SourceCodeLine = 1082;
                         if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( (LBUS.POS - 2) >= 255 ))  ) 
                             { 
@@ -1460,7 +1460,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
             case 3 : 
                 { 
                 __context__.SourceCodeLine = 1112;
-                switch ((int) BYTE)
+                switch ((int) RXBYTE)
                 
                     { 
                     case 0 : 
@@ -1571,7 +1571,7 @@ private void SOLVEZO_RX (  SplusExecutionContext __context__, SOLVEZO_BUS_T LBUS
                 __context__.SourceCodeLine = 1194;
                 LBUS.POS = (ushort) ( (LBUS.POS + 1) ) ; 
                 __context__.SourceCodeLine = 1195;
-                LBUS.RXBUFFER[ LBUS.POS ] = (ushort) ( BYTE ) ; 
+                LBUS.RXBUFFER[ LBUS.POS ] = (ushort) ( RXBYTE ) ; 
                 __context__.SourceCodeLine = 1198;
                 if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( Crestron.Logos.SplusLibrary.Functions.BoolToInt( LBUS.POS >= LBUS.SIZE ))  ) 
                     { 
