@@ -727,6 +727,8 @@ namespace UserModule_RHOMBUS_1_2_26_RH_KPD_SPB16_R
                         { 
                         __context__.SourceCodeLine = 537;
                         WRITELED (  __context__ , (ushort)( LAZYWRITELEDCTX[ CTX ] .FROM )) ; 
+                        __context__.SourceCodeLine = 538;
+                        LAZYWRITELEDCTX [ CTX] . SIZE  =  (ushort) ( 0 ) ; 
                         } 
                     
                     else 

@@ -63,6 +63,8 @@ namespace UserModules.Tests
             using var m = Connected();
             m.Send("LED[2]=256", "LED[3]=512", "LED[20]=65535")
                 .Expect("TX={WD,[1A,5,2,01000200,]}", "TX={WD,[1A,5,38,FF00,]}");
+            m.Send("LED[5]=256").Expect("TX={WD,[1A,5,8,0100,]}");
+            m.Send("LED[6]=512").Expect("TX={WD,[1A,5,10,0200,]}");
         }
 
         [Fact]
