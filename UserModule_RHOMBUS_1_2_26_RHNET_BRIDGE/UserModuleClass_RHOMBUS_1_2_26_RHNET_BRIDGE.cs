@@ -802,7 +802,9 @@ private void SETDEVICEADDRESS ( SplusExecutionContext __context__, ushort DEVICE
             __context__.SourceCodeLine = 491;
             ABUSADDRESS[ I ]  = (ushort) ( 255 ) ; 
             __context__.SourceCodeLine = 492;
-            ABUSBRIDGE_SENDDEVICELOST ( __context__, TEMP, (ushort)( 255 )) ; 
+            ABUSBRIDGE_SENDDEVICELOST ( __context__, TEMP, (ushort)( ADDR )) ; 
+            __context__.SourceCodeLine = 493;
+            RHNETDEVICERX [ I ]  .UpdateValue ( TEMP  ) ; 
             } 
         
         __context__.SourceCodeLine = 489;
@@ -810,8 +812,6 @@ private void SETDEVICEADDRESS ( SplusExecutionContext __context__, ushort DEVICE
     
     __context__.SourceCodeLine = 496;
     __context__.SourceCodeLine = 499;
-        __context__.SourceCodeLine = 500;
-        RHNETDEVICERX [ DEVICE ]  .UpdateValue ( TEMP  ) ; 
         __context__.SourceCodeLine = 503;
         ABUSADDRESS[ DEVICE ]  = (ushort) ( ADDR ) ; 
     

@@ -153,6 +153,8 @@ namespace UserModules.Tests
             m.Send("RX={SD,[1A,2,4,01,]}").Expect("RHNETDEVICERX[1]={SD,[1A,2,4,01,]}");
             m.Send("RX={SD,[2B,2,4,01,]}");
             Assert.DoesNotContain(m.Drain(), l => l.Contains("SD,"));
+            m.Send("RX={DIL,[1A,x,x,x,x,x,RK0000000002;]}").Expect("RHNETDEVICERX[1]={DL,[1A,]}", "RHNETDEVICERX[2]={DC,[1A,I,]}");
+            Assert.DoesNotContain(m.Passed, l => l.StartsWith("RHNETDEVICERX[2]={DL"));
         }
 
         [Fact]
